@@ -1,0 +1,15 @@
+using System;
+using Android.Widget;
+
+namespace English_Course
+{
+    public class OnCheckedChangeListener : Java.Lang.Object,
+        RadioGroup.IOnCheckedChangeListener
+    {
+        public int id;
+        public void OnCheckedChanged(RadioGroup @group, int checkedId)
+        {
+            id = checkedId;
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+
+namespace English_Course
+{
+    [Activity(Label = "فیلم آموزشی", MainLauncher = false, Theme = "@android:style/Theme.DeviceDefault.Light", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class FilmList : Activity
+    {
+        ClassLoadListView cllv;
+        ListView list;
+
+        int ListCount;
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            if (SplashScreen.MyTheme == 576)
+            {
+                SetContentView(Resource.Layout.FilmListDark);
+            }
+            else
+            {
+                SetContentView(Resource.Layout.FilmListLight);
+            }
+
+            list = FindViewById<ListView>(Resource.Id.ListFilmO);
+
+            if (SplashScreen.Lang != 762)
+            {
+                cllv = new ClassLoadListView(this, list, 2550, 2586, "", usestar: false, usesik: false);
+            }
+            else
+            {
+                cllv = new ClassLoadListView(this, list, 2550, 2584, "", usestar: false, usesik: false);
+            }
+
+            ListCount = cllv.ListCount;
+
+            if (SplashScreen.Lang != 762)
+            {
+                Title = "FILM_LIST_TITLE";
+            }
+
+            list.ItemClick += OnListItemClick;
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnListItemClick(object sender, AdapterView.ItemClickEventArgs b)
+        {
+            for (int num = 0; num < ListCount; num++)
+            {
+                if (b.Position != num)
+                {
+                    continue;
+                }
+
+                if (SplashScreen.updateCount == 4)
+                {
+                    Intent intent = new Intent(this, typeof(FilmListSub));
+                    intent.PutExtra("titleSub", cllv.ListSub.ElementAt(num));
+                    intent.PutExtra("positionNews", 0);
+                    StartActivity(intent);
+                }
+                else if (num == 0)
+                {
+                    Intent intent = new Intent(this, typeof(FilmListSub));
+                    intent.PutExtra("titleSub", cllv.ListSub.ElementAt(num));
+                    intent.PutExtra("positionNews", 0);
+                    StartActivity(intent);
+                }
+                else if (SplashScreen.updateCount == 7 || SplashScreen.updateCount == 6)
+                {
+                    Toast.MakeText(this, SplashScreen.MessageF1, ToastLength.Short).Show();
+                }
+                else
+                {
+                    Toast.MakeText(this, SplashScreen.getString, ToastLength.Short).Show();
+                }
+
+                for (int m = 0; m < SplashScreen.News.Count; m++)
+                {
+                    SplashScreen.TempDBNews[0] = SplashScreen.News.ElementAt(m).Split(new char[] { '/' });
+                    if (SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(num))
+                    {
+                        SplashScreen.News.RemoveAt(m);
+                    }
+                }
+            }
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            Dispose();
+            GC.Collect();
+        }
+    }
+}

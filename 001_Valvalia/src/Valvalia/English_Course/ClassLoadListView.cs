@@ -1,0 +1,337 @@
+using Android.App;
+using Android.OS;
+using Android.Widget;
+using System;
+using System.IO;
+using Android.Graphics.Drawables;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Views;
+using Android.Graphics;
+/// <summary>
+/// وارد کردن کتابخانه های مورد نیاز
+/// </summary>
+namespace English_Course
+{
+    public partial class ClassLoadListView : Activity
+    {
+        // در زمان خروج از برنامه اجرا می شود
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected override void OnDestroy()
+        {
+			base.OnDestroy();
+			base.Dispose();
+			GC.Collect();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public Drawable SetImaging2(string name)
+        {
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			documentsPath = documentsPath + "/" + name + "/";
+			string path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894);
+			ppp = System.IO.Path.Combine(documentsPath, path);
+			return Drawable.CreateFromPath(ppp);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public Drawable SetImaging3(string name)
+        {
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			documentsPath = documentsPath + "/" + name + "/";
+			string path;
+			if (RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19362)
+				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19370)
+				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19380)
+				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19392)
+				|| _ListName == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(17860))
+			{
+				path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894);
+			}
+			else
+			{
+				path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(13454);
+			}
+			ppp = System.IO.Path.Combine(documentsPath, path);
+			return Drawable.CreateFromPath(ppp);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public string LoadDBKey(string name)
+        {
+			for (int num = 0; num < SplashScreen.DBKey.Count; num++)
+			{
+				TempDBKey[0] = SplashScreen.DBKey.ElementAt(num).Split('/');
+				if (TempDBKey[0][0] == name)
+				{
+					if (lang)
+					{
+						return TempDBKey[0][1];
+					}
+					return TempDBKey[0][2];
+				}
+			}
+			return "";
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public bool LoadDBSettings()
+        {
+			if (SplashScreen.Lang == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			{
+				return false;
+			}
+			return true;
+		}
+
+        //لود کردن لغات هر درس
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LoadSubListCounts()
+        {
+			int num = 0;
+			sublistcount = new int[ListCount];
+			for (int num4 = 0; num4 < SplashScreen.DBProjectList.Count; num4++)
+			{
+				TempDBSubList[0] = SplashScreen.DBProjectList.ElementAt(num4).Split('/');
+				if (TempDBSubList[0][0] == ListSub.ElementAt(num))
+				{
+					TempDBSubList[1] = TempDBSubList[0][1].Split(',');
+					sublistcount[num] = TempDBSubList[1].Count();
+					num++;
+					if (num == ListCount)
+					{
+						return;
+					}
+				}
+			}
+		}
+
+        //تعداد داستانهای موجود در پوشه
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public int MyStoryCount()
+        {
+			int num = 0;
+			string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			string pow = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(924);
+			string str = System.IO.Path.Combine(folderPath, pow);
+			using (StreamReader streamReader = new StreamReader(str))
+			{
+				while (streamReader.ReadLine() != null)
+				{
+					num++;
+				}
+			}
+			return num;
+		}
+
+        //لود کردن لغات داستان
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LoadLessonProgress(string a)
+        {
+			DBLessonProgress = new List<string>();
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			documentsPath = documentsPath + "/" + a + "/";
+			Filename = a + ".txt";
+			path = System.IO.Path.Combine(documentsPath, Filename);
+			using (StreamReader streamReader = new StreamReader(path))
+			{
+				string text2;
+				while ((text2 = streamReader.ReadLine()) != null)
+				{
+					TempDBProgress[0] = text2.Split('/');
+					DBLessonProgress.Add(TempDBProgress[0][1]);
+				}
+			}
+		}
+
+        //لود کردن اینکه همه جملات تمرین شده اند بله یا خیر
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LoadFlashProgress(string a)
+        {
+			DBFlashProgress = new List<int>();
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			if (a == "key;")
+			{
+				documentsPath += "/dat";
+			}
+			else
+			{
+				documentsPath = documentsPath + "/" + a + "/";
+			}
+			Filename = a + ".txt";
+			path = System.IO.Path.Combine(documentsPath, Filename);
+			using (StreamReader reader = new StreamReader(path))
+			{
+				string text;
+				while ((text = reader.ReadLine()) != null)
+				{
+					TempDBProgress[0] = text.Split('/');
+					DBFlashProgress.Add((int)Convert.ToInt16(TempDBProgress[0][1]));
+				}
+			}
+		}
+
+        //چک کردن وجود داستان موجود در پوشه
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private bool StoryFileExists(string a)
+        {
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			if (a == "key;")
+			{
+				documentsPath += "/dat";
+			}
+			else
+			{
+				documentsPath = string.Concat(documentsPath, "/", a, "/");
+			}
+			Filename = a + ".txt";
+			path = System.IO.Path.Combine(documentsPath, Filename);
+			if (System.IO.File.Exists(path))
+			{
+				return true;
+			}
+			return false;
+		}
+
+        //لود کردن داستان های موجود در پوشه
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LoadStoryLines(string a)
+        {
+			DBLineCount = 0;
+			DBFlashProgress = new List<int>();
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			documentsPath = documentsPath + "/" + a + "/";
+			Filename = a + ".txt";
+			path = System.IO.Path.Combine(documentsPath, Filename);
+			using (StreamReader reader = new StreamReader(path))
+			{
+				string text;
+				while ((text = reader.ReadLine()) != null)
+				{
+					if (_ListName == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(17836))
+					{
+						BestDialogs.Add(System.IO.Path.Combine(documentsPath, (DBLineCount + 1).ToString() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(11106)));
+					}
+					if (text != "")
+					{
+						DBLineCount++;
+					}
+				}
+			}
+		}
+
+		public int ListCount
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return pm;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				pm = value;
+			}
+		}
+
+        //چک کردن وجود داستان
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public bool FlashExistsAndShow(string fname)
+        {
+			for (int num = 0; num < DBFlash.Count; num++)
+			{
+				TempDBList[0] = DBFlash.ElementAt(num).Split('/');
+				if (TempDBList[0][0] == fname && TempDBList[0][1] == "yes")
+				{
+					return true;
+				}
+				else if (TempDBList[0][0] == fname && TempDBList[0][1] != "yes")
+				{
+					return false;
+				}
+			}
+			return false;
+		}
+
+        //لود کردن داستان ها
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void LoadDBFlash()
+        {
+			DBFlash = new List<string>();
+			string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			string pow = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19402);
+			string str = System.IO.Path.Combine(folderPath, pow);
+			using (StreamReader streamReader = new StreamReader(str))
+			{
+				string line;
+				while ((line = streamReader.ReadLine()) != null)
+				{
+					DBFlash.Add(line);
+				}
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private int CountUnknownWords(string a)
+        {
+			int num = 0;
+			string[] separators = new string[]
+			{
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7670),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10750),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(314),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10756),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10766),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10774),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10788),
+				"-",
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10798),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10804),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7098),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10810),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816),
+				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964)
+			};
+			DBFlashProgress = new List<int>();
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+			documentsPath = string.Concat(documentsPath, "/", a, "/");
+			Filename = a + ".txt";
+			StoryPath = System.IO.Path.Combine(documentsPath, Filename);
+			string text = "";
+			using (StreamReader streamReader = new StreamReader(StoryPath))
+			{
+				string text2;
+				while ((text2 = streamReader.ReadLine()) != null)
+				{
+					text = text + text2 + "-";
+				}
+			}
+			string[] array = text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = array;
+			for (int j = 0; j < words.Length; j++)
+			{
+				string w = words[j];
+				if (System.Linq.Enumerable.All<char>(w, new Func<char, bool>(char.IsDigit)))
+				{
+					List<string> list = new List<string>(array);
+					list.Remove(w);
+					array = list.ToArray();
+				}
+			}
+			string[] distinct = array.Distinct().ToArray();
+			for (int i = 0; i < distinct.Length; i++)
+			{
+				if (myBoxKnow.Contains(distinct[i].ToLower()))
+				{
+					num++;
+				}
+			}
+			return distinct.Length - num;
+		}
+	}
+}

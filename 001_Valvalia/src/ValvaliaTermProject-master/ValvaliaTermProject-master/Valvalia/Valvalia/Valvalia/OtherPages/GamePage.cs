@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Newtonsoft.Json;
+
+namespace English_Course
+{
+    public partial class GamePage : Activity
+    {
+        private void GetJsonData()
+        {
+            listOverCount = 0;
+            GamesOver = new List<Game>();
+            string kazance = "";
+            List<StoryListClass> list7 = new List<StoryListClass>();
+            StoryListAdapter7 sd7 = new StoryListAdapter7(this, list7, false);
+            listOver.Adapter = sd7;
+
+            if (listOverCountShow <= SplashScreen.Games.Count)
+            {
+                listOverCountMax = listOverCountShow;
+                btnMore.Visibility = ViewStates.Visible;
+            }
+            else
+                listOverCountMax = SplashScreen.Games.Count;
+
+            for (int i = 0; i < listOverCountMax; i++)
+            {
+                UserDetail oppUser = SplashScreen.OppUsers.FirstOrDefault(a => a.DeviceID == (SplashScreen.CurrentUser.DeviceID == SplashScreen.Games.ElementAt(i).DeviceID1 ? (kazance = SplashScreen.Games.ElementAt(i).DeviceID2) : (kazance = SplashScreen.Games.ElementAt(i).DeviceID1)));
+
+                string yer;
+
+                if (SplashScreen.tick == SplashScreen.Games.ElementAt(i).DeviceID1)
+                    yer = "1";
+                else
+                    yer = "0";
+                string[] uPower = cPoints.GetPoints(SplashScreen.Games.ElementAt(i).GameID, yer);
+
+                string result;
+                if ((SplashScreen.Games.ElementAt(i).GameResult == "4" && SplashScreen.Games.ElementAt(i).DeviceID1 == SplashScreen.CurrentUser.DeviceID)
+                    || (SplashScreen.Games.ElementAt(i).GameResult == "3" && SplashScreen.Games.ElementAt(i).DeviceID2 == SplashScreen.CurrentUser.DeviceID))
+                    result = Languages.l9;
+                else if (SplashScreen.Games.ElementAt(i).GameResult == "5")
+                    result = Languages.l8;
+                else if (SplashScreen.Games.ElementAt(i).GameResult == "4" || SplashScreen.Games.ElementAt(i).GameResult == "3")
+                    result = Languages.l10;
+                else
+                    continue;
+
+                slclass3 = new StoryListClass();
+                slclass3.Image = SetImaging(oppUser.UserIcon);
+                slclass3.Title = Languages.l4 + oppUser.UserName;
+                slclass3.txtList1 = result;
+
+                double tr = Convert.ToDouble(SplashScreen.Games.ElementAt(i).GameTime);
+
+                if (tr == 0)
+                {
+                    ts = System.TimeSpan.FromMinutes(tr);
+                    slclass3.txtList1 += Languages.l5;
+                }
+
+                if (yer == "1")
+                    slclass3.txtList2 = Languages.l6 + uPower[0] + "/" + uPower[1] + Languages.l7 + oppUser.UserName;
+                else
+                    slclass3.txtList2 = Languages.l6 + uPower[1] + "/" + uPower[0] + Languages.l7 + oppUser.UserName;
+                list7.Add(slclass3);
+
+                listOverCount++;
+                GamesOver.Add(SplashScreen.Games.ElementAt(i));
+            }
+
+            setListViewHeightBasedOnChildren(listOver);
+        }
+
+        public int SetImaging(string name)
+        {
+            int Image = 0;
+            if (name == "Man")
+                Image = Resource.Drawable.Man;
+            else if (name == "Monkey1")
+                Image = Resource.Drawable.Monkey1;
+            else if (name == "Monkey2")
+                Image = Resource.Drawable.Monkey2;
+            else if (name == "Un")
+                Image = Resource.Drawable.Un;
+            else if (name == "Woman")
+                Image = Resource.Drawable.Woman;
+            else
+                Image = 0;
+            return Image;
+        }
+        public void setListViewHeightBasedOnChildren(ListView listView)
+        {
+            var adapter = listView.Adapter;
+            if (adapter == null)
+            {
+                return;
+            }
+
+            int totalHeight = 0;
+            for (int i = 0; i < adapter.Count; i++)
+            {
+                var listItem = adapter.GetView(i, null, listView);
+                listItem.Measure(0, 0);
+                totalHeight += listItem.MeasuredHeight;
+            }
+
+            listView.LayoutParameters.Height = totalHeight
+                + (listView.DividerHeight * (adapter.Count - 1));
+        }
+        private void ShowLoadingPopup()
+        {
+            LayoutInflater inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
+            View popupView = inflater.Inflate(2130903099, null);
+            popupLoading = new PopupWindow(popupView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, true);
+            popupLoading.Focusable = true;
+            popupLoading.OutsideTouchable = false;
+            TextView txtLoading = popupView.FindViewById<TextView>(2131296261);
+            if (SplashScreen.Lang == "LANGUAGE_CODE")
+            {
+                txtLoading.Typeface = SplashScreen.font;
+                txtLoading.Text = "Loading...";
+            }
+            else
+                txtLoading.Text = "Loading...";
+            popupLoading.ShowAtLocation(sv, GravityFlags.Center, 0, 0);
+        }
+    }
+}
