@@ -55,7 +55,7 @@ namespace English_Course
             {
                 if (b.Position == i)
                 {
-                    if (SplashScreen.updateCount == 9 || SplashScreen.updateCount == 8 || SplashScreen.updateCount == 13 || SplashScreen.updateCount == 12 || SplashScreen.Dic3.Contains("پایه") || SplashScreen.Dic3.Contains("Base"))
+                    if (SplashScreen.updateCount == "9" || SplashScreen.updateCount == "8" || SplashScreen.updateCount == "13" || SplashScreen.updateCount == "12" || SplashScreen.Dic3.Contains("پایه") || SplashScreen.Dic3.Contains("Base"))
                     {
                         Intent it2 = new Intent(this, typeof(CourseListSub));
                         it2.PutExtra("Title", cllv.ListSub.ElementAt(i));

@@ -34,7 +34,7 @@ namespace English_Course
 		{
 			base.OnCreate(bundle);
 			
-			if (SplashScreen.MyTheme == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(576) )
+			if (SplashScreen.MyTheme == StringTable.Get(576) )
 			{
 				SetContentView(Resource.Layout.LessonListRed);		
 			}
@@ -44,18 +44,18 @@ namespace English_Course
 			}
 
 			list = FindViewById<Android.Widget.ListView>(Resource.Id.list);
-			level = (string)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660));
+			level = (string)Intent.Extras.Get(StringTable.Get(2660));
 			
-			codeID = (string)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2536));
-			Selection = (int)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2552));
+			codeID = (string)Intent.Extras.Get(StringTable.Get(2536));
+			Selection = (int)Intent.Extras.Get(StringTable.Get(2552));
 
-			if (SplashScreen.Lang == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762) )
+			if (SplashScreen.Lang == StringTable.Get(762) )
 			{
-				cllv=new ClassLoadListView(this, list, codeID, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(36656), "", false, true);
+				cllv=new ClassLoadListView(this, list, codeID, StringTable.Get(36656), "", false, true);
 			}
 			else
 			{
-				cllv=new ClassLoadListView(this, list, codeID, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(35170), "", false, true);				
+				cllv=new ClassLoadListView(this, list, codeID, StringTable.Get(35170), "", false, true);				
 			}
 
 			Title=cllv.LoadDBKey(codeID);
@@ -82,23 +82,23 @@ namespace English_Course
 
 					string item = cllv.ListSub.ElementAt (i);
 
-					if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18390) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18410) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18430))
+					if (item == StringTable.Get(18390) || item == StringTable.Get(18410) || item == StringTable.Get(18430))
 					{
 						intent2 = new Intent(this, typeof(LessonGrammer));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18826) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18840) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18854))
+					else if (item == StringTable.Get(18826) || item == StringTable.Get(18840) || item == StringTable.Get(18854))
 					{
 						intent2 = new Intent(this, typeof(LessonVerb));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18488) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18506) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18524))
+					else if (item == StringTable.Get(18488) || item == StringTable.Get(18506) || item == StringTable.Get(18524))
 					{
 						intent2 = new Intent(this, typeof(LessonListen));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19080) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19100) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19120))
+					else if (item == StringTable.Get(19080) || item == StringTable.Get(19100) || item == StringTable.Get(19120))
 					{
 						intent2 = new Intent(this, typeof(LessonReading));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18720) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18742) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18764))
+					else if (item == StringTable.Get(18720) || item == StringTable.Get(18742) || item == StringTable.Get(18764))
 					{
 						if (!Android.Speech.SpeechRecognizer.IsRecognitionAvailable(this))
 						{
@@ -108,27 +108,27 @@ namespace English_Course
 
 						intent2 = new Intent(this, typeof(LessonSpeaking));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18284) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18306) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18328))
+					else if (item == StringTable.Get(18284) || item == StringTable.Get(18306) || item == StringTable.Get(18328))
 					{
 						intent2 = new Intent(this, typeof(LessonCharPron));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18900) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18920) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18940))
+					else if (item == StringTable.Get(18900) || item == StringTable.Get(18920) || item == StringTable.Get(18940))
 					{
 						intent2 = new Intent(this, typeof(LessonWriting));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7956) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7974) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7992))
+					else if (item == StringTable.Get(7956) || item == StringTable.Get(7974) || item == StringTable.Get(7992))
 					{
 						intent2 = new Intent(this, typeof(LessonPuzzle));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12954) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19178) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19190))
+					else if (item == StringTable.Get(12954) || item == StringTable.Get(19178) || item == StringTable.Get(19190))
 					{
 						intent2 = new Intent(this, typeof(LessonQAComplete));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18578) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18600) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18622))
+					else if (item == StringTable.Get(18578) || item == StringTable.Get(18600) || item == StringTable.Get(18622))
 					{
 						intent2 = new Intent(this, typeof(LessonPhrasing));
 					}
-					else if (item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18998) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19014) || item == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19030))
+					else if (item == StringTable.Get(18998) || item == StringTable.Get(19014) || item == StringTable.Get(19030))
 					{
 						intent2 = new Intent(this, typeof(LessonWrong));
 					}
@@ -138,9 +138,9 @@ namespace English_Course
 						return;
 					}
 
-					intent2.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12918), level);
-					intent2.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660), codeID);
-					intent2.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12906), item);
+					intent2.PutExtra(StringTable.Get(12918), level);
+					intent2.PutExtra(StringTable.Get(2660), codeID);
+					intent2.PutExtra(StringTable.Get(12906), item);
 					StartActivity (intent2);
 					Finish ();
 				}
@@ -166,15 +166,15 @@ namespace English_Course
 			Button buttonConfirm = (Button)popupView.FindViewById(Resource.Id.buttonAlertDialogOk);
 			
 
-			if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762) )
+			if (SplashScreen.Lang != StringTable.Get(762) )
 			{
-				viewPopCaption.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(954);
-				buttonConfirm.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(966);
-				viewPopHelp.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(27238);
+				viewPopCaption.Text = StringTable.Get(954);
+				buttonConfirm.Text = StringTable.Get(966);
+				viewPopHelp.Text = StringTable.Get(27238);
 			}
 			else
 			{
-				viewPopHelp.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(36688);
+				viewPopHelp.Text = StringTable.Get(36688);
 
 				buttonConfirm.Typeface = SplashScreen.font;
 				viewPopHelp.Typeface = SplashScreen.font;
@@ -206,11 +206,11 @@ namespace English_Course
 			ImageView view2 = (ImageView)popupView.FindViewById (Resource.Id.imageNotif);
 			view2.Visibility = Android.Views.ViewStates.Gone;
 			
-			if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762) )
+			if (SplashScreen.Lang != StringTable.Get(762) )
 			{
-				buttonCancel.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2728);
-				buttonConfirm.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31780);
-				viewPopCaption.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(37614);
+				buttonCancel.Text = StringTable.Get(2728);
+				buttonConfirm.Text = StringTable.Get(31780);
+				viewPopCaption.Text = StringTable.Get(37614);
 			}
 			else
 			{				
@@ -218,9 +218,9 @@ namespace English_Course
 				buttonConfirm.Typeface = SplashScreen.font;
 				viewPopCaption.Typeface = SplashScreen.font;
 
-				buttonCancel.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(37924);
-				buttonConfirm.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32160);
-				viewPopCaption.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(37944);
+				buttonCancel.Text = StringTable.Get(37924);
+				buttonConfirm.Text = StringTable.Get(32160);
+				viewPopCaption.Text = StringTable.Get(37944);
 			}
 
 			popupWindow = new PopupWindow (popupView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, true);
@@ -253,12 +253,12 @@ namespace English_Course
 			try
 			{
 				Intent intent = new Intent ();
-				intent.SetAction (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(38230));
+				intent.SetAction (StringTable.Get(38230));
 				StartActivity (intent);
 			}
 			catch
 			{
-				Toast.MakeText (this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(28230), ToastLength.Short).Show ();
+				Toast.MakeText (this, StringTable.Get(28230), ToastLength.Short).Show ();
 			}
 
 			popupWindow.Dismiss ();
@@ -266,8 +266,8 @@ namespace English_Course
 
 		private void TextOnClickLink(object sender, EventArgs e)
 		{
-			var uri = Android.Net.Uri.Parse (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32530));
-			var intent = new Intent (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(5678), uri);
+			var uri = Android.Net.Uri.Parse (StringTable.Get(32530));
+			var intent = new Intent (StringTable.Get(5678), uri);
 			StartActivity (intent);
 		}
 		
@@ -277,8 +277,8 @@ namespace English_Course
 		{
 			Intent intent = new Intent (this, typeof(CourseListSub));
 			
-			intent.PutExtra (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660), level);
-			intent.PutExtra (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2552), Selection);
+			intent.PutExtra (StringTable.Get(2660), level);
+			intent.PutExtra (StringTable.Get(2552), Selection);
 			
 			this.StartActivity (intent);
 			

@@ -82,7 +82,7 @@ namespace English_Course
         {
             analytics.analytics4(this);
             base.OnCreate(bun);
-            SetContentView(Resource.Layout.FlashCard);
+            SetContentView(Resource.Layout.FlashCardStudy2);
 
 
             mytext = FindViewById<TextView>(Resource.Id.flash);
@@ -308,7 +308,7 @@ namespace English_Course
             FillRadioButtons();
             if (IsTTSsupport)
             {
-                sp.TextToSpeakInitialize(TempDBList[0][0]);
+                sp.Speak(TempDBList[0][0]);
             }
             if (ItemScore != 0)
             {
@@ -381,7 +381,7 @@ namespace English_Course
             string t = "";
             for (int j = 0; j < cardNumber; j++)
             {
-                t = TrClass.GetMeaning(FlashListSub1.ElementAt(j));
+                t = TrClass.StemMeaning(FlashListSub1.ElementAt(j));
                 string[] data = t.Split(values, StringSplitOptions.None);
                 Array.Sort(data, delegate (string x, string y) { return x.Length.CompareTo(y.Length); });
 
@@ -459,7 +459,7 @@ namespace English_Course
         void btnCheck_Click(Object sender, EventArgs e)
         {
             if (IsTTSsupport)
-                sp.StopSpeaking();
+                sp.Stop();
             if (radioGroup1.CheckedRadioButtonId > 0)
                 GetAnswer();
 
@@ -784,6 +784,14 @@ namespace English_Course
             private TextView photos_list;
             private ImageView image_view;
 
+            public DisplayNextView(int position, ViewGroup container, TextView photos_list, ImageView image_view)
+            {
+                this.position = position;
+                this.container = container;
+                this.photos_list = photos_list;
+                this.image_view = image_view;
+            }
+
             public void OnAnimationEnd(Animation anim)
             {
                 container.Post(new SwapViews(position, container, photos_list, image_view));
@@ -804,6 +812,14 @@ namespace English_Course
             private ViewGroup container;
             private TextView photos_list;
             private ImageView image_view;
+
+            public SwapViews(int position, ViewGroup container, TextView photos_list, ImageView image_view)
+            {
+                this.position = position;
+                this.container = container;
+                this.photos_list = photos_list;
+                this.image_view = image_view;
+            }
 
             public void Run()
             {

@@ -382,7 +382,7 @@ namespace English_Course
             if (SplashScreen.Sound == "true")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.success2);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }

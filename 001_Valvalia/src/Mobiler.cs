@@ -154,7 +154,7 @@ namespace English_Course
 					storyListClass.txtList1 = _SubTitle1 + sublistcount[i].ToString();
 				}
 
-				if (!this.IsLessonDownloaded(ListSub.ElementAt(i)) && _IsDownload)
+				if (!this.StoryFileExists(ListSub.ElementAt(i)) && _IsDownload)
 				{
 					if (lang)
 					{
@@ -185,7 +185,7 @@ namespace English_Course
 					}
 				}
 
-				if (this.IsLessonDownloaded(ListSub.ElementAt(i)))
+				if (this.StoryFileExists(ListSub.ElementAt(i)))
 				{
 					if (progressLists.Contains(_ListName))
 					{
@@ -221,7 +221,7 @@ namespace English_Course
 					}
 					else if (countLists.Contains(_ListName))
 					{
-						int count = this.GetLessonWordCount(ListSub.ElementAt(i));
+						int count = this.CountUnknownWords(ListSub.ElementAt(i));
 						if (lang)
 						{
 							storyListClass.txtList1 = StringTable.Get(17762) + count.ToString();
@@ -239,7 +239,7 @@ namespace English_Course
 					}
 					else if (lineLists.Contains(_ListName))
 					{
-						this.LoadLessonLines(ListSub.ElementAt(i));
+						this.LoadStoryLines(ListSub.ElementAt(i));
 						if (lang)
 						{
 							storyListClass.txtList1 = StringTable.Get(17818) + DBLineCount.ToString();
@@ -258,7 +258,7 @@ namespace English_Course
 					else if (_ListName == StringTable.Get(17836) || _ListName == StringTable.Get(17860))
 					{
 						storyListClass.Image3 = SetImaging3(ListSub.ElementAt(i));
-						this.LoadLessonLines(ListSub.ElementAt(i));
+						this.LoadStoryLines(ListSub.ElementAt(i));
 						storyListClass.txtList1 = _SubTitle1 + DBLineCount.ToString();
 						storyListClass.DownloadImageVisibility = ViewStates.Visible;
 						storyListClass.DownloadImage = 2130837601;

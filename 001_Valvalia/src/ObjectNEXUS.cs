@@ -3,11 +3,9 @@ using System.Linq;
 using Android.App;
 using Android.Widget;
 using Android.OS;
-using Semantics;
 using Android.Graphics;
 using Android.Content;
 using Android.Views;
-using Tess.Binding;
 using Android.Views.InputMethods;
 using Android.Util;
 using static Android.Views.View;
@@ -15,13 +13,7 @@ using static Android.Graphics.Bitmap;
 using static Android.Widget.Gallery;
 using static Android.Widget.Spinner;
 using static Android.Widget.AdapterView;
-using Semantics.Ecosystem;
 using static Android.Hardware.SensorManager;
-using static Semantics.Graph;
-using functionCurve;
-using Random;
-using static Random.Number;
-using static language.language.Vocabulary;
 using static Android.Media.MediaPlayer;
 using System.Drawing;
 
@@ -29,6 +21,7 @@ namespace English_Course
 {
     internal class CalculatePoints
     {     
+        private const string _Unknow = "X";
         private Game thisGame;
         private int yourPoint;
         private int oppPoint;

@@ -850,7 +850,7 @@ namespace English_Course
             string encryptedPath = System.IO.Path.Combine(folder, imageName);
             string plainPath = System.IO.Path.Combine(folder, "englishcoursegames.txt");
 
-            CryptoStuff.DecryptFile("000000000000", encryptedPath, plainPath);
+            CryptoStuff.Decryption("000000000000", encryptedPath, plainPath);
 
             using (System.IO.StreamWriter writer =
                     new System.IO.StreamWriter(plainPath, true))
@@ -863,7 +863,7 @@ namespace English_Course
 
             }
 
-            CryptoStuff.EncryptFile("000000000000", plainPath, encryptedPath);
+            CryptoStuff.Encryption("000000000000", plainPath, encryptedPath);
             System.IO.File.Delete(plainPath);
         }
         void RemoveLastGameFromFile()
@@ -878,7 +878,7 @@ namespace English_Course
 
             System.IO.File.WriteAllLines(plainPath, SplashScreen.GamesHold.ToArray());
 
-            CryptoStuff.EncryptFile("000000000000", plainPath, encryptedPath);
+            CryptoStuff.Encryption("000000000000", plainPath, encryptedPath);
             System.IO.File.Delete(plainPath);
         }
         public void PlaySuccess()

@@ -16,6 +16,20 @@ namespace English_Course
         private string localPathDic1;
         private string localPathDic2;
 
+        public Translate(bool loadEnEn)
+        {
+            TempDB = new string[1][];
+            myLines = new string[200];
+            if (SplashScreen.Dic1.Count == 0)
+            {
+                DictionaryLoad();
+            }
+            if (loadEnEn && SplashScreen.DicEnEn.Count == 0)
+            {
+                EnEnDic();
+            }
+        }
+
         public void DictionaryLoad()
         {
             documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
@@ -84,7 +98,7 @@ namespace English_Course
                 TempDB[0] = SplashScreen.Dic1.ElementAt(next).Split(',');
                 while (word.ToLower() == TempDB[0][0].ToLower())
                 {
-                    str = str + "MEANING_SEPARATOR" + TempDB[0][1];
+                    str = str + "، " + TempDB[0][1];
                     next++;
                     try
                     {
@@ -160,7 +174,7 @@ namespace English_Course
             string temp = "";
             string result = "";
             int count = 0;
-            string[] split = { "<br/>", ";", "SPLIT_SEPARATOR_1", "LIST_SEPARATOR" };
+            string[] split = { "<br/>", ";", "، ", "،" };
 
             if (word != string.Empty)
             {
@@ -218,7 +232,7 @@ namespace English_Course
                 }
             }
 
-            string[] split = { "<br/>", ";", "SPLIT_SEPARATOR_1", "LIST_SEPARATOR" };
+            string[] split = { "<br/>", ";", "، ", "،" };
 
             if (word != string.Empty)
             {
@@ -244,7 +258,7 @@ namespace English_Course
 
             temp2 = temp.ToLower() + "/" + temp3.ToLower();
 
-            string[] split2 = string.Join(",", temp2.Split('/').Distinct()).Split('&');
+            string[] split2 = string.Join(",", temp2.Split('/').Distinct()).Split(',');
 
             string data = "";
             for (int k = 0; k < split2.Length; k++)
@@ -253,7 +267,7 @@ namespace English_Course
                 data = data + ";" + DictionaryTR(split2[k]) + ";";
             }
 
-            string[] split3 = { "SPLIT_SEPARATOR_2", "SPLIT_SEPARATOR_3", ";", "MEANING_SEPARATOR", "SPLIT_SEPARATOR_4", "LIST_SEPARATOR" };
+            string[] split3 = { "<br/>", " - ", ";", "، ", ",", "،" };
             string[] items = data.Split(split3, StringSplitOptions.None);
 
             for (int k = 0; k < items.Length; k++)
@@ -264,7 +278,7 @@ namespace English_Course
             List<string> list = new List<string>(items.Distinct().ToArray());
             list.RemoveAll(item => item.Contains(word));
 
-            return string.Join("LIST_SEPARATOR", list.ToArray());
+            return string.Join("،", list.ToArray());
         }
 
         public string TranslateText(string a)
@@ -294,6 +308,32 @@ namespace English_Course
             return NewSearch(a);
         }
 
+        public string NewSearch(string word)
+        {
+            string result = "";
+            string key = "";
+
+            for (int i = 0; i < myLines.Length && myLines[i] != null; i++)
+            {
+                string line = myLines[i];
+                if (line != string.Empty && line == line.ToUpper() && line.Any(char.IsLetter))
+                {
+                    if (key == word.ToUpper() && line != key)
+                    {
+                        break;
+                    }
+                    key = line;
+                }
+
+                if (key == word.ToUpper() && IsSpecialEntry(line, key, word))
+                {
+                    result += line + "\n";
+                }
+            }
+
+            return result;
+        }
+
         private bool IsSpecialEntry(string line, string key, string word)
         {
             bool startsWithDigit = false;
@@ -306,7 +346,7 @@ namespace English_Course
             {
                 startsWithDigit = line.Substring(0, 1).All(char.IsDigit);
 
-                if (line.Length >= 5 && line.Substring(0, 5) == "PREFIX5")
+                if (line.Length >= 5 && line.Substring(0, 5) == "Defn:")
                 {
                     hasLongPrefix = true;
                 }
@@ -316,7 +356,7 @@ namespace English_Course
                     isWord = true;
                 }
 
-                if (line.Length >= 4 && line.Substring(0, 4) == "PREFIX4")
+                if (line.Length >= 4 && line.Substring(0, 4) == "Syn.")
                 {
                     hasShortPrefix = true;
                 }
@@ -337,44 +377,44 @@ namespace English_Course
         {
             string b = Dictionary(word);
             string e = DictionaryTR(word);
-            if (b != "" && e != "") return "FOUND_PREFIX" + MergeMeanings(b, e);
-            if (b != "") return "FOUND_PREFIX" + b;
-            if (e != "") return "FOUND_PREFIX" + e;
+            if (b != "" && e != "") return "" + MergeMeanings(b, e);
+            if (b != "") return "" + b;
+            if (e != "") return "" + e;
 
-            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ENDING4_A")
+            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ying")
             {
                 b = Dictionary(RemoveLast(word, 3));
                 e = DictionaryTR(RemoveLast(word, 3));
-                if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + b;
-                if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + e;
+                if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "\n" + MergeMeanings(b, e);
+                if (b != "") return "Root: " + RemoveLast(word, 3) + "\n" + b;
+                if (e != "") return "Root: " + RemoveLast(word, 3) + "\n" + e;
 
-                b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + MergeMeanings(b, e);
-                if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + b;
-                if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + e;
+                b = Dictionary(RemoveLast(word, 3) + "e");
+                e = DictionaryTR(RemoveLast(word, 3) + "e");
+                if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + MergeMeanings(b, e);
+                if (b != "") return "Root: " + RemoveLast(word, 3) + "e\n" + b;
+                if (e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + e;
             }
 
-            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ENDING4_B")
+            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ries")
             {
-                b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + MergeMeanings(b, e);
-                if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + b;
-                if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + e;
+                b = Dictionary(RemoveLast(word, 3) + "y");
+                e = DictionaryTR(RemoveLast(word, 3) + "y");
+                if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "y\n" + MergeMeanings(b, e);
+                if (b != "") return "Root: " + RemoveLast(word, 3) + "y\n" + b;
+                if (e != "") return "Root: " + RemoveLast(word, 3) + "y\n" + e;
             }
 
             if (word.Length >= 5)
             {
                 string ending5 = word.Substring(word.Length - 5);
-                if (ending5 == "ENDING5_1" || ending5 == "ENDING5_2" || ending5 == "ENDING5_3" || ending5 == "ENDING5_4" || ending5 == "ENDING5_5")
+                if (ending5 == "nning" || ending5 == "tting" || ending5 == "pping" || ending5 == "mming" || ending5 == "gging")
                 {
                     b = Dictionary(RemoveLast(word, 4));
                     e = DictionaryTR(RemoveLast(word, 4));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 4) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 4) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 4) + "\n" + e;
                 }
             }
 
@@ -382,119 +422,119 @@ namespace English_Course
             {
                 string ending3 = word.Substring(word.Length - 3);
 
-                if (ending3 == "ENDING3_1" || ending3 == "ENDING3_2")
+                if (ending3 == "ing" || ending3 == "est")
                 {
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + e;
+                    b = Dictionary(RemoveLast(word, 3) + "e");
+                    e = DictionaryTR(RemoveLast(word, 3) + "e");
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "e\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + e;
 
                     b = Dictionary(RemoveLast(word, 3));
                     e = DictionaryTR(RemoveLast(word, 3));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "\n" + e;
 
                     b = Dictionary(RemoveLast(word, 4));
                     e = DictionaryTR(RemoveLast(word, 4));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 4) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 4) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 4) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 4) + "\n" + e;
                 }
 
-                if (ending3 == "ENDING3_3" || ending3 == "ENDING3_4" || ending3 == "ENDING3_5" || ending3 == "ENDING3_6")
+                if (ending3 == "ies" || ending3 == "ied" || ending3 == "ier" || ending3 == "ily")
                 {
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_3" + e;
+                    b = Dictionary(RemoveLast(word, 3) + "y");
+                    e = DictionaryTR(RemoveLast(word, 3) + "y");
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "y\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "y\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "y\n" + e;
                 }
 
-                if (ending3 == "ENDING3_7")
+                if (ending3 == "ves")
                 {
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_3");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_3");
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_4" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_4" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_4" + e;
+                    b = Dictionary(RemoveLast(word, 3) + "f");
+                    e = DictionaryTR(RemoveLast(word, 3) + "f");
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "f\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "f\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "f\n" + e;
                 }
 
-                if (ending3 == "ENDING3_8" || ending3 == "ENDING3_6" || ending3 == "ENDING3_9")
+                if (ending3 == "ers" || ending3 == "ily" || ending3 == "ful")
                 {
                     b = Dictionary(RemoveLast(word, 3));
                     e = DictionaryTR(RemoveLast(word, 3));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "\n" + e;
 
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_2" + e;
+                    b = Dictionary(RemoveLast(word, 3) + "e");
+                    e = DictionaryTR(RemoveLast(word, 3) + "e");
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "e\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "e\n" + e;
                 }
             }
 
             if (word.Length >= 5)
             {
                 string ending4 = word.Substring(word.Length - 4);
-                if (ending4 == "ENDING4_1" || ending4 == "ENDING4_2" || ending4 == "ENDING4_3" || ending4 == "ENDING4_4" || ending4 == "ENDING4_5"
-                    || ending4 == "ENDING4_6" || ending4 == "ENDING4_7" || ending4 == "ENDING4_8" || ending4 == "ENDING4_9" || ending4 == "ENDING4_10")
+                if (ending4 == "king" || ending4 == "ling" || ending4 == "ring" || ending4 == "wing" || ending4 == "hing"
+                    || ending4 == "ting" || ending4 == "lled" || ending4 == "ssed" || ending4 == "sses" || ending4 == "ffed")
                 {
                     b = Dictionary(RemoveLast(word, 3));
                     e = DictionaryTR(RemoveLast(word, 3));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + "\n" + e;
 
                     b = Dictionary(RemoveLast(word, 3) + ending4.Substring(0, 1));
                     e = DictionaryTR(RemoveLast(word, 3) + ending4.Substring(0, 1));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + ending4.Substring(0, 1) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + ending4.Substring(0, 1) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 3) + ending4.Substring(0, 1) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 3) + ending4.Substring(0, 1) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 3) + ending4.Substring(0, 1) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 3) + ending4.Substring(0, 1) + "\n" + e;
                 }
             }
 
             if (word.Length >= 4)
             {
                 string ending2 = word.Substring(word.Length - 2);
-                if (ending2 == "ENDING2_1" || ending2 == "ENDING2_2" || ending2 == "ENDING2_3" || ending2 == "ENDING2_4")
+                if (ending2 == "es" || ending2 == "ed" || ending2 == "er" || ending2 == "ly")
                 {
                     b = Dictionary(RemoveLast(word, 1));
                     e = DictionaryTR(RemoveLast(word, 1));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 1) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 1) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 1) + "\n" + e;
 
                     b = Dictionary(RemoveLast(word, 2));
                     e = DictionaryTR(RemoveLast(word, 2));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 2) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 2) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 2) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 2) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 2) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 2) + "\n" + e;
                 }
 
-                if (word.Substring(word.Length - 1) == "ENDING1")
+                if (word.Substring(word.Length - 1) == "s")
                 {
                     b = Dictionary(RemoveLast(word, 1));
                     e = DictionaryTR(RemoveLast(word, 1));
-                    if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                    if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + b;
-                    if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + e;
+                    if (b != "" && e != "") return "Root: " + RemoveLast(word, 1) + "\n" + MergeMeanings(b, e);
+                    if (b != "") return "Root: " + RemoveLast(word, 1) + "\n" + b;
+                    if (e != "") return "Root: " + RemoveLast(word, 1) + "\n" + e;
                 }
             }
 
-            if (word.Length >= 3 && word.Substring(word.Length - 2) == "ENDING1")
+            if (word.Length >= 3 && word.Substring(word.Length - 2) == "s")
             {
                 b = Dictionary(RemoveLast(word, 1));
                 e = DictionaryTR(RemoveLast(word, 1));
-                if (b != "" && e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + MergeMeanings(b, e);
-                if (b != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + b;
-                if (e != "") return "ROOT_PREFIX" + RemoveLast(word, 1) + "ROOT_SEPARATOR_1" + e;
+                if (b != "" && e != "") return "Root: " + RemoveLast(word, 1) + "\n" + MergeMeanings(b, e);
+                if (b != "") return "Root: " + RemoveLast(word, 1) + "\n" + b;
+                if (e != "") return "Root: " + RemoveLast(word, 1) + "\n" + e;
             }
 
-            return "NO_RESULT";
+            return "NotFound";
         }
 
         public string StemMeaning(string word)
@@ -505,7 +545,7 @@ namespace English_Course
             if (b != "") return b;
             if (e != "") return e;
 
-            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ENDING4_A")
+            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ying")
             {
                 b = Dictionary(RemoveLast(word, 3));
                 e = DictionaryTR(RemoveLast(word, 3));
@@ -513,17 +553,17 @@ namespace English_Course
                 if (b != "") return b;
                 if (e != "") return e;
 
-                b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
+                b = Dictionary(RemoveLast(word, 3) + "e");
+                e = DictionaryTR(RemoveLast(word, 3) + "e");
                 if (b != "" && e != "") return MergeMeanings(b, e);
                 if (b != "") return b;
                 if (e != "") return e;
             }
 
-            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ENDING4_B")
+            if (word.Length >= 5 && word.Substring(word.Length - 4) == "ries")
             {
-                b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_1");
+                b = Dictionary(RemoveLast(word, 3) + "y");
+                e = DictionaryTR(RemoveLast(word, 3) + "y");
                 if (b != "" && e != "") return MergeMeanings(b, e);
                 if (b != "") return b;
                 if (e != "") return e;
@@ -533,10 +573,10 @@ namespace English_Course
             {
                 string ending3 = word.Substring(word.Length - 3);
 
-                if (ending3 == "ENDING3_1" || ending3 == "ENDING3_2")
+                if (ending3 == "ing" || ending3 == "est")
                 {
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
+                    b = Dictionary(RemoveLast(word, 3) + "e");
+                    e = DictionaryTR(RemoveLast(word, 3) + "e");
                     if (b != "" && e != "") return MergeMeanings(b, e);
                     if (b != "") return b;
                     if (e != "") return e;
@@ -554,16 +594,16 @@ namespace English_Course
                     if (e != "") return e;
                 }
 
-                if (ending3 == "ENDING3_3" || ending3 == "ENDING3_4" || ending3 == "ENDING3_5" || ending3 == "ENDING3_6")
+                if (ending3 == "ies" || ending3 == "ied" || ending3 == "ier" || ending3 == "ily")
                 {
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_1");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_1");
+                    b = Dictionary(RemoveLast(word, 3) + "y");
+                    e = DictionaryTR(RemoveLast(word, 3) + "y");
                     if (b != "" && e != "") return MergeMeanings(b, e);
                     if (b != "") return b;
                     if (e != "") return e;
                 }
 
-                if (ending3 == "ENDING3_8" || ending3 == "ENDING3_6" || ending3 == "ENDING3_9")
+                if (ending3 == "ers" || ending3 == "ily" || ending3 == "ful")
                 {
                     b = Dictionary(RemoveLast(word, 3));
                     e = DictionaryTR(RemoveLast(word, 3));
@@ -571,8 +611,8 @@ namespace English_Course
                     if (b != "") return b;
                     if (e != "") return e;
 
-                    b = Dictionary(RemoveLast(word, 3) + "ROOT_APPEND_2");
-                    e = DictionaryTR(RemoveLast(word, 3) + "ROOT_APPEND_2");
+                    b = Dictionary(RemoveLast(word, 3) + "e");
+                    e = DictionaryTR(RemoveLast(word, 3) + "e");
                     if (b != "" && e != "") return MergeMeanings(b, e);
                     if (b != "") return b;
                     if (e != "") return e;
@@ -582,7 +622,7 @@ namespace English_Course
             if (word.Length >= 5)
             {
                 string ending4 = word.Substring(word.Length - 4);
-                if (ending4 == "ENDING4_1" || ending4 == "ENDING4_2" || ending4 == "ENDING4_3" || ending4 == "ENDING4_4" || ending4 == "ENDING4_5" || ending4 == "ENDING4_6")
+                if (ending4 == "king" || ending4 == "ling" || ending4 == "ring" || ending4 == "wing" || ending4 == "hing" || ending4 == "ting")
                 {
                     b = Dictionary(RemoveLast(word, 3));
                     e = DictionaryTR(RemoveLast(word, 3));
@@ -595,7 +635,7 @@ namespace English_Course
             if (word.Length >= 4)
             {
                 string ending2 = word.Substring(word.Length - 2);
-                if (ending2 == "ENDING2_1" || ending2 == "ENDING2_2" || ending2 == "ENDING2_3" || ending2 == "ENDING2_4")
+                if (ending2 == "es" || ending2 == "ed" || ending2 == "er" || ending2 == "ly")
                 {
                     b = Dictionary(RemoveLast(word, 1));
                     e = DictionaryTR(RemoveLast(word, 1));
@@ -610,7 +650,7 @@ namespace English_Course
                     if (e != "") return e;
                 }
 
-                if (word.Substring(word.Length - 1) == "ENDING1")
+                if (word.Substring(word.Length - 1) == "s")
                 {
                     b = Dictionary(RemoveLast(word, 1));
                     e = DictionaryTR(RemoveLast(word, 1));
@@ -620,7 +660,7 @@ namespace English_Course
                 }
             }
 
-            if (word.Length >= 3 && word.Substring(word.Length - 2) == "ENDING1")
+            if (word.Length >= 3 && word.Substring(word.Length - 2) == "s")
             {
                 b = Dictionary(RemoveLast(word, 1));
                 e = DictionaryTR(RemoveLast(word, 1));
@@ -629,12 +669,12 @@ namespace English_Course
                 if (e != "") return e;
             }
 
-            return "NO_ROOT_RESULT";
+            return "NotFound";
         }
 
         public string MergeMeanings(string first, string second)
         {
-            string[] split = { "SPLIT_SEPARATOR_5", "<br/>", "SPLIT_SEPARATOR_6", "SPLIT_SEPARATOR_7", ";" };
+            string[] split = { "، ", "<br/>", "،", ",", ";" };
             string added = "";
             bool isNew = false;
 
@@ -671,7 +711,7 @@ namespace English_Course
 
                 if (isNew)
                 {
-                    added = added + "MEANING_SEPARATOR" + firstItems[t];
+                    added = added + "، " + firstItems[t];
                 }
             }
 

@@ -854,6 +854,13 @@ namespace English_Course
             return false;
         }
 
+        private bool CheckInternetConnection()
+        {
+            System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
+            System.Net.NetworkInformation.PingReply reply = ping.Send("google.com", 5000, new byte[32], new System.Net.NetworkInformation.PingOptions());
+            return reply.Status == System.Net.NetworkInformation.IPStatus.Success;
+        }
+
 
         /// <summary>
         /// نمایش پنجره بارگذاری
@@ -1112,7 +1119,7 @@ namespace English_Course
             SplashScreen.GamesHold.RemoveAt(holdIndex);
 
             File.WriteAllLines(ptGlude, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.EncryptFile("FILE_ENCRYPTION_KEY", ptGlude, pth);
+            CryptoStuff.Encryption("FILE_ENCRYPTION_KEY", ptGlude, pth);
             File.Delete(ptGlude);
         }
 

@@ -795,7 +795,7 @@ namespace English_Course
 			if(SplashScreen.Sound == "1")
 			{
 				player2.Reset();
-				player2 = MediaPlayer.Create(this, Resource.Raw.success);
+				player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
 				player2.Start();
 			}
 			
@@ -896,7 +896,7 @@ namespace English_Course
 				if (!string.IsNullOrEmpty(txtGramer.Text))
 				{
 					//Speak
-					sp.SpeakOut(txtGramer.Text);
+					sp.Speak(txtGramer.Text);
 				}
 			}
 			else

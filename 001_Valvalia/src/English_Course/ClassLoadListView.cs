@@ -8,13 +8,11 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
-using Help;
 using Android.Preferences;
 using Android.Support.V4.Content;
 using Android.Support.V4.App;
 using Android;
 using Android.Support.V4.Widget;
-using Space55;
 using Newtonsoft.Json;
 using Android.Graphics;
 
@@ -50,6 +48,34 @@ namespace English_Course
         public bool[] IsFlashOpen;
         private string[][] TempDBNews;
 
+        public ClassLoadListView(Activity page, ListView list, string listName, string subTitle1, string subTitle2, bool isDownload, bool isLesson = false)
+        {
+            _Page = page;
+            _list = list;
+            _ListName = listName;
+            _SubTitle1 = subTitle1;
+            _SubTitle2 = subTitle2;
+            _IsDownload = isDownload;
+            _IsLesson = isLesson;
+
+            TempDBList = new string[2][];
+            TempDBKey = new string[1][];
+            TempDBSubList = new string[2][];
+            TempDBProgress = new string[1][];
+            TempDBNews = new string[1][];
+            BestDialogs = new List<string>();
+            myBoxKnow = new List<string>();
+            DBLessonProgress = new List<string>();
+
+            LoadDBList();
+        }
+
+        // older callers pass their row layout first; the list is named after the calling page
+        public ClassLoadListView(Activity page, ListView list, int rowLayout, string subTitle1, string subTitle2, bool isDownload, bool isLesson)
+            : this(page, list, page.GetType().Name, subTitle1, subTitle2, isDownload, isLesson)
+        {
+        }
+
 
         public void LoadDBList()
         {
@@ -65,10 +91,10 @@ namespace English_Course
                 }
             }
             LoadSubList();
-            gYR3w40NqQ();
+            LoadSubListCounts();
             lang = LoadDBSettings();
 
-            if (_IsLesson) JUF3bFr8qn(_ListName);
+            if (_IsLesson) LoadLessonProgress(_ListName);
 
             if (_ListName == "Home") LoadListViewMain();
             else if (_ListName == "News"

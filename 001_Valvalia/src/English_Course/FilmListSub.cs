@@ -35,7 +35,7 @@ namespace English_Course
             if (SplashScreen.MyTheme == "black")
                 SetContentView(Resource.Layout.LayoutBlack);
             else
-                SetContentView(Resource.Layout.Layout);
+                SetContentView(Resource.Layout.LayoutWhite);
 
             list = FindViewById<ListView>(Resource.Id.listView1);
 

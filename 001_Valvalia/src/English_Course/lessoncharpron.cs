@@ -103,6 +103,7 @@ namespace English_Course
             try
             {
                 sp = new Speaker();
+                IsTTSsupport = true;
             }
             catch
             {
@@ -357,7 +358,7 @@ namespace English_Course
             if (SplashScreen.Sound == "1")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.positive);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -366,7 +367,7 @@ namespace English_Course
             if (SplashScreen.Sound == "1")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.negative);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
         }

@@ -61,7 +61,7 @@ namespace English_Course
         private ScrollView scroll_view;
         private ImageView imgWord;
         private ProgressDialog progress;
-        private string[] results;
+        private string[] results = new string[6];
         private View actionBar;
         private Translate TrClass;
         private Button btnClose;
@@ -75,7 +75,7 @@ namespace English_Course
         private ImageButton btnMIC3;
         private ScrollView linBack;
         private bool isOnline;
-        private string[] LastSearch;
+        private string[] LastSearch = new string[4];
         private PopupWindow popupWindowHelp;
         private PopupWindow popupWindow;
 
@@ -83,7 +83,7 @@ namespace English_Course
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.dictionary);
+            SetContentView(Resource.Layout.Dictionary);
 
             btnMIC0 = FindViewById<ImageButton>(Resource.Id.btnMIC0);
             btnMIC1 = FindViewById<ImageButton>(Resource.Id.btnMIC1);
@@ -422,7 +422,7 @@ namespace English_Course
 
             new Thread(o =>
             {
-                results[5] = TrClass.LookupEnEn(str);
+                results[5] = TrClass.TranslateText(str);
                 RunOnUiThread(delegate
                 {
                     imgWord.Visibility = ViewStates.Gone;
@@ -462,8 +462,8 @@ namespace English_Course
 
             new Thread(o =>
             {
-                results[0] = TrClass.LookupEnFa(str);
-                results[1] = TrClass.LookupEnFa2(str);
+                results[0] = TrClass.StemSearch(str);
+                results[1] = TrClass.DictionaryTR(str);
                 RunOnUiThread(delegate
                 {
                     imgWord.Visibility = ViewStates.Gone;
@@ -506,8 +506,8 @@ namespace English_Course
 
             new Thread(o =>
             {
-                results[2] = TrClass.LookupFaEn(str);
-                results[3] = TrClass.LookupFaEn2(str);
+                results[2] = TrClass.IddiaAnaliz(str);
+                results[3] = TrClass.PartOfSpeechs(str);
                 ShowWordImage(results[2] + "\n" + results[3], false);
                 RunOnUiThread(ShowFaEnResult);
             }).Start();
@@ -531,7 +531,7 @@ namespace English_Course
 
             new Thread(o =>
             {
-                results[4] = TrClass.LookupFaFa(str);
+                results[4] = TrClass.GameData(str);
                 RunOnUiThread(ShowFaFaResult);
             }).Start();
         }
@@ -824,27 +824,27 @@ namespace English_Course
                 if (txtBox1.Text != string.Empty && txtBox1.Text != LastSearch[1])
                 {
                     str = GetRealStr(txtBox1.Text);
-                    results[0] = TrClass.LookupEnFa(str);
-                    results[1] = TrClass.LookupEnFa2(str);
+                    results[0] = TrClass.StemSearch(str);
+                    results[1] = TrClass.DictionaryTR(str);
                 }
 
                 if (txtBox2.Text != string.Empty && txtBox2.Text != LastSearch[2])
                 {
                     str = GetRealStr(txtBox2.Text);
-                    results[2] = TrClass.LookupFaEn(str);
-                    results[3] = TrClass.LookupFaEn2(str);
+                    results[2] = TrClass.IddiaAnaliz(str);
+                    results[3] = TrClass.PartOfSpeechs(str);
                 }
 
                 if (txtBox3.Text != string.Empty && txtBox3.Text != LastSearch[3])
                 {
                     str = GetRealStr(txtBox3.Text);
-                    results[4] = TrClass.LookupFaFa(str);
+                    results[4] = TrClass.GameData(str);
                 }
 
                 if (txtBox0.Text != string.Empty && txtBox0.Text != LastSearch[0])
                 {
                     str = GetRealStr(txtBox0.Text);
-                    results[5] = TrClass.LookupEnEn(str);
+                    results[5] = TrClass.TranslateText(str);
                 }
 
                 this.RunOnUiThread(delegate

@@ -13,6 +13,7 @@ using Java.Util.Zip;
 using System.IO;
 using Android.Net;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Net;
 using Android.Provider;
 using System.Net.NetworkInformation;
@@ -259,10 +260,10 @@ namespace English_Course
 		{
 			var connectivityManager = (ConnectivityManager)GetSystemService(ConnectivityService);
 			var activeConnection = connectivityManager.ActiveNetworkInfo;
-			return isOnline = (activeConnection != null) && activeConnection.IsConnected && CheckInternetConnection();
+			return isOnline = (activeConnection != null) && activeConnection.IsConnected && CheckInternetConnection2();
 		}
 
-		public bool CheckInternetConnection2()
+		public static bool CheckInternetConnection2()
 		{
 			Ping ping = new Ping();
 			string host = "google.com";
@@ -576,11 +577,11 @@ namespace English_Course
 			string localPath = System.IO.Path.Combine(documentsPath, filename);
 
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.D_R_CryptoStream("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
 			var res = System.IO.File.ReadAllLines(localPathTemp);
 			res[3] = "Version/" + version;
 			System.IO.File.WriteAllLines(localPathTemp, res);
-			CryptoStuff.E_R_CryptoStream("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
+			CryptoStuff.Encryption("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
 			System.IO.File.Delete(localPathTemp);
 		}
 
@@ -613,7 +614,7 @@ namespace English_Course
 		void GetProfile()
 		{
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.D_R_CryptoStream("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
 			int i = 0;
 			using (System.IO.StreamReader sr = new System.IO.StreamReader(localPathTemp))
 			{
@@ -699,7 +700,7 @@ namespace English_Course
 		{
 			GetFavorite();
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.D_R_CryptoStream("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
 			string[] res = System.IO.File.ReadAllLines(localPathTemp);
 
 			res[0] = dbprofile[0][0] + "/" + lang;
@@ -709,7 +710,7 @@ namespace English_Course
 
 			SplashScreen.MyTheme = theme;
 			System.IO.File.WriteAllLines(localPathTemp, res);
-			CryptoStuff.E_R_CryptoStream("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
+			CryptoStuff.Encryption("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
 			System.IO.File.Delete(localPathTemp);
 
 			SplashScreen.Lang = lang;
@@ -733,6 +734,39 @@ namespace English_Course
 		#endregion
 
 
+
+		#region<Game1 score>
+		public class Game1Model
+		{
+			public decimal Time { get; set; }
+			public string Level { get; set; }
+		}
+
+		// keeps one "level/time" line per level of the word-pair game
+		public static Task<string> InsertOrUpdateGame1Score(Game1Model model)
+		{
+			return Task.Run(() =>
+			{
+				string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Game1Score.dat");
+				List<string> lines = new List<string>();
+				if (File.Exists(path))
+					lines.AddRange(File.ReadAllLines(path));
+				string result = "Inserted";
+				int index = lines.FindIndex(l => l.Split('/')[0] == model.Level);
+				if (index >= 0)
+				{
+					lines[index] = model.Level + "/" + model.Time;
+					result = "Updated";
+				}
+				else
+				{
+					lines.Add(model.Level + "/" + model.Time);
+				}
+				File.WriteAllLines(path, lines);
+				return result;
+			});
+		}
+		#endregion
 
 		#region<OnDestroy>
 		protected override void OnDestroy()

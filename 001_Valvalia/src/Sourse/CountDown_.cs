@@ -8,6 +8,9 @@ using Android.Widget;
 
 namespace English_Course
 {
+    public delegate void TickEvent(long millisUntilFinished);
+    public delegate void FinishEvent();
+
     public class CountDown : Android.OS.CountDownTimer
     {
         public event TickEvent Tick;

@@ -27,7 +27,7 @@ namespace English_Course
         {
             base.OnCreate(bundle);
 
-            if (SplashScreen.MyTheme == 576)
+            if (SplashScreen.MyTheme == StringTable.Get(576))
             {
                 SetContentView(Resource.Layout.FilmListDark);
             }
@@ -38,18 +38,18 @@ namespace English_Course
 
             list = FindViewById<ListView>(Resource.Id.ListFilmO);
 
-            if (SplashScreen.Lang != 762)
+            if (SplashScreen.Lang != StringTable.Get(762))
             {
-                cllv = new ClassLoadListView(this, list, 2550, 2586, "", usestar: false, usesik: false);
+                cllv = new ClassLoadListView(this, list, "Film", "Films: ", "", false, false);
             }
             else
             {
-                cllv = new ClassLoadListView(this, list, 2550, 2584, "", usestar: false, usesik: false);
+                cllv = new ClassLoadListView(this, list, "Film", "فیلم ها: ", "", false, false);
             }
 
             ListCount = cllv.ListCount;
 
-            if (SplashScreen.Lang != 762)
+            if (SplashScreen.Lang != StringTable.Get(762))
             {
                 Title = "FILM_LIST_TITLE";
             }
@@ -67,7 +67,7 @@ namespace English_Course
                     continue;
                 }
 
-                if (SplashScreen.updateCount == 4)
+                if (SplashScreen.updateCount == "4")
                 {
                     Intent intent = new Intent(this, typeof(FilmListSub));
                     intent.PutExtra("titleSub", cllv.ListSub.ElementAt(num));
@@ -81,7 +81,7 @@ namespace English_Course
                     intent.PutExtra("positionNews", 0);
                     StartActivity(intent);
                 }
-                else if (SplashScreen.updateCount == 7 || SplashScreen.updateCount == 6)
+                else if (SplashScreen.updateCount == "7" || SplashScreen.updateCount == "6")
                 {
                     Toast.MakeText(this, SplashScreen.MessageF1, ToastLength.Short).Show();
                 }

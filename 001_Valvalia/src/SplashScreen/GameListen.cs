@@ -75,6 +75,7 @@ namespace English_Course
         System.Random rr;
         List<int> randomnumbersQ;
         ProgressDialog progress;
+        AlertDialog.Builder Alert;
         PopupWindow popupWindow,popupGame,popupLoading,popupNewGame; LayoutInflater layoutInflater;View popupView;
         bool knowblue;
         int[] AnsweredIndexes;
@@ -126,7 +127,7 @@ namespace English_Course
             player = new MediaPlayer();
             txt.Text = ""; txt.SetTextIsSelectable(false);
             TrClass = new Translate(false);
-            new Thread(Thread4).Start();
+            new Thread(LoadBoxes).Start();
             txt.SetOnTouchListener(new MyTouchListener(this));
             try
             {
@@ -152,7 +153,7 @@ namespace English_Course
             if (isQueDone && !isExam)
             {
                 gameData = txtTimer.Text;
-                FinishGame();
+                ShowLoading();
                 SaveGame3Data();
             }
             else
@@ -164,7 +165,7 @@ namespace English_Course
                 else
                 {
                     btnStart.Visibility = ViewStates.Gone;
-                    StartReading();
+                    ShowImportantDialog();
                 }
             }
         }
@@ -177,14 +178,14 @@ namespace English_Course
                 builder.SetTitle("Most Important Thing");
                 builder.SetMessage(@"The most important thing in learning English is to learn from something you like.If you find the game boring, it means that you're wasting your money and your time.");
                 builder.SetCancelable(false);
-                builder.SetPositiveButton("OK", new EventHandler<DialogClickEventArgs>(EnglishDialogOk));
+                builder.SetPositiveButton("OK", new EventHandler<DialogClickEventArgs>(StartExam_Click));
             }
             else
             {
                 builder.SetTitle("مهمترین چیز");
                 builder.SetMessage("مهمترین چیز در یادگیری زبان انگلیسی این است که از چیزی که دوست داریددرسهای یادگیری زبان را یاد بگیرید. اگر این بازی برای شما خسته کننده است‌‌‌‌ میز باشد دلیل بر این است که شما پول و زمان خود را صرف می کنید.");
                 builder.SetCancelable(false);
-                builder.SetPositiveButton("اوکی", new EventHandler<DialogClickEventArgs>(PersianDialogOk));
+                builder.SetPositiveButton("اوکی", new EventHandler<DialogClickEventArgs>(StartExam_Click));
             }
             builder.Show();
         }

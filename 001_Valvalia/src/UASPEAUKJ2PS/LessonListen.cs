@@ -95,6 +95,7 @@ namespace English_Course
 
             txtCounter = (TextView)FindViewById(Resource.Id.txtQuestionNo);
             cllesson = new ClassLoadLesson(level, codeID);
+            MaxQuestion = cllesson.SentenceCount;
             FillRandomList(cllesson.SentenceCount);
             ScrollView scr = FindViewById<ScrollView>(Resource.Id.scrollView1);
             if (SplashScreen.MyTheme == ClassGlobal.FONT2)
@@ -628,7 +629,7 @@ namespace English_Course
             if (SplashScreen.Sound == ClassGlobal.SoundOn)
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.Yes);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
 		}
@@ -637,7 +638,7 @@ namespace English_Course
             if (SplashScreen.Sound == ClassGlobal.SoundOn)
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.Mistake);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
 		}
@@ -849,7 +850,7 @@ namespace English_Course
         }
         private void Listen_Click(object sender, EventArgs e)
         {
-            sp.Talk(txtGramer.Text);
+            sp.Speak(txtGramer.Text);
         }
 
     }

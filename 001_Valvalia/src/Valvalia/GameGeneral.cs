@@ -432,7 +432,7 @@ namespace English_Course
             string sFilepath = Path.Combine(path1, filename);
             string fr = Path.Combine(path1, "Temp.txt");
 
-            CryptoStuff.DecryptFile("YOUR_FILE_KEY", sFilepath, fr);
+            CryptoStuff.Decryption("YOUR_FILE_KEY", sFilepath, fr);
 
             using (StreamWriter outputFile = new StreamWriter(fr, true))
             {
@@ -446,7 +446,7 @@ namespace English_Course
                 SplashScreen.GamesHold.Add(gameID + "\n" + g + "\n" + countSeconds + "\n" + isGameOver.ToString());
             }
 
-            CryptoStuff.EncryptFile("YOUR_FILE_KEY", fr, sFilepath);
+            CryptoStuff.Encryption("YOUR_FILE_KEY", fr, sFilepath);
             File.Delete(fr);
         }
         private void LoadGameData()
@@ -459,7 +459,7 @@ namespace English_Course
             int i = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(i);
             File.WriteAllLines(fr, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.EncryptFile("YOUR_FILE_KEY", fr, sFilepath);
+            CryptoStuff.Encryption("YOUR_FILE_KEY", fr, sFilepath);
             File.Delete(fr);
         }
 

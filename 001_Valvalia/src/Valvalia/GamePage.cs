@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Widget;
@@ -11,37 +12,37 @@ namespace English_Course
         private void OpenProposedGame(Game newGame)
         {
             Intent intent = new Intent(this, typeof(GamesList));
-            intent.PutExtra(HandlingHelper.applanguage(4128), HandlingHelper.applanguage(44910));
-            intent.PutExtra(HandlingHelper.applanguage(3792), newGame.GameID);
+            intent.PutExtra(StringTable.Get(4128), StringTable.Get(44910));
+            intent.PutExtra(StringTable.Get(3792), newGame.GameID);
             StartActivity(intent);
             Finish();
         }
 
-        private async void CheckClient()
+        private async Task CheckClient()
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
-            SplashScreen.gameProxy.On<Game, UserDetail>("proposeduel", OnDuelProposed);
-            SplashScreen.gameProxy.On<Game>("propose_mutli", OnMultiProposed);
+            SplashScreen.gameProxy.On<Game, UserDetail>("proposeduel", OnGameWithOpponentCreated);
+            SplashScreen.gameProxy.On<Game>("propose_mutli", OnNewGameCreated);
             try { await SplashScreen.gameHub.Start(); }
-            catch { RunOnUiThread(ShowCheckConnectError); return; }
+            catch { RunOnUiThread(OnStartGameError); return; }
             try
             {
                 await SplashScreen.gameProxy.Invoke("checkclient", SplashScreen.tick, gameLevel, gameOppLevel);
             }
             catch
             {
-                RunOnUiThread(ShowCheckInvokeError);
+                RunOnUiThread(OnNewGameError);
             }
         }
 
-        private async void RespondDuel(bool isAccept)
+        private async Task RespondDuel(bool isAccept)
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
-            SplashScreen.gameProxy.On<bool>("responduel", OnDuelResponded);
+            SplashScreen.gameProxy.On<bool>("responduel", ApplyDuelResponse);
             try { await SplashScreen.gameHub.Start(); }
-            catch { RunOnUiThread(ShowRespondConnectError); return; }
+            catch { RunOnUiThread(OnGameStatusError); return; }
             try
             {
                 await SplashScreen.gameProxy.Invoke("respon_duel", reqGameID, isAccept);
@@ -55,9 +56,9 @@ namespace English_Course
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
-            SplashScreen.gameProxy.On<List<Game>, List<UserDetail>, UserDetail>("getduelclient", OnDuelClientsReceived);
+            SplashScreen.gameProxy.On<List<Game>, List<UserDetail>, UserDetail>("getduelclient", OnDataUpdated);
             try { await SplashScreen.gameHub.Start(); }
-            catch { RunOnUiThread(ShowDuelClientConnectError); return; }
+            catch { RunOnUiThread(OnUpdateError); return; }
             try
             {
                 await SplashScreen.gameProxy.Invoke("get_duel_client", SplashScreen.tick);
@@ -73,8 +74,8 @@ namespace English_Course
             if (isOK)
             {
                 Intent intent = new Intent(this, typeof(GamesList));
-                intent.PutExtra(HandlingHelper.applanguage(4128), HandlingHelper.applanguage(7846));
-                intent.PutExtra(HandlingHelper.applanguage(3792), reqGameID);
+                intent.PutExtra(StringTable.Get(4128), StringTable.Get(7846));
+                intent.PutExtra(StringTable.Get(3792), reqGameID);
                 StartActivity(intent);
                 Finish();
             }
@@ -82,7 +83,30 @@ namespace English_Course
             {
                 RefreshGames();
                 ResetDuel();
-                Toast.MakeText(this, HandlingHelper.applanguage(44992), ToastLength.Short).Show();
+                Toast.MakeText(this, StringTable.Get(44992), ToastLength.Short).Show();
+            }
+        }
+
+        private void ResetDuel()
+        {
+            reqGameID = "";
+            isreqq = false;
+        }
+
+        private async void SaveIcon()
+        {
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameProxy.On<string>("editicon", OnIconUpdated);
+            try { await SplashScreen.gameHub.Start(); }
+            catch { RunOnUiThread(OnIconUpdateError); return; }
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("edit_icon", SplashScreen.tick, HoldClicked.ToString());
+            }
+            catch
+            {
+                RunOnUiThread(OnIconUpdateError);
             }
         }
     }

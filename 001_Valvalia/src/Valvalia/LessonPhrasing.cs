@@ -581,7 +581,7 @@ namespace English_Course
 			if (SplashScreen.Sound == "True")
 			{
 				player2.Reset();
-				player2 = MediaPlayer.Create(this, Resource.Raw.true1);
+				player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
 				player2.Start();
 			}
 		}
@@ -591,7 +591,7 @@ namespace English_Course
 			if (SplashScreen.Sound == "True")
 			{
 				player2.Reset();
-				player2 = MediaPlayer.Create(this, Resource.Raw.wrong1);
+				player2 = MediaPlayer.Create(this, Resource.Raw.error);
 				player2.Start();
 			}
 		}

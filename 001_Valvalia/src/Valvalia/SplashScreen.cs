@@ -92,6 +92,28 @@ namespace English_Course
         public static bool isSpeakerOK;
         string localPathTemp;
 
+        public static string bk4eaLHBJ9;
+        public static string ERROR;
+        public static string NETFAIL;
+        public static string ErrMsg;
+        public static string FID;
+        public static string THERANK;
+        public static string PKCode;
+        public static string zznRv2THBR;
+        public static string HiIlIH1WpQ;
+        public static string LqPp6QDhZW;
+        public static string MC6yCs1w5a;
+        public static string kXLuMjYtfj;
+        public static string sIihMX9Wrp;
+        public static string LMuA5302DK;
+        public static string GhIjOoZuHN;
+        public static string I3Ui1aVqJv;
+        public static string[] regionParts;
+        public static string TempFlashRes;
+        public static string FlashRes;
+        public static string serverDestination;
+        public static string Game1Level;
+
         static SplashScreen()
         {
             CurrentUser = new UserDetail();
@@ -141,6 +163,32 @@ namespace English_Course
             TempDBNews = new string[1][];
             noteCount = 0;
             newNote = 0;
+
+            bk4eaLHBJ9 = "fa";
+            ERROR = "خطا در برقراری ارتباط با سرور";
+            NETFAIL = "لطفا به اینترنت متصل شوید";
+            ErrMsg = "Cannot connect to server! Please, check your connection.";
+            FID = "mode";
+            THERANK = "TheRank";
+            PKCode = "level";
+            zznRv2THBR = "dep";
+            HiIlIH1WpQ = "selection";
+            LqPp6QDhZW = "تعداد مکالمه ها: ";
+            MC6yCs1w5a = "Conversations: ";
+            kXLuMjYtfj = "Daily Conversations";
+            sIihMX9Wrp = "0";
+            LMuA5302DK = "Fail";
+            GhIjOoZuHN = "Full";
+            I3Ui1aVqJv = "Conv_Sub";
+            regionParts = "FlashCard/flash".Split('/');
+            TempFlashRes = "کارت ها: ";
+            FlashRes = "Cards: ";
+            serverDestination = "http://";
+            Game1Level = "1";
+        }
+
+        public static void Permanent(Activity activity)
+        {
         }
 
         protected override void OnCreate(Bundle bundle)
@@ -463,7 +511,7 @@ namespace English_Course
             #region DBProjectList
             localPath = System.IO.Path.Combine(documentsPath, "ProjectList.sqlite");
             localPathTemp = System.IO.Path.Combine(documentsPath, "tempx.dat");
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             using (var streamReader = new StreamReader(localPathTemp))
             {
                 while ((wcTemp = streamReader.ReadLine()) != null)
@@ -475,7 +523,7 @@ namespace English_Course
 
             #region DB key
             localPath = System.IO.Path.Combine(documentsPath, "key.sqlite");
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             using (var streamReader = new StreamReader(localPathTemp))
             {
                 while ((wcTemp = streamReader.ReadLine()) != null)
@@ -509,7 +557,7 @@ namespace English_Course
 
             #region DBCache
             localPath = System.IO.Path.Combine(documentsPath, "chacheReg.dat");
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             using (var streamReader = new StreamReader(localPathTemp))
             {
                 int i = 0;
@@ -575,7 +623,7 @@ namespace English_Course
 
             #region DBSettings
             localPath = System.IO.Path.Combine(documentsPath, "protect.dat");
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             using (var streamReader = new StreamReader(localPathTemp))
             {
                 int i = 0;
@@ -608,11 +656,11 @@ namespace English_Course
 
             #region Commercials
             localPath = System.IO.Path.Combine(documentsPath, Resources.GetString(Resource.String.file16));
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             GamesHold = File.ReadAllLines(localPathTemp).ToList();
 
             localPath = System.IO.Path.Combine(documentsPath, Resources.GetString(Resource.String.file15));
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             CommercialsHold = File.ReadAllLines(localPathTemp).ToList();
 
             string[] Chars;
@@ -637,7 +685,7 @@ namespace English_Course
             if (!isValvalia)
             {
                 localPath = System.IO.Path.Combine(documentsPath, "fire");
-                CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+                CryptoStuff.Decryption("fire", localPath, localPathTemp);
                 List<string> licenseLines = File.ReadAllLines(localPathTemp).ToList();
                 for (int fa = 0; fa < licenseLines.Count; fa++)
                 {
@@ -781,12 +829,12 @@ namespace English_Course
             while (true)
             {
                 ReadDeviceTick();
-                CryptoStuff.OA2ZJwQYrZ("fire", localPath2, localPathTemp);
+                CryptoStuff.Decryption("fire", localPath2, localPathTemp);
                 using (StreamWriter file1 = new StreamWriter(localPathTemp, true))
                 {
                     file1.WriteLine("AX12JK" + tick);
                 }
-                CryptoStuff.V5mZWwcqn8("fire", localPathTemp, localPath2);
+                CryptoStuff.Encryption("fire", localPathTemp, localPath2);
                 File.Delete(localPathTemp);
                 Intent intentP = new Intent(this, typeof(MainPage));
                 StartActivity(intentP);
@@ -840,7 +888,7 @@ namespace English_Course
             string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string a = "chacheReg.dat";
             string localPath = System.IO.Path.Combine(appData, a);
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             var l2 = File.ReadAllLines(localPathTemp);
             for (int i = 0; i < DBCache.Count; i++)
             {
@@ -851,7 +899,7 @@ namespace English_Course
                     l2[i] = dbprofile[0][0] + "/" + (Convert.ToUInt16(dbprofile[0][1]) + 1);
             }
             File.WriteAllLines(localPathTemp, l2);
-            CryptoStuff.V5mZWwcqn8("fire", localPathTemp, localPath);
+            CryptoStuff.Encryption("fire", localPathTemp, localPath);
             File.Delete(localPathTemp);
         }
 
@@ -923,11 +971,11 @@ namespace English_Course
             string a = "protect.dat";
             localPath = System.IO.Path.Combine(appData, a);
             localPathTemp = System.IO.Path.Combine(appData, "tempx.dat");
-            CryptoStuff.OA2ZJwQYrZ("fire", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
             string[] l2 = File.ReadAllLines(localPathTemp);
             l2[3] = "//" + version;
             File.WriteAllLines(localPathTemp, l2);
-            CryptoStuff.V5mZWwcqn8("fire", localPathTemp, localPath);
+            CryptoStuff.Encryption("fire", localPathTemp, localPath);
             File.Delete(localPathTemp);
         }
 

@@ -34,8 +34,8 @@ namespace English_Course
                         oppID = SplashScreen.Games.ElementAt(i).DeviceID2;
                     else
                         oppID = SplashScreen.Games.ElementAt(i).DeviceID1;
-                    UserDetail opp = SplashScreen.OppUsers.FirstOrDefault(u => u.TabID == oppID);
-                    string[] points = cPoints.E9AjvqaSM(SplashScreen.Games.ElementAt(i).GameID, turn);
+                    UserDetail opp = SplashScreen.OppUsers.FirstOrDefault(u => u.DeviceID == oppID);
+                    string[] points = cPoints.EventCalculatePoints(SplashScreen.Games.ElementAt(i).GameID, turn);
 
                     slclass = new StoryListClass();
                     slclass.Image = SetImaging(opp.UserIcon);
@@ -79,7 +79,7 @@ namespace English_Course
                     if (GamesOpp.ElementAt(i).GameOppLevel == "GameTimePing" && GamesOpp.ElementAt(i).DeviceID1 != SplashScreen.tick)
                     {
                         reqGameID = GamesOpp.ElementAt(i).GameID;
-                        ynX9xE0Y4g();
+                        LoadGameAcceptDialog();
                     }
                     else
                     {

@@ -18,15 +18,11 @@ using Microsoft.AspNet.SignalR.Client;
 
 
 using Android;
-using Com.Google.Android.Vending.Billing;
 using Android.Hardware;
 using Android.Provider;
 using Java.Lang;
 using Android.Media;
-using English_Course._3rd_dimension;
-using Tess;
 using Org.Json;
-using GooglePlacesSample;
 using static Android.Widget.ListView;
 using Newtonsoft.Json;
 using Android.Graphics;
@@ -71,9 +67,9 @@ namespace English_Course
                             oppID = SplashScreen.Games.ElementAt(aa).DeviceID1;
                         }
 
-                        var FirstOrDefult = SplashScreen.OppUsers.FirstOrDefault(u => u.UserID == oppID);
+                        var FirstOrDefult = SplashScreen.OppUsers.FirstOrDefault(u => u.DeviceID == oppID);
 
-                        string[] txtList = cPoints.GamePoints(SplashScreen.Games.ElementAt(aa).GameID, oppLevel);
+                        string[] txtList = cPoints.EventCalculatePoints(SplashScreen.Games.ElementAt(aa).GameID, oppLevel);
 
                         slclass2 = new StoryListClass();
 

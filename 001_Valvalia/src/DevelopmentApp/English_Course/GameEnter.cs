@@ -142,7 +142,7 @@ namespace English_Course
             ConnectGame();
         }
 
-        void OnUserConnected(Model.UserDetail user)
+        void OnUserConnected(UserDetail user)
         {
             SplashScreen.CurrentUser = user;
             RunOnUiThread(() =>
@@ -199,11 +199,11 @@ namespace English_Course
             lin.Visibility = ViewStates.Gone;
         }
 
-        void ActionAllGames(List<Model.Game> games, List<Model.UserDetail> users)
+        void ActionAllGames(List<Game> games, List<UserDetail> users)
         {
             SplashScreen.Games = games;
             SplashScreen.OppUsers = users;
-            SplashScreen.OppUsers.Add(new Model.UserDetail { ConnectionId = "", DeviceID = "", UserLevel = "", UserPoints = "", UserRank = "", UserName = "", UserIcon = "", GamesCount = "", GameWin = "", GameDraw = "", GameLose = "" });
+            SplashScreen.OppUsers.Add(new UserDetail { ConnectionId = "", DeviceID = "", UserLevel = "", UserPoints = "", UserRank = "", UserName = "", UserIcon = "", GamesCount = "", GameWin = "", GameDraw = "", GameLose = "" });
             SplashScreen.Games.Reverse();
             Intent intent = new Intent(this, typeof(GamePage));
             StartActivity(intent);
@@ -214,9 +214,9 @@ namespace English_Course
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":83");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
-            SplashScreen.gameProxy.On<Model.UserDetail>("UserConnected", OnUserConnected);
+            SplashScreen.gameProxy.On<UserDetail>("UserConnected", OnUserConnected);
             SplashScreen.gameProxy.On<string>("OnConnected", OnConnected);
-            SplashScreen.gameProxy.On<List<Model.Game>, List<Model.UserDetail>>("SendAllGames", ActionAllGames);
+            SplashScreen.gameProxy.On<List<Game>, List<UserDetail>>("SendAllGames", ActionAllGames);
             try
             {
                 await SplashScreen.gameHub.Start();

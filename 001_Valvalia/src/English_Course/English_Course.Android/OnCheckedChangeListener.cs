@@ -7,6 +7,12 @@ namespace English_Course
         RadioGroup.IOnCheckedChangeListener
     {
         public int id;
+        public OnCheckedChangeListener()
+        {
+        }
+        public OnCheckedChangeListener(Android.App.Activity activity)
+        {
+        }
         public void OnCheckedChanged(RadioGroup @group, int checkedId)
         {
             id = checkedId;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -16,7 +17,6 @@ using Path = System.IO.Path;
 using File = System.IO.File;
 using Stream = System.IO.Stream;
 using System.Timers;
-using static English_Course.Story;
 using static English_Course.Settings;
 using Android.Telephony;
 
@@ -32,7 +32,7 @@ namespace English_Course
 
             for (int i = 0; i < ListCount; i++)
             {
-                if (TempDBList[1][i] != SecurityDatabase.Story.DBStats.Coronavirus || SplashScreen.isValvalia)
+                if (TempDBList[1][i] != "Coronavirus" || SplashScreen.isValvalia)
                 {
                     StoryListClass temp = new StoryListClass();
                     temp.Image3 = SetImaging(TempDBList[1][i]);
@@ -84,10 +84,10 @@ namespace English_Course
                     temp.DownloadImage = 2130837602;
                 }
 
-                if (!IsFlashDownloaded(ListSub.ElementAt(i)) && _IsDownload)
+                if (!StoryFileExists(ListSub.ElementAt(i)) && _IsDownload)
                 {
-                    if (lang) temp.txtList1 = GetString(Resource.String.downloadsfordetails);
-                    else temp.txtList1 = GetString(Resource.String.downloadsfordetailse);
+                    if (lang) temp.txtList1 = _Page.GetString(Resource.String.downloadsfordetails);
+                    else temp.txtList1 = _Page.GetString(Resource.String.downloadsfordetailse);
                     temp.visibilityBar = ViewStates.Invisible;
                     temp.visibilityTxt = ViewStates.Invisible;
                     temp.DownloadImageVisibility = ViewStates.Visible;
@@ -103,7 +103,7 @@ namespace English_Course
                     }
                 }
 
-                if (IsFlashDownloaded(ListSub.ElementAt(i)))
+                if (StoryFileExists(ListSub.ElementAt(i)))
                 {
                     if (ListSub.ElementAt(i) != "testtest")
                         temp.Image3 = SetImaging3(ListSub.ElementAt(i));
@@ -154,5 +154,239 @@ namespace English_Course
             }
         }
 
+        #region Constants
+
+        private const int DiffImageA = 2130837576;
+        private const int DiffImageB = 2130837577;
+        private const int DiffImageC = 2130837578;
+        private const int DiffImage1 = 2130837596;
+        private const int DiffImage2 = 2130837597;
+        private const int DiffImage3 = 2130837598;
+        private const int DiffImage4 = 2130837599;
+        private const int DiffImage5 = 2130837600;
+
+        #endregion
+
+        #region Public Methods and Operators
+
+        public int SetImageDiff(string name)
+        {
+            int res = 0;
+
+            if (name == "lx1")
+                res = DiffImageA;
+            if (name == "em2")
+                res = DiffImageA;
+            if (name == "em16")
+                res = DiffImageA;
+            if (name == "em13")
+                res = DiffImageA;
+            if (name == "em21")
+                res = DiffImageA;
+            if (name == "em29")
+                res = DiffImageA;
+            if (name == "em10")
+                res = DiffImageA;
+            if (name == "em22")
+                res = DiffImageA;
+            if (name == "em14")
+                res = DiffImageA;
+            if (name == "em20")
+                res = DiffImageA;
+            if (name == "em18")
+                res = DiffImageA;
+            if (name == "em26")
+                res = DiffImageA;
+
+            if (name == "em31")
+                res = DiffImageB;
+            if (name == "em32")
+                res = DiffImageB;
+            if (name == "em24")
+                res = DiffImageB;
+            if (name == "em23")
+                res = DiffImageB;
+            if (name == "em5")
+                res = DiffImageB;
+            if (name == "em9")
+                res = DiffImageB;
+            if (name == "em7")
+                res = DiffImageB;
+            if (name == "em33")
+                res = DiffImageB;
+            if (name == "em8")
+                res = DiffImageB;
+            if (name == "em12")
+                res = DiffImageB;
+            if (name == "em15")
+                res = DiffImageB;
+
+            if (name == "em19")
+                res = DiffImageC;
+            if (name == "em30")
+                res = DiffImageC;
+            if (name == "em27")
+                res = DiffImageC;
+            if (name == "em28")
+                res = DiffImageC;
+            if (name == "em25")
+                res = DiffImageC;
+            if (name == "em17")
+                res = DiffImageC;
+            if (name == "em6")
+                res = DiffImageC;
+            if (name == "em4")
+                res = DiffImageC;
+            if (name == "em11")
+                res = DiffImageC;
+            if (name == "em3")
+                res = DiffImageC;
+            if (name == "em1")
+                res = DiffImageC;
+
+            if (name == "l1")
+                res = DiffImage1;
+            if (name == "l2")
+                res = DiffImage2;
+            if (name == "l3")
+                res = DiffImage2;
+            if (name == "l4")
+                res = DiffImage2;
+            if (name == "l5")
+                res = DiffImage3;
+            if (name == "l6")
+                res = DiffImage3;
+            if (name == "l7")
+                res = DiffImage4;
+            if (name == "l8")
+                res = DiffImage4;
+            if (name == "l9")
+                res = DiffImage1;
+
+            if (name == "f10")
+                res = DiffImage1;
+
+            if (name == "k11")
+                res = DiffImage2;
+            if (name == "k12")
+                res = DiffImage2;
+            if (name == "k13")
+                res = DiffImage3;
+            if (name == "k14")
+                res = DiffImage3;
+            if (name == "k15")
+                res = DiffImage4;
+            if (name == "k16")
+                res = DiffImage1;
+            if (name == "k17")
+                res = DiffImage2;
+            if (name == "k18")
+                res = DiffImage3;
+            if (name == "k19")
+                res = DiffImage4;
+            if (name == "x1")
+                res = DiffImage1;
+            if (name == "k20")
+                res = DiffImage2;
+            if (name == "k21")
+                res = DiffImage3;
+            if (name == "k22")
+                res = DiffImage4;
+            if (name == "k23")
+                res = DiffImage5;
+
+            if (RemoveDigits(name) == "a")
+                res = DiffImage4;
+            if (RemoveDigits(name) == "b")
+                res = DiffImage3;
+            if (RemoveDigits(name) == "c")
+                res = DiffImage2;
+            if (RemoveDigits(name) == "f")
+                res = DiffImage1;
+
+            if (name == "k24")
+                res = DiffImage3;
+            if (name == "k25")
+                res = DiffImage3;
+            if (name == "k26")
+                res = DiffImage2;
+            if (name == "k27")
+                res = DiffImage2;
+            if (name == "k28")
+                res = DiffImage1;
+            if (name == "k29")
+                res = DiffImage4;
+            if (name == "k30")
+                res = DiffImage3;
+            if (name == "k31")
+                res = DiffImage2;
+            if (name == "k32")
+                res = DiffImage1;
+
+            if (RemoveDigits(name) == "k")
+            {
+                short num = Convert.ToInt16(RemoveTexts(name));
+
+                if (num > 50 & num < 79) res = DiffImage1;
+                if (num > 83 & num < 110) res = DiffImage2;
+                if (num > 111 & num < 138) res = DiffImage2;
+                if (num > 143 & num < 169) res = DiffImage3;
+                if (num > 168 & num < 179) res = DiffImage3;
+            }
+
+            return res;
+        }
+
+        public string RemoveDigits(string key)
+        {
+            return Regex.Replace(key, @"\d", "");
+        }
+
+        public string RemoveTexts(string key)
+        {
+            return Regex.Match(key, @"\d+").Value;
+        }
+
+        public bool IsLessonOpen(int i)
+        {
+            int res = 0;
+            int res2 = 0;
+            bool result = false;
+
+            if (ListSub.ElementAt(i).Substring(ListSub.ElementAt(i).Length - 2) == "x1")
+            {
+                result = true;
+            }
+            else
+            {
+                try
+                {
+                    //read progress list
+                    LoadLessonProgress(ListSub.ElementAt(i - 1));
+
+                    foreach (string s in DBLessonProgress)
+                        res2 += Convert.ToInt16(s);
+
+                    if (DBLessonProgress.Count != 0)
+                        res = res2 / DBLessonProgress.Count;
+                }
+                catch
+                {
+                }
+
+                if (res >= 70)
+                    result = true;
+            }
+
+            return result;
+        }
+
+        public void DeleteDirectory(string dir)
+        {
+            global::System.IO.Directory.Delete(
+                global::System.Environment.GetFolderPath(
+                    global::System.Environment.SpecialFolder.ApplicationData) + "/" + dir + "/", true);
+        }
+        #endregion
     }
 }

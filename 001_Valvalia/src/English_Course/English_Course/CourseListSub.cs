@@ -10,13 +10,11 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Tess;
 using AlertDialog = Android.App.AlertDialog;
 using Android.Content.Res;
 using Android.Media;
 using Java.Lang;
 using Java.IO;
-using LineBreaker;
 using String = System.String;
 using Android.Util;
 using Android.Graphics.Text;
@@ -39,7 +37,6 @@ namespace English_Course
         static int arrayLength = 8;
         protected override void OnCreate(Bundle bundle)
         {
-            Typefaces.xj2xMITAWCANP(this);
             base.OnCreate(bundle);
             if (SplashScreen.MyTheme == "-2")
             {

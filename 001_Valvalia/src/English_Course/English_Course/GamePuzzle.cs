@@ -23,7 +23,7 @@ namespace English_Course
     public partial class GamePuzzle : Activity, MediaPlayer.IOnCompletionListener
     {
 
-        private async void GameOperation(int first, int second)
+        private async void MarkWrongPair(int first, int second)
         {
             if (first == 1 || second == 1) { btn1.SetBackgroundResource(Resource.Drawable.btnbordereffectred); }
             if (first == 2 || second == 2) { btn2.SetBackgroundResource(Resource.Drawable.btnbordereffectred); }

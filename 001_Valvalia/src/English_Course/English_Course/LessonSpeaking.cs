@@ -79,6 +79,8 @@ namespace English_Course
             lnAll = FindViewById<LinearLayout>(Resource.Id.lnAll);
 
             cllesson = new ClassLoadLesson(level, codeID);
+            MaxQuestion = cllesson.SentenceCount;
+            TempDB = new string[1][];
             textToSpeech = new TextToSpeech(this, this);
             textToSpeech.SetPitch(0.8f);
             textToSpeech.SetSpeechRate(0.8f);

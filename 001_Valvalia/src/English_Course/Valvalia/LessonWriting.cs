@@ -66,6 +66,8 @@ namespace English_Course
             level = (string)Intent.Extras.Get("level");
             mainlevel = (string)Intent.Extras.Get("mainlevel");
             cllesson = new ClassLoadLesson(level,codeID);
+            MaxQuestion = cllesson.SentenceCount;
+            TempDB = new string[1][];
             ScrollView scroll = FindViewById<ScrollView>(Resource.Id.scrollGrammar);
             if(SplashScreen.MyTheme == "Blue")
             {
@@ -92,6 +94,7 @@ namespace English_Course
             try
             {
                 sp = new Speaker();
+                IsTTSsupport = true;
             }
             catch
             {
@@ -362,7 +365,7 @@ namespace English_Course
             if (SplashScreen.Sound == "On")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.Komak);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -371,7 +374,7 @@ namespace English_Course
             if (SplashScreen.Sound == "On")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.Chelhmh);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
         }

@@ -118,7 +118,7 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PlaySuccess()
         {
-            if (SplashScreen.Sound == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3786))
+            if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Reset();
                 player2 = MediaPlayer.Create(this, 2131034114);
@@ -129,7 +129,7 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PlayError()
         {
-            if (SplashScreen.Sound == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3786))
+            if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Reset();
                 player2 = MediaPlayer.Create(this, 2131034112);
@@ -137,7 +137,7 @@ namespace English_Course
             }
 
             countSeconds = countSeconds + 5;
-            Toast.MakeText(this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8020), ToastLength.Short).Show();
+            Toast.MakeText(this, StringTable.Get(8020), ToastLength.Short).Show();
             txtTimer.SetBackgroundResource(2130837544);
             txtTimer.SetPadding(40, 40, 40, 40);
             Foo2();
@@ -203,23 +203,6 @@ namespace English_Course
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async void SaveGame1Data()
-        {
-            bool playServicesAvailable = PlayServicesHelper.IsPlayServicesAvailable(this);
-
-            if (playServicesAvailable)
-            {
-                Settings.Game1Model ap = new Settings.Game1Model()
-                {
-                    Time = decimalValue,
-                    Level = SplashScreen.Game1Level,
-                };
-
-                string res = await Settings.InsertOrUpdateGame1Score(ap);
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void StartTimer()
         {
             timer = new Timer();
@@ -229,12 +212,12 @@ namespace English_Course
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void StopGame()
+        void FinishGame()
         {
             timer.Stop();
             isGameTime = false;
             isGameOver = true;
-            btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3848);
+            btnCheck.Text = StringTable.Get(3848);
             btnCheck.Visibility = ViewStates.Visible;
             MoveScroll();
         }
@@ -246,7 +229,7 @@ namespace English_Course
 
             decimalValue = Math.Round((decimal)countSeconds, 2);
 
-            RunOnUiThread(G8AvEMsBFG);
+            RunOnUiThread(UpdateTimerText);
 
             if (countSeconds >= 600)
             {
@@ -255,7 +238,7 @@ namespace English_Course
                 isGameOver = true;
                 RunOnUiThread(() =>
                 {
-                    btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3848);
+                    btnCheck.Text = StringTable.Get(3848);
                     btnCheck.Visibility = ViewStates.Visible;
                     MoveScroll();
                 });
@@ -271,7 +254,7 @@ namespace English_Course
                 player2.Release();
 
                 gameData = txtTimer.Text;
-                zGSERMGoYl();
+                ShowPopUpLoading();
                 SaveGame1Data();
             }
         }

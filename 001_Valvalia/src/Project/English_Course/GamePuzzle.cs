@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Database.Sqlite;
 using Android.Media;
-using SQLite;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Content.Res;

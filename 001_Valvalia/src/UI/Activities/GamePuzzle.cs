@@ -13,7 +13,6 @@ using Android.Text.Style;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using English_Course.Utilities;
 using System.Timers;
 using Timer = System.Timers.Timer;
 using Android.Animation;
@@ -133,7 +132,7 @@ namespace English_Course
             }
 
 
-            thisGame = SplashScreen.Games.FirstOrDefault(t => t.gameID == gameID);
+            thisGame = SplashScreen.Games.FirstOrDefault(t => t.GameID == gameID);
 
             if (Convert.ToInt16(thisGame.GameLevel) == 1)
             {
@@ -215,17 +214,17 @@ namespace English_Course
             }
 
 
-            btnCheck.Click += btnCheck_Click;
-            btn1.Click += btn1_Click;
-            btn2.Click += btn2_Click;
-            btn3.Click += btn3_Click;
-            btn4.Click += btn4_Click;
-            btn5.Click += btn5_Click;
-            btn6.Click += btn6_Click;
-            btn7.Click += btn7_Click;
-            btn8.Click += btn8_Click;
-            btn9.Click += btn9_Click;
-            btn10.Click += btn10_Click;
+            btnCheck.Click += BtnCheck_Click;
+            btn1.Click += Btn1_Click;
+            btn2.Click += Btn2_Click;
+            btn3.Click += Btn3_Click;
+            btn4.Click += Btn4_Click;
+            btn5.Click += Btn5_Click;
+            btn6.Click += Btn6_Click;
+            btn7.Click += Btn7_Click;
+            btn8.Click += Btn8_Click;
+            btn9.Click += Btn9_Click;
+            btn10.Click += Btn10_Click;
             btn11.Click += btn11_Click;
             btn12.Click += btn12_Click;
             btn13.Click += btn13_Click;
@@ -236,6 +235,15 @@ namespace English_Course
             btn18.Click += btn18_Click;
             btn19.Click += btn19_Click;
             btn20.Click += btn20_Click;
+            var attachmentsTask = System.Threading.Tasks.Task.Run(async () =>
+            {
+                await System.Threading.Tasks.Task.Delay(1500);
+                RunOnUiThread(() =>
+                {
+                    txtTimer.SetBackgroundResource(Resource.Drawable.btngra);
+                    txtTimer.SetPadding(40, 40, 40, 40);
+                });
+            });
         }
 
 

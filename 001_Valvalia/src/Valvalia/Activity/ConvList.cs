@@ -57,7 +57,7 @@ namespace English_Course
                 if (args.Position == index)
                 {
                     if (SplashScreen.updateCount == SplashScreen.sIihMX9Wrp
-                        || SplashScreen.updateCount == 1
+                        || SplashScreen.updateCount == "1"
                         || SplashScreen.Dic3.Contains(SplashScreen.GhIjOoZuHN)
                         || SplashScreen.Dic3.Contains(SplashScreen.I3Ui1aVqJv)
                         || index == 0)

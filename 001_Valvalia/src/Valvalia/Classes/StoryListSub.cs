@@ -9,7 +9,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Tinn.Test;
 using Android.Views.InputMethods;
 using System.IO;
 

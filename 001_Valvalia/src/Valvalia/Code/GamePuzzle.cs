@@ -34,23 +34,13 @@ namespace English_Course
 {
     public partial class GamePuzzle : Activity, MediaPlayer.IOnCompletionListener
     {
-        protected async override void OnCreate(Bundle savedInstanceState)
+        public void SaveGame1Data()
         {
-            var attachmentsTask = Task.Run(async () =>
-            {
-                await Task.Delay(1500);
-                RunOnUiThread(() =>
-                {
-                    txtTimer.SetBackgroundResource(Resource.Drawable.btngra);
-                    txtTimer.SetPadding(40, 40, 40, 40);
-                });
-            });
-            base.OnCreate(savedInstanceState);
             var attachmentsTask2 = Task.Run(async () =>
             {
-                SplashScreen.gameHub = new HubConnection(SplashScreen.serverDestination + SplashScreen.GAddress + "/gameHub" + Secured.SignalR);
+                SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/gameHub");
                 SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
-                SplashScreen.gameProxy.On<List<Game>>("Connect", (game) => Connect(game));
+                SplashScreen.gameProxy.On<List<Game>>("Connect", (game) => GetGames(game));
                 try
                 {
                     await SplashScreen.gameHub.Start();

@@ -46,7 +46,7 @@ namespace English_Course
 		string Action;
 		Speaker sp;
 		bool IsTTSsupport;
-		string[][] TempDBList,TempDBList2;
+		string[][] TempDBList = new string[2][], TempDBList2 = new string[2][];
 		Translate TrClass;
 		string localPath;
 		string[][] mydic, EnglishDic, FarsiDic;
@@ -69,12 +69,12 @@ namespace English_Course
 		{
 			base.OnCreate(bun);
 
-			SetContentView(Resource.Layout.FlashCardLayout);
+			SetContentView(Resource.Layout.FlashCardStudy);
 
 			mytext = (TextView)FindViewById(Resource.Id.txt);
 			mImageView = (ImageView)FindViewById(Resource.Id.imageView1);
 			mContainer = (ViewGroup)FindViewById(Resource.Id.fragment_container);
-			myLayout = (LinearLayout)FindViewById(Resource.Id.my_layout);
+			myLayout = (LinearLayout)FindViewById(Resource.Id.myLayout);
 			btnCheck = (Button)FindViewById(Resource.Id.btnCheck);
 			txtScore = (TextView)FindViewById(Resource.Id.txtScore);
 			txtCounter = (TextView)FindViewById(Resource.Id.txtCounter);
@@ -468,7 +468,7 @@ namespace English_Course
             radio4.Checked = true;
 			answer = radio4.Text;
 			if (IsTTSsupport && SplashScreen.Sound == "on")
-				sp.speak (answer);
+				sp.Speak (answer);
 		}
 
 		private void Radio3_Click(object sender, EventArgs e) {
@@ -478,7 +478,7 @@ namespace English_Course
             radio4.Checked = false;
 			answer = radio3.Text;
             if (IsTTSsupport && SplashScreen.Sound == "on")
-				sp.speak (answer);
+				sp.Speak (answer);
 		}
 
 		private void Radio2_Click(object sender, EventArgs e) {
@@ -488,7 +488,7 @@ namespace English_Course
             radio4.Checked = false;
 			answer = radio2.Text;
             if (IsTTSsupport && SplashScreen.Sound == "on")
-				sp.speak (answer);
+				sp.Speak (answer);
 		}
 
 		private void Radio1_Click(object sender, EventArgs e) {
@@ -498,7 +498,7 @@ namespace English_Course
             radio4.Checked = false;
 			answer = radio1.Text;
             if (IsTTSsupport && SplashScreen.Sound == "on")
-				sp.speak (answer);
+				sp.Speak (answer);
 		}
 
         public void PlaySuccess(){
@@ -625,7 +625,7 @@ namespace English_Course
 		public string GetMean(string word)
 		{
 			string orginal = "";
-			orginal = TrClass.TranslateWord (word);
+			orginal = TrClass.StemMeaning (word);
 			var seps = new[] { "(:1:)", "(:2:)" ,"(:3:)","(:4:)" };
 			string[]  orginalsource = orginal.Split(seps, StringSplitOptions.None);
 
@@ -663,7 +663,13 @@ namespace English_Course
 			TextView photos_list;
 			ImageView image_view;
 
-
+			public DisplayNextView(int position, ViewGroup container, TextView photos_list, ImageView image_view)
+			{
+				this.position = position;
+				this.container = container;
+				this.photos_list = photos_list;
+				this.image_view = image_view;
+			}
 
 			public void OnAnimationEnd(Animation a) {
 				container.Post (new SwapViews (position, container, photos_list, image_view));
@@ -682,7 +688,13 @@ namespace English_Course
 			TextView photos_list;
 			ImageView image_view;
 
-
+			public SwapViews(int position, ViewGroup container, TextView photos_list, ImageView image_view)
+			{
+				this.position = position;
+				this.container = container;
+				this.photos_list = photos_list;
+				this.image_view = image_view;
+			}
 
 			public void Run() {
 				float centerX = container.Width / 2f;

@@ -30,7 +30,7 @@ namespace English_Course
         {
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 			documentsPath = documentsPath + "/" + name + "/";
-			string path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894);
+			string path = name.ToLower() + StringTable.Get(12894);
 			ppp = System.IO.Path.Combine(documentsPath, path);
 			return Drawable.CreateFromPath(ppp);
 		}
@@ -41,17 +41,17 @@ namespace English_Course
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 			documentsPath = documentsPath + "/" + name + "/";
 			string path;
-			if (RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19362)
-				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19370)
-				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19380)
-				|| RemoveDigits(name) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19392)
-				|| _ListName == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(17860))
+			if (RemoveDigits(name) == StringTable.Get(19362)
+				|| RemoveDigits(name) == StringTable.Get(19370)
+				|| RemoveDigits(name) == StringTable.Get(19380)
+				|| RemoveDigits(name) == StringTable.Get(19392)
+				|| _ListName == StringTable.Get(17860))
 			{
-				path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894);
+				path = name.ToLower() + StringTable.Get(12894);
 			}
 			else
 			{
-				path = name.ToLower() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(13454);
+				path = name.ToLower() + StringTable.Get(13454);
 			}
 			ppp = System.IO.Path.Combine(documentsPath, path);
 			return Drawable.CreateFromPath(ppp);
@@ -78,7 +78,7 @@ namespace English_Course
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool LoadDBSettings()
         {
-			if (SplashScreen.Lang == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang == StringTable.Get(762))
 			{
 				return false;
 			}
@@ -113,7 +113,7 @@ namespace English_Course
         {
 			int num = 0;
 			string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-			string pow = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(924);
+			string pow = StringTable.Get(924);
 			string str = System.IO.Path.Combine(folderPath, pow);
 			using (StreamReader streamReader = new StreamReader(str))
 			{
@@ -209,9 +209,9 @@ namespace English_Course
 				string text;
 				while ((text = reader.ReadLine()) != null)
 				{
-					if (_ListName == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(17836))
+					if (_ListName == StringTable.Get(17836))
 					{
-						BestDialogs.Add(System.IO.Path.Combine(documentsPath, (DBLineCount + 1).ToString() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(11106)));
+						BestDialogs.Add(System.IO.Path.Combine(documentsPath, (DBLineCount + 1).ToString() + StringTable.Get(11106)));
 					}
 					if (text != "")
 					{
@@ -260,7 +260,7 @@ namespace English_Course
         {
 			DBFlash = new List<string>();
 			string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-			string pow = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19402);
+			string pow = StringTable.Get(19402);
 			string str = System.IO.Path.Combine(folderPath, pow);
 			using (StreamReader streamReader = new StreamReader(str))
 			{
@@ -278,24 +278,24 @@ namespace English_Course
 			int num = 0;
 			string[] separators = new string[]
 			{
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7670),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10750),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(314),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10756),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10766),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10774),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10788),
+				StringTable.Get(7670),
+				StringTable.Get(8092),
+				StringTable.Get(8044),
+				StringTable.Get(10750),
+				StringTable.Get(314),
+				StringTable.Get(1970),
+				StringTable.Get(10756),
+				StringTable.Get(10766),
+				StringTable.Get(10774),
+				StringTable.Get(10782),
+				StringTable.Get(10788),
 				"-",
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10798),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10804),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7098),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10810),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964)
+				StringTable.Get(10798),
+				StringTable.Get(10804),
+				StringTable.Get(7098),
+				StringTable.Get(10810),
+				StringTable.Get(10816),
+				StringTable.Get(1964)
 			};
 			DBFlashProgress = new List<int>();
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);

@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Media;
 using Android.Locations;
-using System.Json;
 using Android.Telephony;
 using Android.Telephony.Gsm;
 using Android.Gms.Common;
@@ -76,7 +75,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -85,7 +84,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }
@@ -123,7 +122,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -132,7 +131,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }
@@ -170,7 +169,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -180,7 +179,7 @@ namespace English_Course
                         else
                         {
 
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
 
@@ -219,7 +218,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -228,7 +227,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }
@@ -265,7 +264,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -274,7 +273,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }
@@ -311,7 +310,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -320,7 +319,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }
@@ -356,7 +355,7 @@ namespace English_Course
                             Counter += 1;
                             if (Counter == ExamCount)
                             {
-                                ay8EI1BjMe();
+                                FinishGame();
                             }
                             InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                             pBar.Progress += ProgressSeek;
@@ -365,7 +364,7 @@ namespace English_Course
                         }
                         else
                         {
-                            DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                            MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                             PlayError();
                             WrongAnswers += 1;
                         }

@@ -15,7 +15,6 @@ using Android.Animation;
 using Android.Content.PM;
 using Android.OS;
 using Android.Text;
-using static Android.Resource;
 using Android.Graphics.Drawables;
 using Android.Runtime;
 using Plugin.InAppBilling;
@@ -33,8 +32,6 @@ using Android.Support.V7.Widget.Helper;
 using Android.Content.Res;
 using Android.Service.Carrier;
 using Refractored.Controls;
-using static AudioPlayBack.AudioController;
-using Tess.Binding;
 using System.Runtime.Serialization.Json;
 
 namespace English_Course

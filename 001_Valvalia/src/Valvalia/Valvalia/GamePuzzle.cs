@@ -42,7 +42,7 @@ namespace English_Course
                 {
                     Counter += 1;
                     if (Counter == ExamCount)
-                        ay8EI1BjMe();
+                        FinishGame();
                     InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                     pBar.Progress += ProgressSeek;
                     PlaySuccess();
@@ -50,7 +50,7 @@ namespace English_Course
                 }
                 else
                 {
-                    DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                    MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                     PlayError();
                     WrongAnswers += 1;
                 }
@@ -88,7 +88,7 @@ namespace English_Course
                 {
                     Counter += 1;
                     if (Counter == ExamCount)
-                        ay8EI1BjMe();
+                        FinishGame();
                     InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                     pBar.Progress += ProgressSeek;
                     PlaySuccess();
@@ -96,7 +96,7 @@ namespace English_Course
                 }
                 else
                 {
-                    DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                    MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                     PlayError();
                     WrongAnswers += 1;
                 }
@@ -134,7 +134,7 @@ namespace English_Course
                 {
                     Counter += 1;
                     if (Counter == ExamCount)
-                        ay8EI1BjMe();
+                        FinishGame();
                     InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
                     pBar.Progress += ProgressSeek;
                     PlaySuccess();
@@ -142,7 +142,7 @@ namespace English_Course
                 }
                 else
                 {
-                    DeJEAQCHxk(HoldABtnNumber, HoldBBtnNumber);
+                    MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                     PlayError();
                     WrongAnswers += 1;
                 }

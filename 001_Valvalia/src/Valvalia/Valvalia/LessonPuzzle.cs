@@ -642,7 +642,7 @@ namespace English_Course
             if (SplashScreen.Sound == "voice")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.check);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -652,7 +652,7 @@ namespace English_Course
             if (SplashScreen.Sound == "voice")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.failed);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
         }

@@ -64,6 +64,17 @@ namespace English_Course
 
 		public List<string> myAddress;
 
+		// folders (under ApplicationData) and marker files of the dictionary packs, and the word pictures' names
+		public static string DestEnEn = "/DictionaryEnEn";
+		public static string fileNameEnEn = "DictionaryEnEn.txt";
+		public static string DestEnFa = "/DictionaryTR";
+		public static string fileNameEnFa = "DictionaryTR.txt";
+		public static string Dest = "/DictionaryImage";
+		public static string fileName = "DictionaryImage.txt";
+		public static string imgformat = ".jpg";
+		public static string imgSuffix = "1";
+		public static string imgformat2 = "1.jpg";
+
 
 
 		protected override void OnCreate (Android.OS.Bundle bundle)
@@ -177,6 +188,34 @@ namespace English_Course
 					txtInfo.Text = sizeinfo;
 				}
 			});
+		}
+
+		void GetSize (string code)
+		{
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create ("http://" + SplashScreen.DownAddress + ":100/Download/" + code + ".zip");
+			request.Method = "HEAD";
+			using (WebResponse response = request.GetResponse ()) {
+				len = response.ContentLength;
+			}
+			lenMB = len / 1024f / 1024f;
+			mb = lenMB >= 1;
+			string size = mb ? lenMB.ToString ("0.0", CultureInfo.InvariantCulture) + " MB" : (len / 1024) + " KB";
+			if (SplashScreen.Lang == "farsi") {
+				sizeinfo = "تخمین حجم دانلود : " + size;
+			} else {
+				sizeinfo = "Estimate DownLoad Size : " + size;
+			}
+		}
+
+		bool ServerOK (string host)
+		{
+			try {
+				using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient ()) {
+					return client.ConnectAsync (host, 100).Wait (3000) && client.Connected;
+				}
+			} catch {
+				return false;
+			}
 		}
 
 		public void unzip(string strSourcePath, string strDestFolderPath)

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Tesseract;
 using Android.Graphics;
 using System.IO;
 using Java.Lang;

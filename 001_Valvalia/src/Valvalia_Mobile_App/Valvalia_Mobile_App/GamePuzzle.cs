@@ -44,7 +44,7 @@ namespace English_Course
             string savePath = System.IO.Path.Combine(saveRoot, saveFolder);
             string savePathTemp = System.IO.Path.Combine(saveRoot, "Part.txt");
 
-            CryptoStuff.DecryptFile("ENCRYPTION_KEY_PLACEHOLDER", savePath, savePathTemp); // decrypt and read file
+            CryptoStuff.Decryption("ENCRYPTION_KEY_PLACEHOLDER", savePath, savePathTemp); // decrypt and read file
 
             System.IO.StreamWriter backetSave = new System.IO.StreamWriter(savePathTemp, true);
             try
@@ -64,7 +64,7 @@ namespace English_Course
                     ((IDisposable)backetSave).Dispose();
             }
 
-            CryptoStuff.EncryptFile("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
+            CryptoStuff.Encryption("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
             System.IO.File.Delete(savePathTemp);
         }
 
@@ -79,7 +79,7 @@ namespace English_Course
             SplashScreen.GamesHold.RemoveAt(i);
             System.IO.File.WriteAllLines(savePathTemp, SplashScreen.GamesHold.ToArray());
 
-            CryptoStuff.EncryptFile("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
+            CryptoStuff.Encryption("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
             System.IO.File.Delete(savePathTemp);
         }
 
@@ -87,7 +87,7 @@ namespace English_Course
         {
             try
             {
-                lnAll.ViewTreeObserver.GlobalLayout += LnAll_GlobalLayout;
+                lnAll.ViewTreeObserver.GlobalLayout += ScrollToEnd;
             }
             catch
             {
@@ -130,6 +130,12 @@ namespace English_Course
         void RunMoveScroll()
         {
             MoveScroll();
+        }
+
+        void PrepareGame()
+        {
+            Reset();
+            StartTimer();
         }
 
         void BtnCheck_Click(object sender, EventArgs e)
@@ -198,7 +204,7 @@ namespace English_Course
                 Counter++;
                 if (Counter == ExamCount)
                 {
-                    GameFinished();
+                    FinishGame();
                 }
 
                 InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
@@ -208,7 +214,7 @@ namespace English_Course
             }
             else
             {
-                ShowWrongAnswer(HoldABtnNumber, HoldBBtnNumber);
+                MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                 PlayError();
                 WrongAnswers++;
             }
@@ -250,7 +256,7 @@ namespace English_Course
                 Counter++;
                 if (Counter == ExamCount)
                 {
-                    GameFinished();
+                    FinishGame();
                 }
 
                 InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
@@ -260,7 +266,7 @@ namespace English_Course
             }
             else
             {
-                ShowWrongAnswer(HoldABtnNumber, HoldBBtnNumber);
+                MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                 PlayError();
                 WrongAnswers++;
             }
@@ -302,7 +308,7 @@ namespace English_Course
                 Counter++;
                 if (Counter == ExamCount)
                 {
-                    GameFinished();
+                    FinishGame();
                 }
 
                 InvisibleButtons(HoldABtnNumber, HoldBBtnNumber);
@@ -312,7 +318,7 @@ namespace English_Course
             }
             else
             {
-                ShowWrongAnswer(HoldABtnNumber, HoldBBtnNumber);
+                MarkWrongPair(HoldABtnNumber, HoldBBtnNumber);
                 PlayError();
                 WrongAnswers++;
             }

@@ -26,7 +26,6 @@ using Android.Util;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 
-using Tess;
 using Microsoft.Win32.SafeHandles;
 using Javax.Crypto;
 using Javax.Crypto.Spec;
@@ -145,7 +144,7 @@ namespace English_Course
         private bool IsNetworkOnline()
         {
             NetworkInfo networkInfo = ((ConnectivityManager)GetSystemService(Context.ConnectivityService)).ActiveNetworkInfo;
-            isOnline = networkInfo != null && networkInfo.IsConnected && CheckInternetConnection();
+            isOnline = networkInfo != null && networkInfo.IsConnected && Settings.CheckInternetConnection2();
             return isOnline;
         }
 
@@ -482,7 +481,7 @@ namespace English_Course
             string filename = "profile.dat";
             string profilePath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", profilePath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", profilePath, localPathTemp);
 
             using (StreamWriter writer = new StreamWriter(localPathTemp, true))
             {
@@ -491,7 +490,7 @@ namespace English_Course
                 writer.WriteLine("CodeType:" + codetype);
             }
 
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, profilePath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, profilePath);
             File.Delete(localPathTemp);
 
             Random random = new Random();
@@ -501,14 +500,14 @@ namespace English_Course
             filename = "confirm.dat";
             string confirmPath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", confirmPath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", confirmPath, localPathTemp);
 
             string[] lines = File.ReadAllLines(localPathTemp);
             lines[1] = "ConfirmCode:" + code;
             lines[2] = "Device:" + first.ToString() + second.ToString();
             File.WriteAllLines(localPathTemp, lines);
 
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, confirmPath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, confirmPath);
             File.Delete(localPathTemp);
         }
 
@@ -518,13 +517,13 @@ namespace English_Course
             string filename = "profile.dat";
             string profilePath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", profilePath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", profilePath, localPathTemp);
 
             string[] lines = File.ReadAllLines(localPathTemp);
             lines[3] = "Version:" + version;
             File.WriteAllLines(localPathTemp, lines);
 
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, profilePath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, profilePath);
             File.Delete(localPathTemp);
         }
 
@@ -635,7 +634,7 @@ namespace English_Course
             string filename = "DBProjectList.txt";
             localPath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", localPath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", localPath, localPathTemp);
 
             using (StreamReader reader = new StreamReader(localPathTemp))
             {
@@ -646,12 +645,12 @@ namespace English_Course
                 }
             }
 
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, localPath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, localPath);
             File.Delete(localPathTemp);
 
             filename = "DBKey.txt";
             localPath = System.IO.Path.Combine(path, filename);
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", localPath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", localPath, localPathTemp);
 
             using (StreamReader reader = new StreamReader(localPathTemp))
             {
@@ -662,7 +661,7 @@ namespace English_Course
                 }
             }
 
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, localPath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, localPath);
             File.Delete(localPathTemp);
         }
 
@@ -775,7 +774,7 @@ namespace English_Course
             string filename = "cache.dat";
             string cachePath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.DecryptFile("YOUR_FILE_PASSWORD", cachePath, localPathTemp);
+            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", cachePath, localPathTemp);
 
             string[] lines = File.ReadAllLines(localPathTemp);
             for (int i = 0; i < lines.Count(); i++)
@@ -811,7 +810,7 @@ namespace English_Course
             }
 
             File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.EncryptFile("YOUR_FILE_PASSWORD", localPathTemp, cachePath);
+            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, cachePath);
             File.Delete(localPathTemp);
         }
 

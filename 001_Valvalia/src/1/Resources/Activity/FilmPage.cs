@@ -40,12 +40,12 @@ namespace English_Course
 		bool IsTTSsupport;
 		Translate TrClass;
 
-		List<string> myBoxKnow;
-		List<string> myBoxDontKnow;
-		List<string> myBoxDontKnowFull;
-		List<string> myBoxNewWords;
-		List<string> Texts;
-		List<string> TextsFa;
+		List<string> myBoxKnow = new List<string>();
+		List<string> myBoxDontKnow = new List<string>();
+		List<string> myBoxDontKnowFull = new List<string>();
+		List<string> myBoxNewWords = new List<string>();
+		List<string> Texts = new List<string>();
+		List<string> TextsFa = new List<string>();
 
 		int maxSen;
 		string str;
@@ -74,9 +74,9 @@ namespace English_Course
 		List<string> MusicList;
 		List<string>  MusicStart;
 		List<string>  MusicEnd;
-		string[][] dbmusic;
+		string[][] dbmusic = new string[1][];
 		string localPath1;
-		string[][] Temp;
+		string[][] Temp = new string[1][];
 		string localPath2;
 		int wordExamCounter;
 		Android.Text.SpannableString ssExam;
@@ -298,7 +298,7 @@ namespace English_Course
 			}
 
 			if(SplashScreen.Lang=="Fa"){
-				txthelps.Text="HELP_TEXT_FA";
+				txthelps.Text="روی هر کلمه بزنید تا معنی آن را ببینید. رنگ کلمه ها نشان می دهد کدام را می دانید، کدام را نمی دانید و کدام تازه است. با دکمه بلندگو تلفظ کلمه را بشنوید.";
 			}else{
 				txthelps.Text="Touch a word to see its meaning and a form of yellow, red, green, purple. Different colors of words to know,not to know, new words, the words are highlighted with blue. By pressing the speaker icon at the top right, you can also hear the sound of the word.";
 			}
@@ -359,7 +359,7 @@ namespace English_Course
 			var path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 			path += "/Valvalia/History";
 
-			var s22 = "/Words.txt";
+			var s22 = "Words.txt";
 			localPath1 = System.IO.Path.Combine(path, s22);
 
 			using (StreamReader inputStream = new StreamReader (localPath1)) {
@@ -376,7 +376,7 @@ namespace English_Course
 		{
 			var path = System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData);
 			path += "/Valvalia/History";
-			var s22 = "/NewWords.txt";
+			var s22 = "NewWords.txt";
 			localPath2 = System.IO.Path.Combine(path, s22);
 
 
@@ -410,6 +410,83 @@ namespace English_Course
 						outputFile.WriteLine (s);
 						break;
 					}
+				}
+			}
+		}
+		public void LoadText()
+		{
+			if (str == null)
+			{
+				delay_RATE = 100;
+				backColor = "#FFFFF59D";
+				LoadMyStory2 ();
+				Prepare ();
+			}
+			ss = new SpannableString (str);
+			string[] grammers = new string[] { ".", ",", "!", " ", "\n", "?", " ", ":", ";", "\"", "(", ")", "-", "'" };
+			string[] words = str.Split (grammers, StringSplitOptions.RemoveEmptyEntries).Where (x => !x.All (char.IsDigit)).Distinct ().ToArray ();
+
+			foreach (var word in words)
+			{
+				var color = backColor;
+				if (myBoxKnow.Contains (word) || myBoxKnow.Contains (word.ToLower ()))
+				{
+					color = "";
+				}
+				else if (myBoxDontKnow.Contains (word) || myBoxDontKnow.Contains (word.ToLower ()))
+				{
+					color = "#FF8A80";
+				}
+				else if (!myBoxNewWords.Contains (word.ToLower ()))
+				{
+					myBoxNewWords.Add (word.ToLower ());
+				}
+				try
+				{
+					var index = FindWordIndex (str, word);
+					while (index != -1)
+					{
+						ss.SetSpan (new MyClickableSpan (this, word, color), index, index + word.Length, SpanTypes.ExclusiveExclusive);
+						index = FindWordIndex2 (str, word, index + 1);
+					}
+				}
+				catch
+				{
+				}
+			}
+			LoadTextLight ();
+			Mode = "Original";
+			txt.SetText (ss, TextView.BufferType.Spannable);
+			txt.MovementMethod = LinkMovementMethod.Instance;
+		}
+		public void LoadTextLight()
+		{
+			ssLight = new SpannableString (str);
+			string[] grammers = new string[] { ".", ",", "!", " ", "\n", "?", " ", ":", ";", "\"", "(", ")", "-", "'" };
+			string[] words = str.Split (grammers, StringSplitOptions.RemoveEmptyEntries).Where (x => !x.All (char.IsDigit)).Distinct ().ToArray ();
+
+			foreach (var word in words)
+			{
+				if (myBoxKnow.Contains (word) || myBoxKnow.Contains (word.ToLower ()))
+				{
+					continue;
+				}
+				var color = backColor;
+				if (myBoxDontKnow.Contains (word) || myBoxDontKnow.Contains (word.ToLower ()))
+				{
+					color = "#FF8A80";
+				}
+				try
+				{
+					var index = FindWordIndex (str, word);
+					while (index != -1)
+					{
+						ssLight.SetSpan (new BackgroundColorSpan (Color.ParseColor (color)), index, index + word.Length, SpanTypes.ExclusiveExclusive);
+						index = FindWordIndex2 (str, word, index + 1);
+					}
+				}
+				catch
+				{
 				}
 			}
 		}
@@ -626,7 +703,7 @@ namespace English_Course
 			Thread t = new Thread (() => {
 
 				txtPopup.Text = w;
-				ttext = TrClass.TranslateOneWord (w);
+				ttext = TrClass.StemMeaning (w);
 
 				RunOnUiThread (() => {
 					txtTranslate.Text = ttext;
@@ -636,7 +713,7 @@ namespace English_Course
 
 			t.Start ();
 			btnCloseBlue.Click += delegate {
-				sp.ReadSpan(w);
+				sp.Speak(w);
 			};
 			btnExpandBlue.Click += delegate {
 				ClickableOneWord (ss, w.ToLower (), "#87CEFA");
@@ -971,6 +1048,18 @@ namespace English_Course
 			string _bgColor;
 			string _forColor;
 			public string text;
+
+			public MyClickableSpan(FilmPage p_parent, string p_word, string p_bgColor) : this(p_parent, p_word, p_bgColor, "")
+			{
+			}
+
+			public MyClickableSpan(FilmPage p_parent, string p_word, string p_bgColor, string p_forColor)
+			{
+				_parent = p_parent;
+				_word = p_word;
+				_bgColor = p_bgColor;
+				_forColor = p_forColor;
+			}
 
 			public override void OnClick(View widget)
 			{

@@ -46,6 +46,22 @@ namespace English_Course
             string _forColor;
             public string text;
 
+            public MyClickableSpan(GameListen parent, string word, string bgColor)
+            {
+                _parent = parent;
+                _word = word;
+                _bgColor = bgColor;
+                _forColor = "";
+            }
+
+            public MyClickableSpan(GameListen parent, string word, string bgColor, string forColor)
+            {
+                _parent = parent;
+                _word = word;
+                _bgColor = bgColor;
+                _forColor = forColor;
+            }
+
             public override void OnClick(View widget)
             {
                 new Thread(new ThreadStart(() =>
@@ -110,7 +126,7 @@ namespace English_Course
 
             new Thread(new ThreadStart(() =>
            {
-               var ttext = TrClass.Translate(w);
+               var ttext = TrClass.StemMeaning(w);
                this.RunOnUiThread(() =>
               {
                   try
@@ -147,7 +163,7 @@ namespace English_Course
                     myBoxNewWords.Remove(w.ToLower());
                     myBoxKnow.Add(w.ToLower());
                     myBoxDontKnow.Remove(w.ToLower());
-                    myBoxDontKnowFull.Remove(w.ToLower() + " [" + TrClass.Translate(w) + "]");
+                    myBoxDontKnowFull.Remove(w.ToLower() + " [" + TrClass.StemMeaning(w) + "]");
  
                 }
                 else
@@ -160,7 +176,7 @@ namespace English_Course
                     myBoxNewWords.Remove(w.ToLower());
                     myBoxKnow.Remove(w.ToLower());
                     myBoxDontKnow.Add(w.ToLower()); 
-                    myBoxDontKnowFull.Add(w.ToLower() + " [" + TrClass.Translate(w) + "]");
+                    myBoxDontKnowFull.Add(w.ToLower() + " [" + TrClass.StemMeaning(w) + "]");
  
                     
                 }
@@ -240,7 +256,7 @@ namespace English_Course
 
                 SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
 
-                SplashScreen.gameProxy.On<List<Game>>("getResult", OnGetResult);
+                SplashScreen.gameProxy.On<List<Game>>("getResult", GamesLoaded);
 
                 //Start the connection.
                 await SplashScreen.gameHub.Start();

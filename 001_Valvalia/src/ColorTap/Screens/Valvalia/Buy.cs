@@ -63,7 +63,6 @@ namespace English_Course
         #region setting timer
         IInAppBillingHelper _billingHelper;
         private InAppBillingServiceConnection _serviceConnection;
-        private PurchaseAdapter _purchasesAdapter;
         bool isOnline = false;
         string documentsPath;
         string buyStr;
@@ -531,7 +530,7 @@ namespace English_Course
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
             #region --- overwrite ---
-            CryptoStuff.DecryptFile("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
+            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
 
             using (StreamWriter outputFile = new StreamWriter(localPathTemp, true))
             {
@@ -539,7 +538,7 @@ namespace English_Course
                 outputFile.WriteLine("rin;g:" + deviceID);
                 outputFile.WriteLine("ring;o" + codetype);
             }
-            CryptoStuff.EncryptoFile("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
+            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
             System.IO.File.Delete(localPathTemp);
             #endregion
 
@@ -552,14 +551,14 @@ namespace English_Course
             var localPath2 = System.IO.Path.Combine(documentsPath, filename2);
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
-            CryptoStuff.DecryptFile("FILE_KEY_PLACEHOLDER", localPath2, localPathTemp);
+            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPath2, localPathTemp);
 
             var lines = System.IO.File.ReadAllLines(localPathTemp);
             lines[1] = "r@k1:" + code;
             lines[2] = "rin;g:" + n.ToString() + m.ToString();
 
             System.IO.File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.EncryptoFile("FILE_KEY_PLACEHOLDER", localPathTemp, localPath2);
+            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPath2);
             System.IO.File.Delete(localPathTemp);
 
             if (SplashScreen.Lang == "fa")
@@ -764,7 +763,7 @@ namespace English_Course
             #region ****** test internet connection ******
             var connectivityManager = (ConnectivityManager)GetSystemService(ConnectivityService);
             NetworkInfo activeConnection = connectivityManager.ActiveNetworkInfo;
-            isOnline = (activeConnection != null) && (activeConnection.IsConnected) && (CheckInternetConnection()); ;
+            isOnline = (activeConnection != null) && (activeConnection.IsConnected) && (CheckInternetConnection2()); ;
             return isOnline;
             #endregion
         }
@@ -791,12 +790,12 @@ namespace English_Course
             var localPathd = System.IO.Path.Combine(documentsPath, filename);
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
-            CryptoStuff.DecryptFile("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
+            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
 
             var lines = File.ReadAllLines(localPathTemp);
             lines[index] = buyStr + "+++" + 1;
             File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.EncryptoFile("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
+            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
             File.Delete(localPathTemp);
 
 

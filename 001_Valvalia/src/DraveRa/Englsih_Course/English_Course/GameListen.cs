@@ -99,6 +99,25 @@ namespace English_Course
             LoadTextLight();
         }
 
+        public void LoadTextLight()
+        {
+            ssLight = new SpannableString(str);
+            foreach (string e in words2)
+            {
+                if (myBoxKnow.Contains(e) || myBoxKnow.Contains(e.ToLower()))
+                {
+                    continue;
+                }
+                string bgColor = (myBoxDontKnow.Contains(e) || myBoxDontKnow.Contains(e.ToLower())) ? "#e5e1f5" : backColor;
+                int index = FindWordIndex(str, e);
+                while (index != -1)
+                {
+                    ssLight.SetSpan(new BackgroundColorSpan(Color.ParseColor(bgColor)), index, index + e.Length, SpanTypes.ExclusiveExclusive);
+                    index = FindWordIndex2(str, e, index + 1);
+                }
+            }
+        }
+
         public void ClickableOneWord(SpannableString sp, String word, String bgColor)
         {
             int index = 0;

@@ -6,7 +6,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using epXLqqrdwfCuUDsdRM;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,11 +28,11 @@ namespace English_Course
 
 		private ListView listStory;
 
-		private List<string> tripDB;
+		private List<string> tripDB = new List<string>();
 
-		private string[,] title;
+		private string[,] title = new string[1, 2];
 
-		private string[][] TempDBList;
+		private string[][] TempDBList = new string[1][];
 
 		private List<string> TempListSpeaking;
 
@@ -70,28 +69,28 @@ namespace English_Course
 			foot = FindViewById<FrameLayout>(2131296465);
 			RelativeLayout relativeLayout = FindViewById<RelativeLayout>(2131296291);
 			listStory = FindViewById<ListView>(2131296292);
-			codeID = (string)Intent.Extras.Get(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2536));
-			string string_ = (string)Intent.Extras.Get(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8800));
-			if (RemoveDigits(codeID) == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31638))
+			codeID = (string)Intent.Extras.Get(StringTable.Get(2536));
+			string string_ = (string)Intent.Extras.Get(StringTable.Get(8800));
+			if (RemoveDigits(codeID) == StringTable.Get(31638))
 			{
 				foot.Visibility = ViewStates.Gone;
 			}
 			Title = string_;
-			if (SplashScreen.Lang == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang == StringTable.Get(762))
 			{
 				tglYou.Typeface = SplashScreen.font;
 				tglHim.Typeface = SplashScreen.font;
 				tglConv.Typeface = SplashScreen.font;
 			}
-			documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910) + codeID + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910);
-			string text = codeID + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1916);
-			localPath = Path.Combine(documentsPath, text);
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + StringTable.Get(1910) + codeID + StringTable.Get(1910);
+			string text = codeID + StringTable.Get(1916);
+			localPath = System.IO.Path.Combine(documentsPath, text);
 			RelativeLayout.LayoutParams layoutParams = new RelativeLayout.LayoutParams(-1, -1);
 			layoutParams.BottomMargin = 0;
-			if (SplashScreen.Lang == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang == StringTable.Get(762))
 			{
-				Title = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31652);
-				if (RemoveDigits(codeID) == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31638))
+				Title = StringTable.Get(31652);
+				if (RemoveDigits(codeID) == StringTable.Get(31638))
 				{
 					Title = string_;
 					foot.Visibility = ViewStates.Gone;
@@ -100,19 +99,19 @@ namespace English_Course
 			}
 			else
 			{
-				Title = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31676);
-				if (RemoveDigits(codeID) == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31638))
+				Title = StringTable.Get(31676);
+				if (RemoveDigits(codeID) == StringTable.Get(31638))
 				{
 					Title = string_;
 					foot.Visibility = ViewStates.Gone;
 					listStory.LayoutParameters = layoutParams;
 				}
 			}
-			if (SplashScreen.MyTheme == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(576))
+			if (SplashScreen.MyTheme == StringTable.Get(576))
 			{
 				relativeLayout.SetBackgroundResource(2130837513);
 			}
-			else if (SplashScreen.MyTheme == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3878))
+			else if (SplashScreen.MyTheme == StringTable.Get(3878))
 			{
 				relativeLayout.SetBackgroundResource(2130837512);
 			}
@@ -125,26 +124,26 @@ namespace English_Course
 			{
 				IsTTSsupport = false;
 			}
-			if (SplashScreen.Lang == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang == StringTable.Get(762))
 			{
-				tglYou.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31652);
-				tglYou.TextOff = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31652);
-				tglYou.TextOn = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31652);
+				tglYou.Text = StringTable.Get(31652);
+				tglYou.TextOff = StringTable.Get(31652);
+				tglYou.TextOn = StringTable.Get(31652);
 				tglYou.Checked = true;
-				tglHim.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31708);
-				tglHim.TextOff = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31708);
-				tglHim.TextOn = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31708);
+				tglHim.Text = StringTable.Get(31708);
+				tglHim.TextOff = StringTable.Get(31708);
+				tglHim.TextOn = StringTable.Get(31708);
 				tglHim.Checked = false;
 			}
 			else
 			{
-				tglYou.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31676);
-				tglYou.TextOff = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31676);
-				tglYou.TextOn = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31676);
+				tglYou.Text = StringTable.Get(31676);
+				tglYou.TextOff = StringTable.Get(31676);
+				tglYou.TextOn = StringTable.Get(31676);
 				tglYou.Checked = true;
-				tglHim.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31744);
-				tglHim.TextOff = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31744);
-				tglHim.TextOn = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31744);
+				tglHim.Text = StringTable.Get(31744);
+				tglHim.TextOff = StringTable.Get(31744);
+				tglHim.TextOn = StringTable.Get(31744);
 				tglHim.Checked = false;
 			}
 			listStory.ItemClick += OnListItemClicked;
@@ -162,7 +161,7 @@ namespace English_Course
 				{
 					if (IsTTSsupport)
 					{
-						sp.vEVhiwPapP(TempListSpeaking.ElementAt(i));
+						sp.Speak(TempListSpeaking.ElementAt(i));
 					}
 					else
 					{
@@ -185,14 +184,14 @@ namespace English_Course
 					ListCount++;
 				}
 			}
-			if (RemoveDigits(codeID) == eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31638))
+			if (RemoveDigits(codeID) == StringTable.Get(31638))
 			{
 				strCode1 = codeID;
 			}
 			else
 			{
-				strCode1 = codeID + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(320);
-				strCode2 = codeID + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(332);
+				strCode1 = codeID + StringTable.Get(320);
+				strCode2 = codeID + StringTable.Get(332);
 			}
 			LoadTitles(strCode1);
 		}
@@ -200,7 +199,7 @@ namespace English_Course
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string RemoveDigits(string key)
 		{
-			return Regex.Replace(key, eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19436), "");
+			return Regex.Replace(key, StringTable.Get(19436), "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,7 +236,7 @@ namespace English_Course
 			{
 				StoryListClass storyListClass = new StoryListClass();
 				storyListClass.Image3 = SetImaging(codeID);
-				storyListClass.Title = mytitle[0, 0] + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970);
+				storyListClass.Title = mytitle[0, 0] + StringTable.Get(1970);
 				storyListClass.txtList1 = mytitle[0, 1];
 				storyListClass.txtList2 = "";
 				slist.Add(storyListClass);
@@ -247,10 +246,10 @@ namespace English_Course
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Drawable SetImaging(string name)
 		{
-			documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-			documentsPath = documentsPath + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910) + name + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910);
-			string text = name.ToLower() + eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894);
-			ppp = Path.Combine(documentsPath, text);
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+			documentsPath = documentsPath + StringTable.Get(1910) + name + StringTable.Get(1910);
+			string text = name.ToLower() + StringTable.Get(12894);
+			ppp = System.IO.Path.Combine(documentsPath, text);
 			return Drawable.CreateFromPath(ppp);
 		}
 
@@ -270,7 +269,7 @@ namespace English_Course
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowPopup()
 		{
-			View contentView = ((LayoutInflater)GetSystemService(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(254))).Inflate(2130903106, null);
+			View contentView = ((LayoutInflater)GetSystemService(StringTable.Get(254))).Inflate(2130903106, null);
 			popupWindow = new PopupWindow(contentView, -1, -2, true);
 			popupWindow.Focusable = true;
 			popupWindow.SetBackgroundDrawable(new ColorDrawable());
@@ -281,20 +280,20 @@ namespace English_Course
 			TextView textView = (TextView)contentView.FindViewById(2131296261);
 			ImageView imageView = (ImageView)contentView.FindViewById(2131296686);
 			imageView.Visibility = ViewStates.Gone;
-			if (SplashScreen.Lang != eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang != StringTable.Get(762))
 			{
-				button.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7348);
-				button2.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31780);
-				textView.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31808);
+				button.Text = StringTable.Get(7348);
+				button2.Text = StringTable.Get(31780);
+				textView.Text = StringTable.Get(31808);
 			}
 			else
 			{
 				button.Typeface = SplashScreen.font;
 				button2.Typeface = SplashScreen.font;
 				textView.Typeface = SplashScreen.font;
-				button.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(5222);
-				button2.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32160);
-				textView.Text = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32186);
+				button.Text = StringTable.Get(5222);
+				button2.Text = StringTable.Get(32160);
+				textView.Text = StringTable.Get(32186);
 			}
 			button.Click += OnCloseClick;
 			button2.Click += OnReadMoreClick;
@@ -309,7 +308,7 @@ namespace English_Course
 		{
 			tglHim.Checked = false;
 			tglConv.Checked = false;
-			Title = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31652);
+			Title = StringTable.Get(31652);
 			LoadTitles(strCode1);
 		}
 
@@ -319,7 +318,7 @@ namespace English_Course
 		{
 			tglYou.Checked = false;
 			tglConv.Checked = false;
-			Title = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(31708);
+			Title = StringTable.Get(31708);
 			LoadTitles(strCode2);
 		}
 
@@ -329,7 +328,7 @@ namespace English_Course
 		{
 			tglYou.Checked = false;
 			tglHim.Checked = false;
-			Title = eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32506);
+			Title = StringTable.Get(32506);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -344,21 +343,21 @@ namespace English_Course
 			try
 			{
 				Intent intent = new Intent();
-				intent.SetAction(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(22516));
+				intent.SetAction(StringTable.Get(22516));
 				StartActivity(intent);
 				popupWindow.Dismiss();
 			}
 			catch
 			{
-				Toast.MakeText(this, eaaQZ80LfhWu6qLeJO.zb7dneYCbp(28230), ToastLength.Short).Show();
+				Toast.MakeText(this, StringTable.Get(28230), ToastLength.Short).Show();
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnLinkClick(object sender, EventArgs e)
 		{
-			Android.Net.Uri uri = Android.Net.Uri.Parse(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(32530));
-			Intent intent = new Intent(eaaQZ80LfhWu6qLeJO.zb7dneYCbp(5678), uri);
+			Android.Net.Uri uri = Android.Net.Uri.Parse(StringTable.Get(32530));
+			Intent intent = new Intent(StringTable.Get(5678), uri);
 			StartActivity(intent);
 		}
 	}

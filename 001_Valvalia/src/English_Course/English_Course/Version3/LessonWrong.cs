@@ -70,36 +70,38 @@ namespace English_Course
             radio3 = FindViewById<RadioButton>(Resource.Id.radio3);
             radio4 = FindViewById<RadioButton>(Resource.Id.radio4);
 
-            codeID = (string)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12906));
-            level = (string)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660));
-            mainlevel = (string)Intent.Extras.Get(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12918));
+            codeID = (string)Intent.Extras.Get(StringTable.Get(12906));
+            level = (string)Intent.Extras.Get(StringTable.Get(2660));
+            mainlevel = (string)Intent.Extras.Get(StringTable.Get(12918));
             cllesson = new ClassLoadLesson(level, codeID);
+            MaxQuestion = cllesson.SentenceCount;
 
             ScrollView s1 = FindViewById<ScrollView>(Resource.Id.scrView1);
-            if (SplashScreen.MyTheme == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(576))
+            if (SplashScreen.MyTheme == StringTable.Get(576))
                 s1.SetBackgroundResource(Resource.Drawable.background_stack_wood);
-            else if (SplashScreen.MyTheme == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3878))
+            else if (SplashScreen.MyTheme == StringTable.Get(3878))
                 s1.SetBackgroundResource(Resource.Drawable.background_wood);
-            if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+            if (SplashScreen.Lang != StringTable.Get(762))
             {
-                btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3908);
+                btnCheck.Text = StringTable.Get(3908);
             }
             else
             {
                 btnCheck.Typeface = SplashScreen.font;
             }
-            Action = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3908);
+            Action = StringTable.Get(3908);
 
             pBar.Max = 10000;
             pBar.Progress = 0;
             ProgressSeek = Convert.ToInt16(10000 / MaxQuestion);
             FillRandomList(cllesson.SentenceCount);
             LoadQuestions();
-            txtCounter.Text = (topcounter + 1).ToString() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8010) + MaxQuestion.ToString();
+            txtCounter.Text = (topcounter + 1).ToString() + StringTable.Get(8010) + MaxQuestion.ToString();
 
             try
             {
                 sp = new Speaker();
+                IsTTSsupport = true;
             }
             catch
             {
@@ -112,14 +114,14 @@ namespace English_Course
                 if (IsTTSsupport)
                 {
                     if (!string.IsNullOrEmpty(txtGramer.Text))
-                        sp.vEVhiwPapP(txtGramer.Text);
+                        sp.Speak(txtGramer.Text);
                 }
                 else
                 {
-                    if (SplashScreen.Lang == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
-                        Toast.MakeText(this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19468), ToastLength.Long).Show();
+                    if (SplashScreen.Lang == StringTable.Get(762))
+                        Toast.MakeText(this, StringTable.Get(19468), ToastLength.Long).Show();
                     else
-                        Toast.MakeText(this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19554), ToastLength.Long).Show();
+                        Toast.MakeText(this, StringTable.Get(19554), ToastLength.Long).Show();
                 }
             };
 
@@ -137,23 +139,23 @@ namespace English_Course
 
             btnCheck.Click += delegate
             {
-                if (Action == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3836))
+                if (Action == StringTable.Get(3836))
                 {
-                    btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12940);
-                    if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+                    btnCheck.Text = StringTable.Get(12940);
+                    if (SplashScreen.Lang != StringTable.Get(762))
                     {
-                        btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3908);
+                        btnCheck.Text = StringTable.Get(3908);
                     }
-                    Action = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3908);
+                    Action = StringTable.Get(3908);
                     rel1.SetBackgroundResource(Resource.Drawable.options_back);
                     rel2.SetBackgroundResource(Resource.Drawable.options_back);
                     rel3.SetBackgroundResource(Resource.Drawable.options_back);
                     rel4.SetBackgroundResource(Resource.Drawable.options_back);
 
                     LoadQuestions();
-                    txtCounter.Text = (topcounter + 1).ToString() + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8010) + MaxQuestion.ToString();
+                    txtCounter.Text = (topcounter + 1).ToString() + StringTable.Get(8010) + MaxQuestion.ToString();
                 }
-                else if (Action == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3908))
+                else if (Action == StringTable.Get(3908))
                 {
                     if (answer != string.Empty)
                     {
@@ -166,12 +168,12 @@ namespace English_Course
                             counter++;
                             topcounter++;
                             RightAnswers++;
-                            btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3922);
-                            if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+                            btnCheck.Text = StringTable.Get(3922);
+                            if (SplashScreen.Lang != StringTable.Get(762))
                             {
-                                btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3836);
+                                btnCheck.Text = StringTable.Get(3836);
                             }
-                            Action = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3836);
+                            Action = StringTable.Get(3836);
                             PlaySuccess();
 
                             if (radio1.Text == answer)
@@ -208,30 +210,30 @@ namespace English_Course
 
                             counter++;
                             topcounter++;
-                            btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3922);
-                            if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+                            btnCheck.Text = StringTable.Get(3922);
+                            if (SplashScreen.Lang != StringTable.Get(762))
                             {
-                                btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3836);
+                                btnCheck.Text = StringTable.Get(3836);
                             }
-                            Action = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3836);
+                            Action = StringTable.Get(3836);
                         }
 
                         if (topcounter == MaxQuestion)
                         {
-                            btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(4428);
-                            if (SplashScreen.Lang != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+                            btnCheck.Text = StringTable.Get(4428);
+                            if (SplashScreen.Lang != StringTable.Get(762))
                             {
-                                btnCheck.Text = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3862);
+                                btnCheck.Text = StringTable.Get(3862);
                             }
-                            Action = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3862);
+                            Action = StringTable.Get(3862);
                         }
                     }
                 }
-                else if (Action == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3862))
+                else if (Action == StringTable.Get(3862))
                 {
                     if (RightAnswers == MaxQuestion)
                     {
-                        cllesson.UpdateDBLessonProgress(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12966));
+                        cllesson.UpdateDBLessonProgress(StringTable.Get(12966));
                     }
                     else
                     {
@@ -239,8 +241,8 @@ namespace English_Course
                         cllesson.UpdateDBLessonProgress(tmpnum.ToString());
                     }
                     Intent i2 = new Intent(this, typeof(CourseListLesson));
-                    i2.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660), mainlevel);
-                    i2.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2536), level);
+                    i2.PutExtra(StringTable.Get(2660), mainlevel);
+                    i2.PutExtra(StringTable.Get(2536), level);
                     StartActivity(i2);
                     Finish();
                 }
@@ -305,11 +307,11 @@ namespace English_Course
         {
             answer = "";
 
-            if (codeID == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(18998))
+            if (codeID == StringTable.Get(18998))
             {
                 ActionQuestion1();
             }
-            if (codeID == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19014))
+            if (codeID == StringTable.Get(19014))
             {
                 ActionQuestion2();
             }
@@ -354,7 +356,7 @@ namespace English_Course
 
         public void ActionQuestion1()
         {
-            if (StringAnswers(randomnumbersQ.ElementAt(counter)) == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782))
+            if (StringAnswers(randomnumbersQ.ElementAt(counter)) == StringTable.Get(10782))
             {
                 counter++;
                 ActionQuestion1();
@@ -367,10 +369,10 @@ namespace English_Course
             string repFull;
 
             sflag = RemoveLastChar(sflag, 1);
-            sflag += epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970);
+            sflag += StringTable.Get(1970);
             sanswer = StringAnswers(randomnumbersQ.ElementAt(counter));
             sreplace = StringReplace(randomnumbersQ.ElementAt(counter));
-            repFull = sflag.Replace(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + sanswer + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + sreplace + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970));
+            repFull = sflag.Replace(StringTable.Get(1970) + sanswer + StringTable.Get(1970), StringTable.Get(1970) + sreplace + StringTable.Get(1970));
             repFull += lastchar;
 
             txtGramer.Text = repFull;
@@ -392,8 +394,8 @@ namespace English_Course
             strAnswers = sanswer.Split('-');
             strReplace = sreplace.Split('-');
 
-            string repFull = strFull.Replace(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + strAnswers[0] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + strReplace[0] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970));
-            repFull = repFull.Replace(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + strAnswers[1] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + strReplace[1] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970));
+            string repFull = strFull.Replace(StringTable.Get(1970) + strAnswers[0] + StringTable.Get(1970), StringTable.Get(1970) + strReplace[0] + StringTable.Get(1970));
+            repFull = repFull.Replace(StringTable.Get(1970) + strAnswers[1] + StringTable.Get(1970), StringTable.Get(1970) + strReplace[1] + StringTable.Get(1970));
 
             txtGramer.Text = repFull;
 
@@ -415,7 +417,7 @@ namespace English_Course
 
         public string StringFull(int index)
         {
-            return epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970) + cllesson.DBSentence.ElementAt(index);
+            return StringTable.Get(1970) + cllesson.DBSentence.ElementAt(index);
         }
 
         public string StringAnswers(int index)
@@ -432,7 +434,7 @@ namespace English_Course
         {
             string strAnswer = StringReplace(randomnumbersQ.ElementAt(counter));
 
-            string[] separators = { epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964) };
+            string[] separators = { StringTable.Get(8044), StringTable.Get(8092), StringTable.Get(1970), StringTable.Get(10816), StringTable.Get(1964) };
             string[] splt = txtGramer.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 
             string[] splttmp = new string[splt.Count()];
@@ -449,7 +451,7 @@ namespace English_Course
                 spl[0] = splt[0];
                 spl[1] = splt[1];
                 spl[2] = splt[2];
-                spl[3] = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19454);
+                spl[3] = StringTable.Get(19454);
             }
             else
             {
@@ -489,7 +491,7 @@ namespace English_Course
         {
             string strAnswer = StringReplace(randomnumbersQ.ElementAt(counter));
 
-            string[] separators = { epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964) };
+            string[] separators = { StringTable.Get(8044), StringTable.Get(8092), StringTable.Get(1970), StringTable.Get(10816), StringTable.Get(1964) };
             wordsList2 = txtGramer.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 
             string[] strs = new string[4];
@@ -538,14 +540,14 @@ namespace English_Course
                     if (wordsList2[i] == wordsList2[j])
                         continue;
 
-                    Combinations.Add(wordsList2[i] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782) + wordsList2[j]);
+                    Combinations.Add(wordsList2[i] + StringTable.Get(10782) + wordsList2[j]);
                 }
             }
         }
 
         public void PlaySuccess()
         {
-            if (SplashScreen.Sound == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3786))
+            if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Reset();
                 player2 = MediaPlayer.Create(this, 2131034114);
@@ -555,7 +557,7 @@ namespace English_Course
 
         public void PlayError()
         {
-            if (SplashScreen.Sound == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3786))
+            if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Reset();
                 player2 = MediaPlayer.Create(this, 2131034112);
@@ -581,8 +583,8 @@ namespace English_Course
             if (player2 != null)
                 player2.Release();
             Intent intent = new Intent(this, typeof(CourseListLesson));
-            intent.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2660), mainlevel);
-            intent.PutExtra(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(2536), level);
+            intent.PutExtra(StringTable.Get(2660), mainlevel);
+            intent.PutExtra(StringTable.Get(2536), level);
             StartActivity(intent);
         }
 

@@ -26,7 +26,7 @@ namespace English_Course
         }
         public override void OnBackPressed()
         {
-            if (Action == FileJsonExample.Statics.Action)
+            if (Action == StringTable.Get(3862))
             {
                 base.OnBackPressed();
                 System.IO.File.WriteAllText(localPath1, string.Empty);
@@ -331,6 +331,19 @@ namespace English_Course
             };
             popupNewGame.ShowAtLocation(sv, GravityFlags.Center, 0, 0);
         }
+        private void BtnTranslate_Click(object sender, EventArgs e)
+        {
+            popupGame.Dismiss();
+            ReadText1Then();
+        }
+        private void PlaySounds()
+        {
+            Say(RealWords.ElementAt(Answer));
+        }
+        private void GameListen2()
+        {
+            strt(this, EventArgs.Empty);
+        }
         #endregion
         #region Make count & GetTrans
         private void ReadText1Then()
@@ -359,7 +372,7 @@ namespace English_Course
                 progress = ProgressDialog.Show(this, "Loading", "", false);
             }
             TrClass = new Translate(false);
-            new Thread(new ThreadStart(LoadMeans)).Start();
+            new Thread(new ThreadStart(LoadMeanings)).Start();
         }
         #endregion
         #region Save
@@ -382,7 +395,22 @@ namespace English_Course
                 }
             }
             else
-                await Funcs.SaveGames(Statics.UserName, "Listen", gameData);
+                Connect();
+        }
+        void CreateMyAlertDialog(string message, string title, bool cancelable)
+        {
+            Alert = new AlertDialog.Builder(this);
+            Alert.SetTitle(title);
+            Alert.SetMessage(message);
+            Alert.SetCancelable(cancelable);
+            Alert.SetNeutralButton("OK", (senderAlert, args) =>
+            {
+                popupLoading.Dismiss();
+            });
+        }
+        void ShowMyAlertDialog()
+        {
+            Alert.Show();
         }
         #endregion
         public void GetMeanAll()
@@ -393,7 +421,7 @@ namespace English_Course
             int count = 4;
             for (int j = 0; j < count; j++)
             {
-                Mean = TrClass.TranslateWord(QWords.ElementAt(randomnumbersQ2.ElementAt(j)));
+                Mean = TrClass.StemMeaning(QWords.ElementAt(randomnumbersQ2.ElementAt(j)));
                 if (Mean == "NotFound")
                 {
                     count++;

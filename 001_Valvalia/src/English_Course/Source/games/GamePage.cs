@@ -106,6 +106,30 @@ namespace English_Course
             popupreqGame.ShowAtLocation(sv, GravityFlags.Center, 0, 0);
         }
 
+        void LoadGameAcceptDialog()
+        {
+            var inflater = (LayoutInflater)GetSystemService(LayoutInflaterService);
+            View view = inflater.Inflate(Resource.Layout.XReqDialog, null);
+            popupreqGame = new PopupWindow(view, WindowManagerLayoutParams.MatchParent, WindowManagerLayoutParams.WrapContent, true);
+            popupreqGame.Focusable = true;
+            popupreqGame.SetBackgroundDrawable(new ColorDrawable());
+            popupreqGame.OutsideTouchable = true;
+            popupreqGame.AnimationStyle = Resource.Style.DialogAnimation;
+            Button button1 = view.FindViewById<Button>(Resource.Id.button1);
+            Button button2 = view.FindViewById<Button>(Resource.Id.button2);
+            Button XButton = view.FindViewById<Button>(Resource.Id.XButton);
+            TextView txt1 = view.FindViewById<TextView>(Resource.Id.txt1);
+            TextView txt2 = view.FindViewById<TextView>(Resource.Id.txt2);
+            XButton.Visibility = ViewStates.Gone;
+            txt1.Visibility = ViewStates.Gone;
+            txt2.Text = "Do you want to accept this game request?";
+            button1.Text = "Accept";
+            button2.Text = "Decline";
+            button1.Click += AcceptRequest_Click;
+            button2.Click += DeclineRequest_Click;
+            popupreqGame.ShowAtLocation(sv, GravityFlags.Center, 0, 0);
+        }
+
         void LoadGameProfile()
         {
             var inflater = (LayoutInflater)GetSystemService(LayoutInflaterService);
@@ -178,7 +202,7 @@ namespace English_Course
             s.radio4.Click += s.Radio4_Click;
             s.radio5.Click += s.Radio5_Click;
             s.radio6.Click += s.Radio6_Click;
-            btIcon.Click += BtIcon_Click;
+            btIcon.Click += Profile_Click;
             btRank.Click += (o, e) =>
             {
                 popupGameProfile.Dismiss();

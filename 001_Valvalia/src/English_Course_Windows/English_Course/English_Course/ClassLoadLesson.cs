@@ -41,6 +41,20 @@ namespace English_Course {
         bool lang;
         public List<string> ListSub = new List<string>();
 
+        public ClassLoadLesson(string level, string lessonCode) {
+            _level = level;
+            _lessonCode = lessonCode;
+            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            documentsPath = documentsPath + "/" + _level + "/";
+
+            LoadDBWord();
+            LoadDBPhrase();
+
+            Filename = _lessonCode + ".txt";
+            Path = System.IO.Path.Combine(documentsPath, Filename);
+            CheckExist();
+        }
+
         private void CheckExist() {
 
             lang = LoadDBSettings();
@@ -124,7 +138,7 @@ namespace English_Course {
             while (true) {
                 documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                 documentsPath = documentsPath + "/" + _level + "/";
-                Filename = _level + "Progress.txt";
+                Filename = _level + ".txt";
                 Path = System.IO.Path.Combine(documentsPath, Filename);
                 DBLessonProgress = new List<string>();
 
@@ -152,7 +166,7 @@ namespace English_Course {
 
                 documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                 documentsPath = documentsPath + "/" + _level + "/";
-                Filename = _level + "Progress.txt";
+                Filename = _level + ".txt";
                 Path = System.IO.Path.Combine(documentsPath, Filename);
                 string[] linesArray = File.ReadAllLines(Path);
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
-using EnglishCourse.Content.SPref;
 using Android.Graphics;
 using Android.Views.Animations;
 using Android.Text;
@@ -148,13 +147,13 @@ namespace English_Course
 
             btnIcon.Click += delegate
             {
-                ShowProfile();
+                LoadGameProfile();
             };
 
             btnMore.Click += delegate
             {
                 listOverCountShow += 5;
-                ShowOverList();
+                GetJsonData();
             };
 
             listOpp.ItemClick += ListOpp_ItemClick;
@@ -189,7 +188,7 @@ namespace English_Course
                     return;
                 }
 
-                CreateNewGame();
+                LoadGameNewDialog();
                 return;
             }
 
@@ -207,21 +206,21 @@ namespace English_Course
                 return;
             }
 
-            CreateNewGame();
+            LoadGameNewDialog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void StartGame()
         {
             int timeout = 60000;
-            var task = game.StartGameConnection();
+            var task = CheckClient();
             if (await Task.WhenAny(task, Task.Delay(timeout)) == task)
             {
                 popupLoading.Dismiss();
             }
             else
             {
-                SplashScreen.connectionDisconnect();
+                SplashScreen.gameHub.Stop();
                 popupLoading.Dismiss();
                 popupNewGame = new PopupWindow(LayoutInflater.Inflate(Resource.Layout.custom_popup3, null), ActionBar.LayoutParams.MatchParent, ActionBar.LayoutParams.WrapContent, true);
                 TextView txtTitle = popupNewGame.ContentView.FindViewById<TextView>(Resource.Id.txtRanking);
@@ -295,18 +294,7 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void RefreshGames()
         {
-            ReqGames requestGames = new ReqGames() { UserID = SplashScreen.CurrentUser.UserID, UserLevel = SplashScreen.CurrentUser.UserLevel };
-            lock (this)
-            {
-                using (ApplicationContext appContext = new ApplicationContext())
-                {
-                    appContext.reqGames.Add(requestGames);
-
-                    appContext.SaveChanges();
-
-                    SplashScreen.connection.SendAsync("SendRequest", 6, JsonConvert.SerializeObject(requestGames));
-                }
-            }
+            GetDuelClients();
 
             await Task.Delay(5000);
             progressBarR.Visibility = ViewStates.Gone;
@@ -318,9 +306,9 @@ namespace English_Course
         private void UpdateGames()
         {
             newGamesCount = 0;
-            Refresh2();
-            Refresh1();
-            ShowOverList();
+            SetListData();
+            FillOpponentTurnList();
+            GetJsonData();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,7 +321,7 @@ namespace English_Course
             else
                 toHere = 3;
 
-            var task = game.StartGameConnectionWFriend(toHere, reqGameID, isAccept);
+            var task = RespondDuel(isAccept);
             if (await Task.WhenAny(task, Task.Delay(timeout)) == task)
             {
                 popupLoading.Dismiss();
@@ -398,6 +386,22 @@ namespace English_Course
             ImageButton btnClose = iconProfile.ContentView.FindViewById<ImageButton>(Resource.Id.btnCloseEdit);
             ImageButton btnSave = iconProfile.ContentView.FindViewById<ImageButton>(Resource.Id.btnSaveEdit);
 
+            void DeleteClick()
+            {
+                ic1.SetBackgroundResource(0);
+                ic2.SetBackgroundResource(0);
+                ic3.SetBackgroundResource(0);
+                ic4.SetBackgroundResource(0);
+                ic5.SetBackgroundResource(0);
+                ic6.SetBackgroundResource(0);
+                ic7.SetBackgroundResource(0);
+                ic8.SetBackgroundResource(0);
+                ic9.SetBackgroundResource(0);
+                ic10.SetBackgroundResource(0);
+                ic11.SetBackgroundResource(0);
+                ic12.SetBackgroundResource(0);
+            }
+
             PopupWindow iconInfo = new PopupWindow(LayoutInflater.Inflate(Resource.Layout.custom_popup3, null), ActionBar.LayoutParams.MatchParent, ActionBar.LayoutParams.WrapContent, true);
             TextView txtInfo = iconInfo.ContentView.FindViewById<TextView>(Resource.Id.txtTextMsg);
             ImageView exl = iconInfo.ContentView.FindViewById<ImageView>(Resource.Id.ImageView1);
@@ -425,17 +429,7 @@ namespace English_Course
             btnSave.Click += async delegate
             {
                 
-                lock (this)
-                {
-                    using (ApplicationContext appContext = new ApplicationContext())
-                    {
-                        EditIcon editIcons = new EditIcon() { UserID = SplashScreen.CurrentUser.UserID, Type = "EditIcon", Icon = HoldClicked};
-                        appContext.edits.Add(editIcons);
-                        appContext.SaveChanges();
-
-                        SplashScreen.connection.SendAsync("EditProfile", JsonConvert.SerializeObject(editIcons));
-                    }
-                }
+                SaveIcon();
 
 
                 await Task.Delay(1500);
@@ -445,7 +439,7 @@ namespace English_Course
                 edite11.PutString("new_icon", JsonConvert.SerializeObject(HoldClicked));
                 edite11.Commit();
 
-                SplashScreen.CurrentUser.UserIcon = HoldClicked;
+                SplashScreen.CurrentUser.UserIcon = HoldClicked.ToString();
                 btnIcon.SetImageResource(SetImaging(SplashScreen.CurrentUser.UserIcon));
 
                 iconInfo.ShowAtLocation(LayoutInflater.Inflate(Resource.Layout.activity_games, null), GravityFlags.CenterHorizontal | GravityFlags.CenterHorizontal, 0, 0);
@@ -456,7 +450,7 @@ namespace English_Course
                 switch (i + 1)
                 {
                     case 1:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic1.SetBackgroundResource(Resource.Drawable.bgclick);
 
                         ic1.Click += delegate
@@ -475,7 +469,7 @@ namespace English_Course
                         };
                         break;
                     case 2:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic2.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic2.Click += delegate
                         {
@@ -493,7 +487,7 @@ namespace English_Course
                         };
                         break;
                     case 3:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic3.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic3.Click += delegate
                         {
@@ -511,7 +505,7 @@ namespace English_Course
                         };
                         break;
                     case 4:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic4.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic4.Click += delegate
                         {
@@ -529,7 +523,7 @@ namespace English_Course
                         };
                         break;
                     case 5:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic5.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic5.Click += delegate
                         {
@@ -547,7 +541,7 @@ namespace English_Course
                         };
                         break;
                     case 6:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic6.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic6.Click += delegate
                         {
@@ -565,7 +559,7 @@ namespace English_Course
                         };
                         break;
                     case 7:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic7.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic7.Click += delegate
                         {
@@ -583,7 +577,7 @@ namespace English_Course
                         };
                         break;
                     case 8:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic8.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic8.Click += delegate
                         {
@@ -601,7 +595,7 @@ namespace English_Course
                         };
                         break;
                     case 9:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic9.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic9.Click += delegate
                         {
@@ -619,7 +613,7 @@ namespace English_Course
                         };
                         break;
                     case 10:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic10.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic10.Click += delegate
                         {
@@ -637,7 +631,7 @@ namespace English_Course
                         };
                         break;
                     case 11:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic11.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic11.Click += delegate
                         {
@@ -655,7 +649,7 @@ namespace English_Course
                         };
                         break;
                     case 12:
-                        if (SplashScreen.CurrentUser.UserIcon == i + 1)
+                        if (SplashScreen.CurrentUser.UserIcon == (i + 1).ToString())
                             ic12.SetBackgroundResource(Resource.Drawable.bgclick);
                         ic12.Click += delegate
                         {
@@ -686,15 +680,36 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetFriends()
         {
-            GetFriends req = new GetFriends() { FirstID = SplashScreen.CurrentUser.UserID };
-            await SendReq(req);
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameProxy.On<List<UserDetail>, List<string>>("RefreshedMyfriendsWithStatus", OnFriendsReceived);
+            try { await SplashScreen.gameHub.Start(); }
+            catch { RunOnUiThread(OnFriendsError); return; }
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("RefreshMyFriendsWithStatus", SplashScreen.tick);
+            }
+            catch
+            {
+                RunOnUiThread(OnFriendsError);
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetRanking()
         {
-            GetRanking req = new GetRanking();
-            await SendReq(req);
-
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameProxy.On<List<UserDetail>>("getranking", OnRankingReceived);
+            try { await SplashScreen.gameHub.Start(); }
+            catch { RunOnUiThread(OnRankingError); return; }
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("get_ranking", SplashScreen.tick);
+            }
+            catch
+            {
+                RunOnUiThread(OnRankingError);
+            }
         }
     }
 

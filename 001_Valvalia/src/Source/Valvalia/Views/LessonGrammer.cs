@@ -75,6 +75,7 @@ namespace English_Course
             level = (string)Intent.Extras.Get("LESSON");
             mainlevel = (string)Intent.Extras.Get("MAIN");
             cllesson = new ClassLoadLesson(level, codeID);
+            MaxQuestion = cllesson.SentenceCount;
 
             var sc = FindViewById<ScrollView>(Resource.Id.sv);
             if (SplashScreen.MyTheme == "light")
@@ -102,6 +103,7 @@ namespace English_Course
             try
             {
                 sp = new Speaker();
+                IsTTSsupport = true;
             }
             catch
             {
@@ -416,7 +418,7 @@ namespace English_Course
             if (SplashScreen.Sound == "s")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.win);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -425,7 +427,7 @@ namespace English_Course
             if (SplashScreen.Sound == "s")
             {
                 player2.Reset();
-                player2 = MediaPlayer.Create(this, Resource.Raw.buzzer);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
         }

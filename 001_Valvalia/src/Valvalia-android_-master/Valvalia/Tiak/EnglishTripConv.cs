@@ -46,8 +46,8 @@ namespace English_Course
 		View popupView;
 		ObjectAnimator animator ;
 		int anim = 0, space = 0;
-		List<string> DBTripList;
-		string[][] TempDBList;
+		List<string> DBTripList = new List<string>();
+		string[][] TempDBList = new string[2][];
 
 
 
@@ -63,17 +63,17 @@ namespace English_Course
 			sv=FindViewById<ScrollView>(Resource.Id.scrollView1);
 			ln   =FindViewById<LinearLayout>(Resource.Id.linearLayoutMain);
 
-			if(SplashScreen.MyTheme==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(576))
+			if(SplashScreen.MyTheme==StringTable.Get(576))
 			{
 				ln.SetBackgroundResource(Resource.Drawable.backtoptwo);
 			}
-			else if(SplashScreen.MyTheme==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(3878))
+			else if(SplashScreen.MyTheme==StringTable.Get(3878))
 			{
 				ln.SetBackgroundResource(Resource.Drawable.backtop);
 			}
-			if(SplashScreen.Lang!=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if(SplashScreen.Lang!=StringTable.Get(762))
 			{
-				Title=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19638);	
+				Title=StringTable.Get(19638);	
 			}
 			try   
 			{     
@@ -98,15 +98,15 @@ namespace English_Course
 			{
 				if (IsTTSsupport)
 				{
-					sp.vEVhiwPapP (LastEnglish);
+					sp.Speak (LastEnglish);
 				}
-				else if (SplashScreen.Lang==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+				else if (SplashScreen.Lang==StringTable.Get(762))
 				{
-					Toast.MakeText (this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19468), ToastLength.Long).Show ();
+					Toast.MakeText (this, StringTable.Get(19468), ToastLength.Long).Show ();
 				}
 				else
 				{
-					Toast.MakeText (this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19554), ToastLength.Long).Show ();
+					Toast.MakeText (this, StringTable.Get(19554), ToastLength.Long).Show ();
 				}
 			};
 
@@ -143,22 +143,22 @@ namespace English_Course
 
 			TextView  caption=(TextView)popupView.FindViewById(Resource.Id.PunComplete);
 
-			if(SplashScreen.Lang==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if(SplashScreen.Lang==StringTable.Get(762))
 			{
 				buttonDismiss.Typeface=SplashScreen.font;
 				date.Typeface=SplashScreen.font;
 				caption.Typeface=SplashScreen.font;
 			}
 			else{
-				caption.Text=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(954);
-				buttonDismiss.Text=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(966);
+				caption.Text=StringTable.Get(954);
+				buttonDismiss.Text=StringTable.Get(966);
 			}
-			if(SplashScreen.Lang==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if(SplashScreen.Lang==StringTable.Get(762))
 			{
-				date.Text=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(19662);
+				date.Text=StringTable.Get(19662);
 			}
 			else{
-				date.Text=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1824);
+				date.Text=StringTable.Get(1824);
 			}
 
 			buttonDismiss.Click+=delegate {
@@ -178,7 +178,7 @@ namespace English_Course
 			{
 				PlaySound ();
 				Toast.MakeText (this, LowercaseFirst(str [0]), ToastLength.Short).Show ();
-				AddTextView (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21230) + findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252));
+				AddTextView (StringTable.Get(21230) + findone,StringTable.Get(21252));
 				MoveScroll ();
 				MoveScroll ();
 				return;
@@ -193,7 +193,7 @@ namespace English_Course
 			{
 
 				PlaySound ();
-				AddTextView (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21230) + findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252));
+				AddTextView (StringTable.Get(21230) + findone,StringTable.Get(21252));
 				MoveScroll ();
 				MoveScroll ();
 				return;
@@ -202,15 +202,15 @@ namespace English_Course
 
 			string str3=AnalyzeText(LowercaseFirst(str [ 0 ]));
 
-			if (str3 != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21266))
+			if (str3 != StringTable.Get(21266))
 			{
 				findone=FindFarsi(str3);	
-				AddTextView (findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252));
+				AddTextView (findone,StringTable.Get(21252));
 			}
 			else
 			{
 
-				AddTextView (str3,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252));
+				AddTextView (str3,StringTable.Get(21252));
 
 			}
 			MoveScroll ();
@@ -226,7 +226,7 @@ namespace English_Course
 			{
 				PlaySound ();
 				Toast.MakeText (this, str [0], ToastLength.Short).Show ();
-				AddTextView (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21292) + findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21318));
+				AddTextView (StringTable.Get(21292) + findone,StringTable.Get(21318));
 				MoveScroll ();
 			}
 			else{
@@ -240,22 +240,22 @@ namespace English_Course
 				{
 
 					PlaySound ();
-					AddTextView (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21292) + findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21318));
+					AddTextView (StringTable.Get(21292) + findone,StringTable.Get(21318));
 					MoveScroll ();
 					MoveScroll ();
 				}
 				else{
 					string str3=AnalyzeText2(str [ 0 ]);
 
-					if (str3 != epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21328))
+					if (str3 != StringTable.Get(21328))
 					{
 						findone=FindEnglish(str3);	
-						AddTextView (findone,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21318));
+						AddTextView (findone,StringTable.Get(21318));
 					}
 					else
 					{
 
-						AddTextView (str3,epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252));
+						AddTextView (str3,StringTable.Get(21252));
 
 					}
 					MoveScroll ();
@@ -273,12 +273,12 @@ namespace English_Course
 			int i , j;
 			int count = 0;
 			string[] separators = {
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7670), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10750), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(314), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10756), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10766), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10774),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10788), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(6332),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10798), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10804), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7098),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10810), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964)
+				StringTable.Get(7670), StringTable.Get(8092), StringTable.Get(8044),
+				StringTable.Get(10750), StringTable.Get(314), StringTable.Get(1970),
+				StringTable.Get(10756), StringTable.Get(10766), StringTable.Get(10774),
+				StringTable.Get(10782), StringTable.Get(10788), StringTable.Get(6332),
+				StringTable.Get(10798), StringTable.Get(10804), StringTable.Get(7098),
+				StringTable.Get(10810), StringTable.Get(10816), StringTable.Get(1964)
 			};
 			string[] strArray=inputEng.Split (separators, StringSplitOptions.RemoveEmptyEntries);
 			string[] tempArray;
@@ -287,7 +287,7 @@ namespace English_Course
 			string temp;
 
 			db [0, 0] = "0";
-			db [0, 1] = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21364);
+			db [0, 1] = StringTable.Get(21364);
 			for (i=0; i < DBTripList.Count; i++) {
 
 				TempDBList[0]= DBTripList.ElementAt(i).Split(new char[]{'/'});			
@@ -325,13 +325,13 @@ namespace English_Course
 			int i , j;
 			int count = 0;
 			string[] separators = {
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7670), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8092), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(8044),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10750), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(314), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1970),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10756), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10766), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10774),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10782), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10788), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(6332),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10798), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10804), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(7098),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10810), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(10816), epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1964),
-				epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21394)
+				StringTable.Get(7670), StringTable.Get(8092), StringTable.Get(8044),
+				StringTable.Get(10750), StringTable.Get(314), StringTable.Get(1970),
+				StringTable.Get(10756), StringTable.Get(10766), StringTable.Get(10774),
+				StringTable.Get(10782), StringTable.Get(10788), StringTable.Get(6332),
+				StringTable.Get(10798), StringTable.Get(10804), StringTable.Get(7098),
+				StringTable.Get(10810), StringTable.Get(10816), StringTable.Get(1964),
+				StringTable.Get(21394)
 			};
 			string[] strArray=inputFar.Split (separators, StringSplitOptions.RemoveEmptyEntries);
 			string[] tempArray;
@@ -340,7 +340,7 @@ namespace English_Course
 			string temp;
 
 			db [0, 0] = "0";
-			db [0, 1] = epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21328);
+			db [0, 1] = StringTable.Get(21328);
 			for (i=0; i < DBTripList.Count; i++) {
 
 				TempDBList[0]= DBTripList.ElementAt(i).Split(new char[]{'/'});			
@@ -401,14 +401,14 @@ namespace English_Course
 		}
 		public Bitmap SetImaging(string name){
 
-			return BitmapFactory.DecodeStream(Application.Assets.Open(epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21400)+name+epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(12894)));
+			return BitmapFactory.DecodeStream(Application.Assets.Open(StringTable.Get(21400)+name+StringTable.Get(12894)));
 
 		}
 		public void RecordVoice()
 		{	
 			var voiceIntent = new Intent(RecognizerIntent.ActionRecognizeSpeech);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguageModel, RecognizerIntent.LanguageModelFreeForm);
-			voiceIntent.PutExtra(RecognizerIntent.ExtraPrompt, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21648));
+			voiceIntent.PutExtra(RecognizerIntent.ExtraPrompt, StringTable.Get(21648));
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 15000);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguage, Locale.English);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputCompleteSilenceLengthMillis, 2000);
@@ -421,13 +421,13 @@ namespace English_Course
 		{	
 			var voiceIntent = new Intent(RecognizerIntent.ActionRecognizeSpeech);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguageModel, RecognizerIntent.LanguageModelFreeForm);
-			voiceIntent.PutExtra(RecognizerIntent.ExtraPrompt, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(22224));
+			voiceIntent.PutExtra(RecognizerIntent.ExtraPrompt, StringTable.Get(22224));
 			voiceIntent.PutExtra(RecognizerIntent.ExtraMaxResults, 3);
 
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputCompleteSilenceLengthMillis, 2000);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputPossiblyCompleteSilenceLengthMillis,2000);
 
-			string language=epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762);
+			string language=StringTable.Get(762);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguage, language);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguagePreference, language);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraOnlyReturnLanguagePreference, language);
@@ -469,7 +469,7 @@ namespace English_Course
 			if (requestCode == NeedLang) {
 
 				Intent intent = new Intent ();
-				intent.SetAction (epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(22516));
+				intent.SetAction (StringTable.Get(22516));
 				StartActivity (intent);
 			}
 			base.OnActivityResult(requestCode, resultVal, data);
@@ -483,12 +483,12 @@ namespace English_Course
 			tt.SetTextColor(Color.Black);
 			tt.SetTextSize (Android.Util.ComplexUnitType.Pt, (float)12.0);
 
-			if (usern==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21252))
+			if (usern==StringTable.Get(21252))
 			{tt.TextDirection=TextDirection.Rtl;
 				tt.Gravity= GravityFlags.Right;
 				tt.SetBackgroundResource(Resource.Drawable.righto);
 			}
-			else if (usern==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(21318))
+			else if (usern==StringTable.Get(21318))
 			{tt.TextDirection=TextDirection.Ltr;
 				tt.Gravity= GravityFlags.Left;
 				tt.SetBackgroundResource(Resource.Drawable.lefto);
@@ -519,7 +519,7 @@ namespace English_Course
 			try{
 				anim += space;
 				anim++;
-				animator = ObjectAnimator.OfInt(sv, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(6368), anim);
+				animator = ObjectAnimator.OfInt(sv, StringTable.Get(6368), anim);
 				animator.SetDuration(800); 
 				animator.Start();
 				space = 50;
@@ -544,7 +544,7 @@ namespace English_Course
 			for (int p=0; p < SplashScreen.DBProjectList.Count; p++)
 			{
 				TempDBList[0] = SplashScreen.DBProjectList.ElementAt(p).Split(new char[]{'/'});
-				if (TempDBList[0][0] == epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(17860))
+				if (TempDBList[0][0] == StringTable.Get(17860))
 				{
 					TempDBList[1] = TempDBList[0][1].Split(new char[]{','});
 					break;
@@ -552,8 +552,8 @@ namespace English_Course
 			}
 			for (int b=0;b < TempDBList [ 1 ].Length; b++)
 			{
-				string name = TempDBList [ 1] [ b ] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1916);
-				documentsPath = System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData) + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910) + TempDBList [ 1] [ b ] + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910);
+				string name = TempDBList [ 1] [ b ] + StringTable.Get(1916);
+				documentsPath = System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData) + StringTable.Get(1910) + TempDBList [ 1] [ b ] + StringTable.Get(1910);
 				localPath = System.IO.Path.Combine (documentsPath, name);
 				if (!System.IO.File.Exists (localPath)) {
 					continue;
@@ -565,21 +565,21 @@ namespace English_Course
 			{
 				return ;
 			}
-			if (SplashScreen.Lang==epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(762))
+			if (SplashScreen.Lang==StringTable.Get(762))
 			{
-				Toast.MakeText (this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(22604), ToastLength.Long).Show ();
+				Toast.MakeText (this, StringTable.Get(22604), ToastLength.Long).Show ();
 			}
 			else
 			{
-				Toast.MakeText (this, epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(22710), ToastLength.Long).Show ();
+				Toast.MakeText (this, StringTable.Get(22710), ToastLength.Long).Show ();
 			}
 		}
 		private void ReadDatabase(string dbName)
 		{
 			String str;
 			string name;
-			name = dbName + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1916);
-			documentsPath =System.Environment.GetFolderPath ( System.Environment.SpecialFolder.ApplicationData) + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910) + dbName + epXLqqrdwfCuUDsdRM.eaaQZ80LfhWu6qLeJO.zb7dneYCbp(1910);
+			name = dbName + StringTable.Get(1916);
+			documentsPath =System.Environment.GetFolderPath ( System.Environment.SpecialFolder.ApplicationData) + StringTable.Get(1910) + dbName + StringTable.Get(1910);
 			localPath = System.IO.Path.Combine (documentsPath, name);
 			using (StreamReader br = new StreamReader (localPath)) 
 			{

@@ -25,7 +25,7 @@ namespace English_Course
             }
 
             this.doubleBackToExitPressedOnce = true;
-            if (SplashScreen.Lang == Resource.Boolean.States_EN)
+            if (SplashScreen.Lang == "fa")
                 Toast.MakeText(this, "نقرة أخرى للخروج", ToastLength.Short).Show();
             else
                 Toast.MakeText(this, "Tap again to exit", ToastLength.Short).Show();
@@ -94,8 +94,8 @@ namespace English_Course
             SplashScreen.Games.Reverse();
             RunOnUiThread(() =>
             {
-                tFq9HXTpTn();
-                LUB9mWyPIf();
+                FillOpponentTurnList();
+                SetListData();
                 progressBarR.Visibility = ViewStates.Gone;
                 txtRefresh.Visibility = ViewStates.Gone;
                 if (isreqq == true)
@@ -209,7 +209,7 @@ namespace English_Course
             gameOppLevel = "0" + gameLevel;
 
             popupNewGame.Dismiss();
-            nXp9ocJinu();
+            ShowLoadingPopup();
             StartGame();
         }
 
@@ -224,7 +224,7 @@ namespace English_Course
             gameOppLevel = userLevel + gameLevel;
 
             popupNewGame.Dismiss();
-            nXp9ocJinu();
+            ShowLoadingPopup();
             StartGame();
         }
 
@@ -233,7 +233,7 @@ namespace English_Course
             if (SplashScreen.updateCount == "1" || SplashScreen.updateCount == "2" || SplashScreen.Dic3.Contains("Chance2017") || SplashScreen.Dic3.Contains("con35t3l acc0un7"))
             {
                 popupNewGame.Dismiss();
-                nXp9ocJinu();
+                ShowLoadingPopup();
                 GetFriends();
             }
             else
@@ -247,25 +247,25 @@ namespace English_Course
             isreqq = true;
             popupreqGame.Dismiss();
             StartGameWithFriend(true);
-            nXp9ocJinu();
+            ShowLoadingPopup();
         }
 
         private void DeclineRequest_Click(object sender, EventArgs e)
         {
             popupreqGame.Dismiss();
             StartGameWithFriend(false);
-            nXp9ocJinu();
+            ShowLoadingPopup();
         }
 
         private void Ranking_Click(object sender, EventArgs e)
         {
-            nXp9ocJinu();
+            ShowLoadingPopup();
             GetRanking();
         }
 
         private void Profile_Click(object sender, EventArgs e)
         {
-            nXp9ocJinu();
+            ShowLoadingPopup();
             EditProfile();
         }
 
@@ -273,7 +273,7 @@ namespace English_Course
         {
             if (SplashScreen.updateCount == "1" || SplashScreen.updateCount == "2" || SplashScreen.Dic3.Contains("Chance2017") || SplashScreen.Dic3.Contains("con35t3l acc0un7"))
             {
-                nXp9ocJinu();
+                ShowLoadingPopup();
                 GetFriends();
             }
             else

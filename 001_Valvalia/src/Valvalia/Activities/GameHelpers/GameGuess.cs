@@ -712,7 +712,7 @@ namespace English_Course
             string folder = "Aionaa";
             string folderPath = Path.Combine(path, folder);
             string filePath = Path.Combine(path, "Game5R.txt");
-            CryptoStuff.DecryptFile("<file-encryption-password>", folderPath, filePath);
+            CryptoStuff.Decryption("<file-encryption-password>", folderPath, filePath);
             using (StreamWriter sw = new StreamWriter(filePath, true))
             {
                 string txt = SplashScreen.Game5Data.Text + "#" + SplashScreen.Game5Data.Hint + "#" +
@@ -720,7 +720,7 @@ namespace English_Course
                 sw.WriteLine(gameID + "~" + txt + "#" + countSeconds.ToString() + "#" + isGameOver.ToString());
                 SplashScreen.GamesHold.Add(gameID + "~" + txt + "#" + countSeconds.ToString() + "#" + isGameOver.ToString());
             }
-            CryptoStuff.EncryptFile("<file-encryption-password>", filePath, folderPath);
+            CryptoStuff.Encryption("<file-encryption-password>", filePath, folderPath);
             File.Delete(filePath);
         }
         private void RemoveLastSavedGame()
@@ -732,7 +732,7 @@ namespace English_Course
             int i = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(i);
             File.WriteAllLines(filePath, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.EncryptFile("<file-encryption-password>", filePath, folderPath);
+            CryptoStuff.Encryption("<file-encryption-password>", filePath, folderPath);
             File.Delete(filePath);
         }
         protected override void OnPause()

@@ -8,27 +8,19 @@ using Android.Content;
 using Android.Graphics;
 using Java.IO;
 using Newtonsoft.Json;
+using System;
 
 namespace English_Course
 {
-    [Activity(Label = "GamePage", Theme = "@android:style/Theme.Light.NoTitleBar.Fullscreen", ScreenOrientation = ScreenOrientation.Portrait)]
     public partial class GamePage : Activity
 
     {
-        protected override void OnCreate(Bundle savedInstanceState)
+        class IconChoice
         {
-            base.OnCreate(savedInstanceState);
+            public GamePage Page;
+            public RadioButton radio1, radio2, radio3, radio4, radio5, radio6;
 
-            SetContentView(Resource.Layout.GamePage);
-
-            RadioButton radio1 = FindViewById<RadioButton>(Resource.Id.radio_image1);
-            RadioButton radio2 = FindViewById<RadioButton>(Resource.Id.radio_image2);
-            RadioButton radio3 = FindViewById<RadioButton>(Resource.Id.radio_image3);
-            RadioButton radio4 = FindViewById<RadioButton>(Resource.Id.radio_image4);
-            RadioButton radio5 = FindViewById<RadioButton>(Resource.Id.radio_image5);
-            RadioButton radio6 = FindViewById<RadioButton>(Resource.Id.radio_image6);
-
-            radio1.Click += delegate
+            public void Radio1_Click(object sender, EventArgs e)
             {
                 radio1.Checked = true;
                 radio2.Checked = false;
@@ -36,10 +28,10 @@ namespace English_Course
                 radio4.Checked = false;
                 radio5.Checked = false;
                 radio6.Checked = false;
-                HoldClicked = 1;
-            };
+                Page.HoldClicked = 1;
+            }
 
-            radio2.Click += delegate
+            public void Radio2_Click(object sender, EventArgs e)
             {
                 radio1.Checked = false;
                 radio2.Checked = true;
@@ -47,10 +39,10 @@ namespace English_Course
                 radio4.Checked = false;
                 radio5.Checked = false;
                 radio6.Checked = false;
-                HoldClicked = 2;
-            };
+                Page.HoldClicked = 2;
+            }
 
-            radio3.Click += delegate
+            public void Radio3_Click(object sender, EventArgs e)
             {
                 radio1.Checked = false;
                 radio2.Checked = false;
@@ -58,8 +50,41 @@ namespace English_Course
                 radio4.Checked = false;
                 radio5.Checked = false;
                 radio6.Checked = false;
-                HoldClicked = 3;
-            };
+                Page.HoldClicked = 3;
+            }
+
+            public void Radio4_Click(object sender, EventArgs e)
+            {
+                radio1.Checked = false;
+                radio2.Checked = false;
+                radio3.Checked = false;
+                radio4.Checked = true;
+                radio5.Checked = false;
+                radio6.Checked = false;
+                Page.HoldClicked = 4;
+            }
+
+            public void Radio5_Click(object sender, EventArgs e)
+            {
+                radio1.Checked = false;
+                radio2.Checked = false;
+                radio3.Checked = false;
+                radio4.Checked = false;
+                radio5.Checked = true;
+                radio6.Checked = false;
+                Page.HoldClicked = 5;
+            }
+
+            public void Radio6_Click(object sender, EventArgs e)
+            {
+                radio1.Checked = false;
+                radio2.Checked = false;
+                radio3.Checked = false;
+                radio4.Checked = false;
+                radio5.Checked = false;
+                radio6.Checked = true;
+                Page.HoldClicked = 6;
+            }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace English_Course
         string[][] mydic;
         Translate TrClass;
         Speaker sp;
-        List<string> myBoxKnow, myBoxDontKnow, myBoxDontKnowFull, myBoxNewWords, Texts;
+        List<string> myBoxKnow = new List<string>(), myBoxDontKnow = new List<string>(), myBoxDontKnowFull = new List<string>(), myBoxNewWords = new List<string>(), Texts = new List<string>();
         int maxSen;
         string str;
         int i;
@@ -56,7 +56,7 @@ namespace English_Course
         int Selection2;
         PopupWindow popupWindowHelp;
         string localPath1, localPath2;
-        string[][] Temp;
+        string[][] Temp = new string[1][];
         int wordExamCounter;
         SpannableString ssExam, ss, ssLight, strch;
         int examCounter, examNumber;
@@ -352,6 +352,51 @@ namespace English_Course
             }
         }
 
+        public void LoadText()
+        {
+            if (str == null)
+            {
+                backColor = "#FF80DEEA";
+                LoadMyStory2();
+                maxSen = Texts.Count;
+            }
+            ss = new SpannableString(str);
+            string[] separator = { "-", " ", ".", "[", "]", "\n", "(", ")", "'", ",", "!", "?", ":", ";", "\"" };
+            string[] words = str.Split(separator, StringSplitOptions.RemoveEmptyEntries).Where(x => !x.All(char.IsDigit)).Distinct().ToArray();
+            foreach (string word in words)
+            {
+                string color = backColor;
+                if (myBoxKnow.Contains(word) || myBoxKnow.Contains(word.ToLower()))
+                {
+                    color = "";
+                }
+                else if (myBoxDontKnow.Contains(word) || myBoxDontKnow.Contains(word.ToLower()))
+                {
+                    color = "#FFFFEB3B";
+                }
+                else if (!myBoxNewWords.Contains(word.ToLower()))
+                {
+                    myBoxNewWords.Add(word.ToLower());
+                }
+                try
+                {
+                    int n = FindWordIndex(str, word);
+                    while (n != -1)
+                    {
+                        ss.SetSpan(new MyClickableSpan(this, word, color), n, n + word.Length, SpanTypes.ExclusiveExclusive);
+                        n = FindWordIndex2(str, word, n + 1);
+                    }
+                }
+                catch
+                {
+                }
+            }
+            LoadTextLight();
+            Mode = "txt";
+            txt.SetText(ss, TextView.BufferType.Spannable);
+            txt.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
+        }
+
         public void LoadTextLight()
         {
             ssLight = new SpannableString(str);
@@ -575,7 +620,7 @@ namespace English_Course
             txtPopup.Text = w;
             void MyWorkerThread3()
             {
-                ttext = TrClass.TranslateWord(w);
+                ttext = TrClass.StemMeaning(w);
                 RunOnUiThread(delegate
                 {
                     txtTranslate.Text = ttext;
@@ -1074,6 +1119,16 @@ namespace English_Course
             private String _word;
             private string _bgColor, _forColor;
             public string text;
+            public MyClickableSpan(ConvPage p_parent, string p_word, string p_bgColor) : this(p_parent, p_word, p_bgColor, "")
+            {
+            }
+            public MyClickableSpan(ConvPage p_parent, string p_word, string p_bgColor, string p_forColor)
+            {
+                _parent = p_parent;
+                _word = p_word;
+                _bgColor = p_bgColor;
+                _forColor = p_forColor;
+            }
             public override void OnClick(View widget)
             {
                 new Thread(new ThreadStart(MyWorkerThread4)).Start();

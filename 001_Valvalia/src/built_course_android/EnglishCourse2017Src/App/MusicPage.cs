@@ -12,11 +12,9 @@ using Android.Net;
 using Android.Text.Style;
 using Android.Graphics.Drawables;
 using System.Threading;
-using SpeechToText_lib;
 using Android.Text.Method;
 using Android.Media;
 using Java.Lang;
-using SignalRClient;
 using Android.Provider;
 using Microsoft.AspNet.SignalR.Client.Http;
 using Microsoft.AspNet.SignalR.Client.Transports;
@@ -24,7 +22,6 @@ using Microsoft.AspNet.SignalR.Client;
 using Android.Text.Util;
 using Android.Views;
 using Microsoft.AspNet.SignalR.Client.Infrastructure;
-using TessLib;
 using Android.Graphics.Drawables.Shapes;
 using Java.Util.Concurrent;
 using Android.Animation;
@@ -49,12 +46,12 @@ namespace English_Course
 		Speaker sp;
 		bool IsTTSsupport;
 		Translate TrClass;
-		List<string> myBoxKnow;
-		List<string> myBoxDontKnow;
-		List<string> myBoxDontKnowFull;
-		List<string> myBoxNewWords;
-		List<string> Texts;
-		List<string> TextsFa;
+		List<string> myBoxKnow = new List<string> ();
+		List<string> myBoxDontKnow = new List<string> ();
+		List<string> myBoxDontKnowFull = new List<string> ();
+		List<string> myBoxNewWords = new List<string> ();
+		List<string> Texts = new List<string> ();
+		List<string> TextsFa = new List<string> ();
 		int maxSen;
 		string str;
 		int textCounter;
@@ -248,7 +245,7 @@ namespace English_Course
 		List<string> MusicList;
 		List<string> MusicStart;
 		List<string> MusicEnd;
-		string[][] dbmusic;
+		string[][] dbmusic = new string[1][];
 
 		public void LoadMyStory2()
 		{
@@ -358,6 +355,54 @@ namespace English_Course
 		}
 
 		SpannableString ssExam;
+
+		public void LoadText()
+		{
+			if (str == null)
+			{
+				delay_RATE = 100;
+				backColor = "#fffff59d";
+				LoadMyStory2 ();
+				Prepare ();
+			}
+			ss = new SpannableString (str);
+			string[] nonRetCharacters = { "‘", "’", ".", ":", " ", "!", "www.", ".com", "@", "?", ";", " ", ",", "/", "\\", "*", "\"", "”", "“" };
+			string[] words = str.Split (nonRetCharacters, StringSplitOptions.RemoveEmptyEntries).Where (x => !x.All (Char.IsDigit)).Distinct ().ToArray ();
+
+			foreach (string word in words)
+			{
+				string color = backColor;
+				if (myBoxKnow.Contains (word) || myBoxKnow.Contains (word.ToLower ()))
+				{
+					color = "";
+				}
+				else if (myBoxDontKnow.Contains (word) || myBoxDontKnow.Contains (word.ToLower ()))
+				{
+					color = "#ff33B5E5";
+				}
+				else if (!myBoxNewWords.Contains (word.ToLower ()))
+				{
+					myBoxNewWords.Add (word.ToLower ());
+				}
+				try
+				{
+					int i = FindWordIndex (str, word);
+					while (i != -1)
+					{
+						ss.SetSpan (new MyClickableSpan (this, word, color), i, i + word.Length, SpanTypes.ExclusiveExclusive);
+						i = FindWordIndex2 (str, word, i + 1);
+					}
+				}
+				catch
+				{
+				}
+			}
+			LoadTextLight ();
+			Mode = "Play";
+			txt.SetText (ss, TextView.BufferType.Spannable);
+			txt.MovementMethod = LinkMovementMethod.Instance;
+		}
+
 		public void LoadTextLight(){
 			ssLight = new SpannableString (str);
 			string[] nonRetCharacters = { "‘", "’", ".", ":", " ", "!", "www.", ".com", "@", "?", ";", " ", ",", "/", "\\", "*", "\"", "”", "“" };
@@ -534,6 +579,18 @@ namespace English_Course
 			private string _forColor;
 			public string text;
 
+			public MyClickableSpan (MusicPage p_parent, string p_word, string p_bgColor) : this (p_parent, p_word, p_bgColor, "")
+			{
+			}
+
+			public MyClickableSpan (MusicPage p_parent, string p_word, string p_bgColor, string p_forColor)
+			{
+				_parent = p_parent;
+				_word = p_word;
+				_bgColor = p_bgColor;
+				_forColor = p_forColor;
+			}
+
 			public override void OnClick (View widget)
 			{
 				new System.Threading.Thread (new ThreadStart (()=>{
@@ -590,7 +647,7 @@ namespace English_Course
 			new System.Threading.Thread (new ThreadStart (()=>{
 
 				txtPopup.Text=w;
-				ttext=TrClass.Get_Translation2(w);
+				ttext=TrClass.StemMeaning(w);
 				RunOnUiThread(()=>{
 					txtTranslate.Text=ttext;
 					ttext="";
@@ -893,7 +950,7 @@ namespace English_Course
 			return(str.Remove (0, pos));
 		} 
 
-		string[][] Temp;
+		string[][] Temp = new string[1][];
 		#endregion
 
 		private SpannableString ss, ssLight;

@@ -157,9 +157,9 @@ namespace English_Course
             }
             else
             {
-                btnKnow.Text = App1.Resources.GetString(Resource.String.btnKnow);
-                btnTranslate.Text = App1.Resources.GetString(Resource.String.btnTranslate);
-                btnKnowBlue.Text = App1.Resources.GetString(Resource.String.btnKnowBlue);
+                btnKnow.Text = Resources.GetString(Resource.String.btnKnow);
+                btnTranslate.Text = Resources.GetString(Resource.String.btnTranslate);
+                btnKnowBlue.Text = Resources.GetString(Resource.String.btnKnowBlue);
             }
 
             txtKey.Text = w;
@@ -220,7 +220,7 @@ namespace English_Course
                 {
                     if (isExam)
                     {
-                        Foo(w);
+                        ListenWord(w);
                         await Task.Delay(2000);
                         pBar.Progress += ProgressSeek;
                     }
@@ -270,13 +270,13 @@ namespace English_Course
                 AnsweredIndexes[examNumber] = 1;
                 if (examCounter == ExamCount)
                 {
-                    FinishExam();
+                    StopTimer();
                     Mode = "notexam";
                     txt.SetText(ss, TextView.BufferType.Spannable);
                     txt.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
                     examCounter = 0;
                     isExam = false;
-                    base.RunOnUiThread(ShowExamResult);
+                    base.RunOnUiThread(ReadText1Then);
                     return;
                 }
 
@@ -292,7 +292,7 @@ namespace English_Course
                 Toast.MakeText(this, "You missed 5seconds", ToastLength.Short).Show();
                 ClickableOneWord(ssExam, w, "", "<wrong-word-color>");
                 btnStart.Visibility = ViewStates.Gone;
-                Foo(w);
+                ListenWord(w);
             }
 
             DoExam(examNumber);

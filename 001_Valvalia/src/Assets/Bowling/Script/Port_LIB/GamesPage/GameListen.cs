@@ -12,7 +12,6 @@ using Android.Speech.Tts;
 using Android.Text;
 using Android.Animation;
 using static Android.Media.MediaPlayer;
-using English_Course.Classes;
 using Path = System.IO.Path;
 using File = System.IO.File;
 
@@ -126,7 +125,7 @@ namespace English_Course
             string startPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             string zipPath = Path.Combine(startPath, StringTable.Get(3970));
             string savePath = Path.Combine(startPath, StringTable.Get(484));
-            CryptoStuff.DecryptFile(StringTable.Get(538), zipPath, savePath);
+            CryptoStuff.Decryption(StringTable.Get(538), zipPath, savePath);
 
             using (StreamWriter outputFile = new StreamWriter(savePath, true))
             {
@@ -135,7 +134,7 @@ namespace English_Course
                 outputFile.WriteLine(gameID + StringTable.Get(28482) + gameData + StringTable.Get(4022) + countSeconds.ToString() + StringTable.Get(4022) + isQueDone);
                 SplashScreen.GamesHold.Add(gameID + StringTable.Get(28482) + gameData + StringTable.Get(4022) + countSeconds.ToString() + StringTable.Get(4022) + isQueDone);
             }
-            CryptoStuff.EncryptFile(StringTable.Get(538), savePath, zipPath);
+            CryptoStuff.Encryption(StringTable.Get(538), savePath, zipPath);
 
             System.IO.File.Delete(savePath);
         }
@@ -150,7 +149,7 @@ namespace English_Course
             int ix = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(ix);
             File.WriteAllLines(savePath, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.EncryptFile(StringTable.Get(538), savePath, zipPath);
+            CryptoStuff.Encryption(StringTable.Get(538), savePath, zipPath);
             System.IO.File.Delete(savePath);
         }
 
@@ -250,6 +249,13 @@ namespace English_Course
             LoadingLayout.Visibility = ViewStates.Gone;
         }
 
+        void SetupAfterLoad()
+        {
+            txt.SetText(ss, TextView.BufferType.Spannable);
+            txt.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
+            btnStart.Visibility = ViewStates.Visible;
+        }
+
         void StartExam_Click(object sender, DialogClickEventArgs e)
         {
             isExam = true;
@@ -329,7 +335,7 @@ namespace English_Course
             RunOnUiThread(() =>
             {
                 Answer = RandNumber(4);
-                TestEx();
+                ShowNewGame();
                 progress.Dismiss();
             });
         }

@@ -91,6 +91,7 @@ namespace English_Course
 			level = (string)Intent.Extras.Get("level");
 			mainlevel = (string)Intent.Extras.Get("mainlevel");
 			cllesson = new ClassLoadLesson(level, codeID);
+			MaxQuestion = cllesson.WordCount;
 
 			ScrollView sc = FindViewById<ScrollView>(Resource.Id.scrollView1);
 			if (SplashScreen.MyTheme == "dark")
@@ -110,6 +111,7 @@ namespace English_Course
 			try
 			{
 				sp = new Speaker();
+				IsTTSsupport = true;
 			}
 			catch (Exception)
 			{
@@ -454,7 +456,7 @@ namespace English_Course
 			if (SplashScreen.Sound == "On")
 			{
 				player2.Reset();
-				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.rightanswersound);
+				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.woohoo);
 				player2.Start();
 			}
 		}
@@ -464,7 +466,7 @@ namespace English_Course
 			if (SplashScreen.Sound == "On")
 			{
 				player2.Reset();
-				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.wronganswersound);
+				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.error);
 				player2.Start();
 			}
 		}

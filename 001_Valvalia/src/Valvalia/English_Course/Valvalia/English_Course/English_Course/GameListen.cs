@@ -36,6 +36,8 @@ namespace English_Course
             private const int WrongAnswerBackground = 2130837618;
             private const string RightAnswerMessage = "RIGHT_ANSWER_MESSAGE";
             private const string WrongAnswerMessage = "WRONG_ANSWER_MESSAGE";
+            internal GameListen sg;
+            internal Button btn1, btn2, btn3, btn4, btnOK;
 
             internal void sh(object sender, EventArgs e)
             {
@@ -70,7 +72,7 @@ namespace English_Course
                     sg.PlaySuccess();
                     chosen.SetBackgroundResource(RightAnswerBackground);
                     Toast.MakeText(sg, RightAnswerMessage, ToastLength.Short).Show();
-                    sg.pLMhelHldr(true);
+                    sg.ChangeTime(true);
                     return;
                 }
 
@@ -84,7 +86,7 @@ namespace English_Course
                     right.SetBackgroundResource(RightAnswerBackground);
                 }
 
-                sg.pLMhelHldr(false);
+                sg.ChangeTime(false);
             }
 
             private Button ButtonAt(int index)

@@ -25,9 +25,9 @@ namespace English_Course
 		TextView txt1, txt2, txt3,txtCorrect,txtWrong,txtNoAnswer;
 		FrameLayout foot;
 		ListView listStory;
-		List<String> tripDB;
-		String[,] title;
-		String[][] TempDBList;
+		List<String> tripDB = new List<String>();
+		String[,] title = new String[1, 3];
+		String[][] TempDBList = new String[1][];
 		List<String> TempListSpeaking;
 
 		string codeID, localPath, documentsPath;
@@ -112,7 +112,7 @@ System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationDat
 				for(int i = 0; i < TempListSpeaking.Count; i++)
 				{
 					if(i == b.Position){
-						sp.speakNow(TempListSpeaking.ElementAt(i));
+						sp.Speak(TempListSpeaking.ElementAt(i));
 						break;
 					}
 				}

@@ -41,7 +41,7 @@ namespace English_Course
                     yer = "1";
                 else
                     yer = "0";
-                string[] uPower = cPoints.GetPoints(SplashScreen.Games.ElementAt(i).GameID, yer);
+                string[] uPower = cPoints.EventCalculatePoints(SplashScreen.Games.ElementAt(i).GameID, yer);
 
                 string result;
                 if ((SplashScreen.Games.ElementAt(i).GameResult == "4" && SplashScreen.Games.ElementAt(i).DeviceID1 == SplashScreen.CurrentUser.DeviceID)

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace English_Course
+{
+    [Activity(Label = "داستان", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait, Theme = "@android:style/Theme.DeviceDefault.Light")]
+    public class StoryPage : Activity
+    {
+        private TextView txtTitle;
+        private TextView txtStory;
+        private ImageButton btnSpeaker;
+        private Speaker sp;
+        private string code = "";
+        private string level = "";
+        private int Selection;
+        private bool isMyStory;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+            SetContentView(Resource.Layout.StoryPage);
+
+            txtTitle = FindViewById<TextView>(Resource.Id.textView1);
+            txtStory = FindViewById<TextView>(Resource.Id.txtStory);
+            btnSpeaker = FindViewById<ImageButton>(Resource.Id.btnSpeaker);
+
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            string localPath;
+
+            if (Intent.Extras.Get("key2") != null)
+            {
+                isMyStory = true;
+                code = (string)Intent.Extras.Get("key2");
+                Title = (string)Intent.Extras.Get("key3");
+                localPath = Path.Combine(folder, "Stories", code + ".txt");
+            }
+            else
+            {
+                code = (string)Intent.Extras.Get("Path");
+                Title = (string)Intent.Extras.Get("StoryName");
+                level = (string)Intent.Extras.Get("Title");
+                Selection = (int)Intent.Extras.Get("Key");
+                localPath = Path.Combine(folder, code, code + ".txt");
+            }
+
+            txtTitle.Text = Title;
+            if (SplashScreen.Lang == "en")
+            {
+                txtTitle.Typeface = SplashScreen.font;
+            }
+
+            using (StreamReader reader = new StreamReader(localPath))
+            {
+                txtStory.Text = reader.ReadToEnd();
+            }
+
+            sp = new Speaker();
+            btnSpeaker.Click += BtnSpeaker_Click;
+        }
+
+        private void BtnSpeaker_Click(object sender, EventArgs e)
+        {
+            if (SplashScreen.isSpeakerOK)
+            {
+                sp.Speak(txtStory.Text);
+            }
+            else
+            {
+                Toast.MakeText(this, "Text to speech is not available.", ToastLength.Short).Show();
+            }
+        }
+
+        public override void OnBackPressed()
+        {
+            base.OnBackPressed();
+            sp.Stop();
+            Intent j;
+            if (isMyStory)
+            {
+                j = new Intent(this, typeof(MyStoryList));
+            }
+            else
+            {
+                j = new Intent(this, typeof(StoryListSub));
+                j.PutExtra("Title", level);
+                j.PutExtra("Key", Selection);
+            }
+            StartActivity(j);
+            Finish();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the Java packages and Android-only libraries (Android Support, Google Play Services, Refractored CircleImageView,
+// AndHUD, Plugin.InAppBilling) that the app names only in `using` lines: each namespace exists, with no type the app could call.
+namespace Java.Net { internal static class UsingOnly { } }
+namespace Java.Text { internal static class UsingOnly { } }
+namespace Java.Security { internal static class UsingOnly { } }
+namespace Java.Security.Cert { internal static class UsingOnly { } }
+namespace Java.Util.Concurrent { internal static class UsingOnly { } }
+namespace Java.Util.Streams { internal static class UsingOnly { } }
+namespace Javax.Crypto { internal static class UsingOnly { } }
+namespace Javax.Crypto.Spec { internal static class UsingOnly { } }
+namespace Javax.Net.Ssl { internal static class UsingOnly { } }
+namespace Org.Json { internal static class UsingOnly { } }
+namespace Org.Apache.Http.Client.Entity { internal static class UsingOnly { } }
+namespace Org.Apache.Http.Client.Methods { internal static class UsingOnly { } }
+namespace Android.Support.V4.App { internal static class UsingOnly { } }
+namespace Android.Support.V4.Content { internal static class UsingOnly { } }
+namespace Android.Support.V4.Media.Session { internal static class UsingOnly { } }
+namespace Android.Support.V4.View { internal static class UsingOnly { } }
+namespace Android.Support.V4.Widget { internal static class UsingOnly { } }
+namespace Android.Support.V7.Widget { internal static class UsingOnly { } }
+namespace Android.Support.V7.Widget.Helper { internal static class UsingOnly { } }
+namespace Android.Support.Design.Widget { internal static class UsingOnly { } }
+namespace Android.Gms { internal static class UsingOnly { } }
+namespace Android.Gms.Common { internal static class UsingOnly { } }
+namespace Android.Gms.Gcm { internal static class UsingOnly { } }
+namespace Android.Gms.Gcm.Iid { internal static class UsingOnly { } }
+namespace Refractored.Controls { internal static class UsingOnly { } }
+namespace AndroidHUD { internal static class UsingOnly { } }
+namespace Plugin.InAppBilling { internal static class UsingOnly { } }

@@ -1,0 +1,34 @@
+// Stand-in for Android.Runtime.RegisterAttribute and GeneratedEnumAttribute (Mono.Android): the Java name of a bound type or member.
+using System;
+
+namespace Android.Runtime
+{
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+	public sealed class RegisterAttribute : Attribute
+	{
+		public RegisterAttribute(string name)
+		{
+			Name = name;
+		}
+
+		public RegisterAttribute(string name, string signature, string connector)
+			: this(name)
+		{
+			Signature = signature;
+			Connector = connector;
+		}
+
+		public string Name { get; }
+
+		public string Signature { get; }
+
+		public string Connector { get; }
+
+		public bool DoNotGenerateAcw { get; set; }
+	}
+
+	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+	public sealed class GeneratedEnumAttribute : Attribute
+	{
+	}
+}

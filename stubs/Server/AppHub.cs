@@ -1,0 +1,50 @@
+// Stand-in for the app's update and notes hub (AppHub): answers MainPage's CheckUpdate, SendInfo and AppUser.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Valvalia.Server
+{
+    public class Store
+    {
+        public readonly string Version;
+        public readonly List<string[]> Notes;
+        public readonly List<int[]> ClickReports = new List<int[]>();
+
+        public Store(string dataDir)
+        {
+            var version = Path.Combine(dataDir, "version.txt");
+            Version = File.Exists(version) ? File.ReadAllText(version).Trim() : "1.0";
+            var notes = Path.Combine(dataDir, "notes.txt");
+            Notes = File.Exists(notes) ? File.ReadAllLines(notes).Where(l => l.Contains('/')).Select(l => l.Split('/')).ToList() : new List<string[]>();
+        }
+    }
+
+    public class AppHub
+    {
+        readonly Store store;
+
+        public AppHub(Store store)
+        {
+            this.store = store;
+        }
+
+        public void CheckUpdate(Call call, string version, int noteCount, string appId)
+        {
+            call.Reply("NewVersion", version == store.Version ? "NoUpdate" : store.Version);
+            foreach (var note in store.Notes.Skip(noteCount))
+                call.Reply("NewNote", note[0], note[1]);
+        }
+
+        public void SendInfo(Call call, string tick, int[] clicks)
+        {
+            store.ClickReports.Add(clicks);
+            call.Reply("Result", "OK");
+        }
+
+        public void AppUser(Call call, string appId)
+        {
+            call.Reply("Result", "Saved");
+        }
+    }
+}
