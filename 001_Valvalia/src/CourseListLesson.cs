@@ -64,7 +64,7 @@ namespace English_Course
 
 			actionBar = LayoutInflater.Inflate(Resource.Layout.actionBar, null);
             ActionBar.SetCustomView(actionBar, new ActionBar.LayoutParams(ActionBar.LayoutParams.WrapContent, ActionBar.LayoutParams.WrapContent, Android.Views.GravityFlags.CenterVertical | Android.Views.GravityFlags.Right));
-            SetActionBarDisplayOptions(Android.App.ActionBarDisplayOptions.DisplayCustom);
+            SetActionBarDisplayOptions(Android.App.ActionBarDisplayOptions.ShowCustom);
 			actionBar.FindViewById<ImageButton>(Resource.Id.buttonHelpActionBar).Click +=delegate {
         		ShowPopupHelp();
 			};

@@ -913,8 +913,8 @@ namespace English_Course
         }
         public async void SaveGame4Data()
         {
-            SplashScreen.gameHub = new HubConnection(SplashScreen.GAddress + ":8080/chathub");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("gameHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game>>("GrrvNhVJJG", OnGamesReceived);
             try
             {

@@ -20,6 +20,7 @@ namespace Valvalia.Server
             var app = builder.Build();
             var store = new Store(dataDir);
             SignalRHost.AddHub("AppHub", new AppHub(store));
+            SignalRHost.AddHub("GameHub", new GameHub(dataDir));
             SignalRHost.Map(app);
             app.MapGet("/Download/{name}", (string name) => Send(Path.Combine(dataDir, "packs", Path.GetFileName(name))));
             app.MapGet("/Updates/{name}", (string name) => Send(Path.Combine(dataDir, "updates", Path.GetFileName(name))));

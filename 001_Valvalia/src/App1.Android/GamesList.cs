@@ -210,8 +210,8 @@ namespace English_Course
 
         public async void StartGameQuestion()
         {
-            SplashScreen.gameHub = new HubConnection("http://www.game-server.example" + SplashScreen.GAddress + "?id=");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameConnectionHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game1>>("BroadcastGame1Questions", OnGame1Questions);
             SplashScreen.gameProxy.On<List<Game2>>("BroadcastGame2Questions", OnGame2Questions);
             SplashScreen.gameProxy.On<Game3>("BroadcastGame3Questions", OnGame3Questions);
@@ -243,8 +243,8 @@ namespace English_Course
         /// </summary>
         public async void AcceptLose()
         {
-            SplashScreen.gameHub = new HubConnection("http://www.game-server.example" + SplashScreen.GAddress + "?id=");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameConnectionHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game>>("OnAcceptLose", OnLoseAccepted);
             try
             {

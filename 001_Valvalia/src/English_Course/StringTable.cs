@@ -30,6 +30,9 @@ namespace English_Course
             { 8800, "Key" },
             { 3792, "gID" },
             { 4128, "mode" },
+            { 7846, "accepted" },
+            { 44910, "proposed" },
+            { 44992, "The duel was declined." },
             { 8082, "Q03" },
 
             // files, folders and separators

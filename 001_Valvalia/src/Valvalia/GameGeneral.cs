@@ -509,8 +509,8 @@ namespace English_Course
         }
         public async void SaveGame2Data()
         {
-            SplashScreen.gameHub = new HubConnection("https://server.example/" + SplashScreen.GAddress + "/signalr");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("HubGame");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game>>("recieveupdatedataandavailable", games => OnGamesUpdated(games));
             try
             {

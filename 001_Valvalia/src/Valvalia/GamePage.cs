@@ -20,8 +20,8 @@ namespace English_Course
 
         private async Task CheckClient()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<Game, UserDetail>("proposeduel", OnGameWithOpponentCreated);
             SplashScreen.gameProxy.On<Game>("propose_mutli", OnNewGameCreated);
             try { await SplashScreen.gameHub.Start(); }
@@ -38,8 +38,8 @@ namespace English_Course
 
         private async Task RespondDuel(bool isAccept)
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<bool>("responduel", ApplyDuelResponse);
             try { await SplashScreen.gameHub.Start(); }
             catch { RunOnUiThread(OnGameStatusError); return; }
@@ -54,8 +54,8 @@ namespace English_Course
 
         private async void GetDuelClients()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game>, List<UserDetail>, UserDetail>("getduelclient", OnDataUpdated);
             try { await SplashScreen.gameHub.Start(); }
             catch { RunOnUiThread(OnUpdateError); return; }
@@ -95,8 +95,8 @@ namespace English_Course
 
         private async void SaveIcon()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<string>("editicon", OnIconUpdated);
             try { await SplashScreen.gameHub.Start(); }
             catch { RunOnUiThread(OnIconUpdateError); return; }

@@ -24,13 +24,13 @@ namespace English_Course
             {
                 if (SplashScreen.tick == SplashScreen.Games.ElementAt(i).DeviceID1)
                 {
-                    turn = "R";
+                    turn = "S";
                 }
-                else turn = "L";
-                if (SplashScreen.Games.ElementAt(i).GameResult == "NotWaiting" && SplashScreen.Games.ElementAt(i).GameTurn == turn)
+                else turn = "X";
+                if (SplashScreen.Games.ElementAt(i).GameResult == "Q00" && SplashScreen.Games.ElementAt(i).GameTurn == turn)
                 {
                     string oppID = "";
-                    if (turn == "R")
+                    if (turn == "S")
                         oppID = SplashScreen.Games.ElementAt(i).DeviceID2;
                     else
                         oppID = SplashScreen.Games.ElementAt(i).DeviceID1;
@@ -56,7 +56,7 @@ namespace English_Course
                         slclass.txtList1 = slclass.txtList1 + "\nRemaining time until game ends: " + ts.ToString(@"dd\.hh\:mm\:ss");
                     }
 
-                    if (turn == "R")
+                    if (turn == "S")
                         slclass.txtList2 = "You: " + points[0] + " Vs. " + points[1] + ": " + opp.UserName;
                     else
                         slclass.txtList2 = "You: " + points[1] + " Vs. " + points[0] + ": " + opp.UserName;
@@ -64,7 +64,7 @@ namespace English_Course
                     items.Add(slclass);
                     listOppCount++;
                     GamesOpp.Add(SplashScreen.Games.ElementAt(i));
-                    if (SplashScreen.Games.ElementAt(i).DeviceID1 == "orc1" || SplashScreen.Games.ElementAt(i).DeviceID2 == "orc1") ++newGamesCount;
+                    if (SplashScreen.Games.ElementAt(i).DeviceID1 == "" || SplashScreen.Games.ElementAt(i).DeviceID2 == "") ++newGamesCount;
                 }
             }
             setListViewHeightBasedOnChildren(listOpp);
@@ -84,8 +84,8 @@ namespace English_Course
                     else
                     {
                         Intent intent = new Intent(this, typeof(GamesList));
-                        intent.PutExtra("status", "no");
-                        intent.PutExtra("gameID", GamesOpp.ElementAt(i).GameID);
+                        intent.PutExtra("mode", "no");
+                        intent.PutExtra("gID", GamesOpp.ElementAt(i).GameID);
 
                         StartActivity(intent);
                         Finish();
@@ -107,8 +107,8 @@ namespace English_Course
                     else
                     {
                         Intent intent = new Intent(this, typeof(GamesList));
-                        intent.PutExtra("status", "waiting_request");
-                        intent.PutExtra("gameID", GamesWait.ElementAt(i).GameID);
+                        intent.PutExtra("mode", "waiting_request");
+                        intent.PutExtra("gID", GamesWait.ElementAt(i).GameID);
 
                         StartActivity(intent);
                         Finish();
@@ -124,8 +124,8 @@ namespace English_Course
                 if (e.Position == i)
                 {
                     Intent intent = new Intent(this, typeof(GamesList));
-                    intent.PutExtra("status", "finishing_game");
-                    intent.PutExtra("gameID", GamesOver.ElementAt(i).GameID);
+                    intent.PutExtra("mode", "finishing_game");
+                    intent.PutExtra("gID", GamesOver.ElementAt(i).GameID);
                     StartActivity(intent);
                     Finish();
                 }

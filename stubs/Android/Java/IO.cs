@@ -23,11 +23,6 @@ namespace Java.IO
 
 		public string Path { get; }
 
-		public string AbsolutePath
-		{
-			get { return System.IO.Path.GetFullPath(Path); }
-		}
-
 		public bool Exists()
 		{
 			return System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);

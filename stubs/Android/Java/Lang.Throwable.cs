@@ -5,15 +5,7 @@ namespace Java.Lang
 {
 	public class Throwable : System.Exception
 	{
-		public Throwable()
-		{
-		}
-
 		public Throwable(string message) : base(message)
-		{
-		}
-
-		public Throwable(string message, System.Exception cause) : base(message, cause)
 		{
 		}
 
@@ -25,10 +17,6 @@ namespace Java.Lang
 
 	public class Exception : Throwable
 	{
-		public Exception()
-		{
-		}
-
 		public Exception(string message) : base(message)
 		{
 		}
@@ -36,10 +24,6 @@ namespace Java.Lang
 
 	public class RuntimeException : Exception
 	{
-		public RuntimeException()
-		{
-		}
-
 		public RuntimeException(string message) : base(message)
 		{
 		}

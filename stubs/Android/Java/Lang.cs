@@ -37,11 +37,6 @@ namespace Java.Lang
 
 		internal Type Type { get; }
 
-		public string Name
-		{
-			get { return JNIEnv.GetJniName(Type).Replace('/', '.'); }
-		}
-
 		public static Class FromType(Type type)
 		{
 			return new Class(type);
@@ -54,10 +49,7 @@ namespace Java.Lang
 		{
 		}
 	}
-}
 
-namespace Java.Lang
-{
 	// java.lang.String and java.lang.Float as Java objects (e.g. inside a Pair).
 	public sealed class String : Object, ICharSequence
 	{
@@ -81,11 +73,6 @@ namespace Java.Lang
 		public Float(float value)
 		{
 			this.value = value;
-		}
-
-		public float FloatValue()
-		{
-			return value;
 		}
 
 		public override string ToString()

@@ -14,11 +14,6 @@ namespace Java.Util.Zip
 		}
 
 		public string Name { get; }
-
-		public bool IsDirectory
-		{
-			get { return Name.EndsWith("/"); }
-		}
 	}
 
 	public class ZipInputStream : Java.Lang.Object

@@ -25,10 +25,13 @@ namespace Java.Util
 
 	public sealed class Locale : Java.Lang.Object, Java.IO.ISerializable
 	{
+		readonly string language;
+		readonly string country;
+
 		Locale(string language, string country)
 		{
-			Language = language;
-			Country = country;
+			this.language = language;
+			this.country = country;
 		}
 
 		public static Locale English { get; } = new Locale("en", "");
@@ -45,13 +48,9 @@ namespace Java.Util
 			}
 		}
 
-		public string Language { get; }
-
-		public string Country { get; }
-
 		public override string ToString()
 		{
-			return Country == "" ? Language : Language + "_" + Country;
+			return country == "" ? language : language + "_" + country;
 		}
 	}
 }

@@ -4,9 +4,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 
 namespace Android.Media
 {
@@ -159,17 +159,9 @@ namespace Android.Media
 
         static string RawResourcePath(int resid)
         {
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type raw = assembly.GetTypes().FirstOrDefault(t => t.Name == "Raw" && t.DeclaringType != null && t.DeclaringType.Name == "Resource" && t.Namespace != null && !t.Namespace.StartsWith("Android"));
-                FieldInfo field = raw == null ? null : raw.GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == resid);
-                if (field != null)
-                {
-                    string folder = Path.Combine(AppContext.BaseDirectory, "Resources", "raw");
-                    return Directory.Exists(folder) ? Directory.GetFiles(folder, field.Name + ".*").FirstOrDefault() : null;
-                }
-            }
-            return null;
+            string name = AppResources.Name("Raw", resid);
+            string folder = Path.Combine(AppResources.Dir, "Resources", "raw");
+            return name != null && Directory.Exists(folder) ? Directory.GetFiles(folder, name + ".*").FirstOrDefault() : null;
         }
 
         public interface IOnCompletionListener

@@ -363,10 +363,6 @@ namespace Android.Runtime
 				return arg.i;
 			case 'J':
 				return arg.j;
-			case 'F':
-				return arg.f;
-			case 'D':
-				return arg.d;
 			}
 			if (arg.l == IntPtr.Zero)
 				return null;

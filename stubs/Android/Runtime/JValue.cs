@@ -10,8 +10,6 @@ namespace Android.Runtime
 		[FieldOffset(0)] internal readonly byte z;
 		[FieldOffset(0)] internal readonly int i;
 		[FieldOffset(0)] internal readonly long j;
-		[FieldOffset(0)] internal readonly float f;
-		[FieldOffset(0)] internal readonly double d;
 		[FieldOffset(0)] internal readonly IntPtr l;
 
 		public JValue(bool value) : this()
@@ -27,16 +25,6 @@ namespace Android.Runtime
 		public JValue(long value) : this()
 		{
 			j = value;
-		}
-
-		public JValue(float value) : this()
-		{
-			f = value;
-		}
-
-		public JValue(double value) : this()
-		{
-			d = value;
 		}
 
 		public JValue(IntPtr value) : this()

@@ -22,11 +22,6 @@ namespace Android.Text
             text = source;
         }
 
-        public SpannableString(Java.Lang.ICharSequence source)
-        {
-            text = source.ToString();
-        }
-
         internal IReadOnlyList<Span> Spans => spans;
 
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
@@ -122,7 +117,7 @@ namespace Android.Text.Style
             ForegroundColor = color;
         }
 
-        public int ForegroundColor { get; }
+        internal int ForegroundColor { get; }
     }
 
     public class BackgroundColorSpan : CharacterStyle
@@ -132,7 +127,7 @@ namespace Android.Text.Style
             BackgroundColor = color;
         }
 
-        public int BackgroundColor { get; }
+        internal int BackgroundColor { get; }
     }
 
     public class StyleSpan : CharacterStyle
@@ -142,7 +137,7 @@ namespace Android.Text.Style
             Style = style;
         }
 
-        public TypefaceStyle Style { get; }
+        internal TypefaceStyle Style { get; }
     }
 
     public class TtsSpan : Java.Lang.Object

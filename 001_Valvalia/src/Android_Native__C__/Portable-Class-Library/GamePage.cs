@@ -46,19 +46,19 @@ namespace English_Course
             {
                 if (SplashScreen.tick == SplashScreen.Games.ElementAt(aa).DeviceID1)
                 {
-                    oppLevel = "Play";
+                    oppLevel = "S";
                 }
                 else
                 {
-                    oppLevel = "";
+                    oppLevel = "X";
                 }
 
-                if (SplashScreen.Games.ElementAt(aa).GameResult == "")
+                if (SplashScreen.Games.ElementAt(aa).GameResult == "Q00")
                 {
                     if (SplashScreen.Games.ElementAt(aa).GameTurn != oppLevel)
                     {
                         string oppID = "";
-                        if (oppLevel == "Play")
+                        if (oppLevel == "S")
                         {
                             oppID = SplashScreen.Games.ElementAt(aa).DeviceID2;
                         }
@@ -77,7 +77,7 @@ namespace English_Course
                         slclass2.Title = "" + FirstOrDefult.UserName;
                         slclass2.txtList1 = "";
 
-                        if (SplashScreen.Games.ElementAt(aa).GameOppLevel == "..")
+                        if (SplashScreen.Games.ElementAt(aa).GameOppLevel == "GameTimePing")
                         {
                             slclass2.txtList1 = slclass2.txtList1 + "\n";
                         }
@@ -94,7 +94,7 @@ namespace English_Course
                             slclass2.txtList1 = slclass2.txtList1 + "..\n" + ts.ToString(@"dd\d\ hh\:mm\:ss");
                         }
 
-                        if (oppLevel == "Play")
+                        if (oppLevel == "S")
                         {
                             slclass2.txtList2 = "" + txtList[0] + "-" + txtList[1] + "..." + FirstOrDefult.UserName;
                         }
@@ -110,7 +110,7 @@ namespace English_Course
                         listWaitCount += 1;
                         GamesWait.Add(SplashScreen.Games.ElementAt(aa));
 
-                        if (SplashScreen.Games.ElementAt(aa).DeviceID1 == "..." || SplashScreen.Games.ElementAt(aa).DeviceID2 == "...")
+                        if (SplashScreen.Games.ElementAt(aa).DeviceID1 == "" || SplashScreen.Games.ElementAt(aa).DeviceID2 == "")
                         {
                             newGamesCount = newGamesCount + 1;
                         }

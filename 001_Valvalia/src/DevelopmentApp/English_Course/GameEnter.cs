@@ -212,7 +212,7 @@ namespace English_Course
 
         public async void ConnectGame()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":83");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<UserDetail>("UserConnected", OnUserConnected);
             SplashScreen.gameProxy.On<string>("OnConnected", OnConnected);

@@ -219,7 +219,7 @@ namespace English_Course
 
         public async void StartSearching()
         {
-            SplashScreen.gameHub = new HubConnection("https://" + SplashScreen.GAddress + ".azurewebsites.net/signalr");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<string>("isFound", isFound =>
             {
@@ -252,7 +252,7 @@ namespace English_Course
         }
         public async void StartGameRequest()
         {
-            SplashScreen.gameHub = new HubConnection("https://" + SplashScreen.GAddress + ".azurewebsites.net/signalr");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<string>("isGameCreatedReq", isGameRequested =>
             {
@@ -281,7 +281,7 @@ namespace English_Course
         }
         public async void RefreshFriends()
         {
-            SplashScreen.gameHub = new HubConnection("https://" + SplashScreen.GAddress + ".azurewebsites.net/signalr");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<UserDetail>, List<string>>("RefreshedMyfriendsWithStatus", (a, b) =>
             {
@@ -309,7 +309,7 @@ namespace English_Course
         }
         public async void AcceptORDecline()
         {
-            SplashScreen.gameHub = new HubConnection("https://" + SplashScreen.GAddress + ".azurewebsites.net/signalr");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<UserDetail>, List<string>>("RefreshedMyfriendsWithStatus", (a, b) =>
             {
@@ -345,7 +345,7 @@ namespace English_Course
 
         public async void RefreshGames()
         {
-            SplashScreen.gameHub = new HubConnection("https://" + SplashScreen.GAddress + ".azurewebsites.net/signalr");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
             SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<Game>, List<UserDetail>>("refreshMyGames", (a, b) =>
             {
@@ -354,7 +354,7 @@ namespace English_Course
                 SplashScreen.OppUsers.Add(new UserDetail
                 {
                     ConnectionId = "",
-                    DeviceID = "random",
+                    DeviceID = "",
                     UserLevel = "1",
                     UserPoints = "?",
                     UserRank = "2",

@@ -340,7 +340,7 @@ namespace English_Course
             speechIntent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 2000);
             speechIntent.PutExtra(RecognizerIntent.ExtraMaxResults, 15000);
             speechIntent.PutExtra(RecognizerIntent.ExtraCallingPackage, 1);
-            speechIntent.PutExtra(Intent.ExtraLanguage, Java.Util.Locale.English);
+            speechIntent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English);
             StartActivityForResult(speechIntent, VOICE);
         }
 

@@ -395,9 +395,9 @@ namespace English_Course
         #region RemoveLastChar
         public string RemoveLastChar(string s, int num)
         {
+            int size = 0;
             while (true)
             {
-                int size = 0;
                 if (!String.IsNullOrEmpty(s))
                 {
                     size = s.Length - num;
@@ -414,9 +414,9 @@ namespace English_Course
         }
         public string RemoveLastChar2(string s, int num)
         {
+            int size = 0;
             while (true)
             {
-                int size = 0;
                 if (!String.IsNullOrEmpty(s))
                 {
                     size = s.Length - num;

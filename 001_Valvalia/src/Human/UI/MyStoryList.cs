@@ -264,6 +264,14 @@ namespace English_Course
                 }
             }
         }
+        public int UknownWord(string storyId)
+        {
+            string storyPath = System.IO.Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ApplicationData), "Stories", storyId + ".txt");
+            if (!File.Exists(storyPath))
+                return 0;
+            string[] words = File.ReadAllText(storyPath).Split(new char[] { ' ', '\n', '\r', '.', ',', '!', '?', ';', ':', '"' }, StringSplitOptions.RemoveEmptyEntries);
+            return words.Select(w => w.ToLower()).Distinct().Count(w => myBoxKnow.Contains(w));
+        }
         public void LoadMyBox1()
         {
             String documentsPath = global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ApplicationData);

@@ -38,7 +38,7 @@ namespace English_Course
         {
             var attachmentsTask2 = Task.Run(async () =>
             {
-                SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/gameHub");
+                SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
                 SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
                 SplashScreen.gameProxy.On<List<Game>>("Connect", (game) => GetGames(game));
                 try

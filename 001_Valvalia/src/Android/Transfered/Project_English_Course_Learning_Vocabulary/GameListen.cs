@@ -252,7 +252,7 @@ namespace English_Course
 
             try
             {
-                SplashScreen.gameHub = new Microsoft.AspNet.SignalR.Client.HubConnection("http://" + SplashScreen.GAddress + "/gamehub");
+                SplashScreen.gameHub = new Microsoft.AspNet.SignalR.Client.HubConnection("http://" + SplashScreen.GAddress + "/");
 
                 SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
 

@@ -54,7 +54,7 @@ namespace English_Course
             button2.Click +=(o,e) =>
              {
                  popupNewGame.Dismiss();
-                 popupreqGame.ShowAtLocation(sv, GravityFlags.Center, 0, 0);
+                 NewGameOptionA_Click(o, e);
              };
             XButton.Click += (o, e) =>
                  {

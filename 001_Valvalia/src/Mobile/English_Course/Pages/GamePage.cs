@@ -137,6 +137,8 @@ namespace English_Course
             LoadCommercials();
 
             btnNewGame.Click += BtnNewGame_Click;
+            FindViewById<Button>(Resource.Id.btnFriends).Click += Friends_Click;
+            FindViewById<Button>(Resource.Id.btnRanking).Click += Ranking_Click;
 
             btnRefresh.Click += delegate
             {
@@ -196,7 +198,7 @@ namespace English_Course
 
             for (int i = 0; i < SplashScreen.Games.Count; i++)
             {
-                if (SplashScreen.Games.ElementAt(i).GameResult == "Playing")
+                if (SplashScreen.Games.ElementAt(i).GameResult == "Q00")
                     playingCount++;
             }
 
@@ -680,8 +682,8 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetFriends()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<UserDetail>, List<string>>("RefreshedMyfriendsWithStatus", OnFriendsReceived);
             try { await SplashScreen.gameHub.Start(); }
             catch { RunOnUiThread(OnFriendsError); return; }
@@ -697,8 +699,8 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetRanking()
         {
-            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + ":8080/");
-            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("chatHub");
+            SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
+            SplashScreen.gameProxy = SplashScreen.gameHub.CreateHubProxy("GameHub");
             SplashScreen.gameProxy.On<List<UserDetail>>("getranking", OnRankingReceived);
             try { await SplashScreen.gameHub.Start(); }
             catch { RunOnUiThread(OnRankingError); return; }

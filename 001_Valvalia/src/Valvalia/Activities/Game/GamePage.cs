@@ -49,7 +49,7 @@ namespace English_Course
             {
                 Intent intent = new Intent(this, typeof(GamesList));
                 intent.PutExtra(SplashScreen.FID, "do");
-                intent.PutExtra("qq", findGame.GameID);
+                intent.PutExtra("gID", findGame.GameID);
                 StartActivity(intent);
                 Finish();
             });
@@ -65,7 +65,7 @@ namespace English_Course
                 popupLoading.Dismiss();
                 Intent x = new Intent(this, typeof(GamesList));
                 x.PutExtra(SplashScreen.FID, "do");
-                x.PutExtra("qq", newGame.GameID);
+                x.PutExtra("gID", newGame.GameID);
                 StartActivity(x);
                 Finish();
             });

@@ -36,7 +36,7 @@ namespace English_Course
 		public const string EnglishText = "Please wait...";
 		public const string OnSound = "1";
 		public const string GameHubUrlStart = "http://";
-		public const string GameHubUrlEnd = "/gamehub";
+		public const string GameHubUrlEnd = "/";
 		public const string GameHub = "GameHub";
 		public const string NewGames = "newGames";
 		public const string game5Add = "AddGame5Data";

@@ -38,18 +38,18 @@ namespace English_Course
                 string yer;
 
                 if (SplashScreen.tick == SplashScreen.Games.ElementAt(i).DeviceID1)
-                    yer = "1";
+                    yer = "S";
                 else
-                    yer = "0";
+                    yer = "X";
                 string[] uPower = cPoints.EventCalculatePoints(SplashScreen.Games.ElementAt(i).GameID, yer);
 
                 string result;
-                if ((SplashScreen.Games.ElementAt(i).GameResult == "4" && SplashScreen.Games.ElementAt(i).DeviceID1 == SplashScreen.CurrentUser.DeviceID)
-                    || (SplashScreen.Games.ElementAt(i).GameResult == "3" && SplashScreen.Games.ElementAt(i).DeviceID2 == SplashScreen.CurrentUser.DeviceID))
+                if ((SplashScreen.Games.ElementAt(i).GameResult == "Q02" && SplashScreen.Games.ElementAt(i).DeviceID1 == SplashScreen.CurrentUser.DeviceID)
+                    || (SplashScreen.Games.ElementAt(i).GameResult == "Q01" && SplashScreen.Games.ElementAt(i).DeviceID2 == SplashScreen.CurrentUser.DeviceID))
                     result = Languages.l9;
-                else if (SplashScreen.Games.ElementAt(i).GameResult == "5")
+                else if (SplashScreen.Games.ElementAt(i).GameResult == "Q03")
                     result = Languages.l8;
-                else if (SplashScreen.Games.ElementAt(i).GameResult == "4" || SplashScreen.Games.ElementAt(i).GameResult == "3")
+                else if (SplashScreen.Games.ElementAt(i).GameResult == "Q02" || SplashScreen.Games.ElementAt(i).GameResult == "Q01")
                     result = Languages.l10;
                 else
                     continue;
@@ -67,7 +67,7 @@ namespace English_Course
                     slclass3.txtList1 += Languages.l5;
                 }
 
-                if (yer == "1")
+                if (yer == "S")
                     slclass3.txtList2 = Languages.l6 + uPower[0] + "/" + uPower[1] + Languages.l7 + oppUser.UserName;
                 else
                     slclass3.txtList2 = Languages.l6 + uPower[1] + "/" + uPower[0] + Languages.l7 + oppUser.UserName;
