@@ -74,16 +74,16 @@ namespace English_Course
 				linBack.SetBackgroundResource(Resource.Drawable.back);
 			}
 
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				txtTitle.Text = "Title...";
 			} else {
 				txtTitle.Text = "عنوان... ";
 			}
 
-			if (SplashScreen.Lang != "EN")
+			if (SplashScreen.Lang != "en")
 				Title = "اضافه کردن داستان";
 
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				btnChoose.Typeface=SplashScreen.font;
 				btnAdd.Typeface=SplashScreen.font;
 				btnEnterText.Typeface=SplashScreen.font;
@@ -96,7 +96,7 @@ namespace English_Course
 			}
 
 
-			mytt = (string)Intent.Extras.Get ("story");
+			mytt = (string)Intent.Extras.Get ("text");
 
 			if (mytt != string.Empty) {
 
@@ -104,7 +104,7 @@ namespace English_Course
 				txtText.Text=mytt;
 			}
 
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				btnChoose.Typeface=SplashScreen.font;
 				btnAdd.Typeface=SplashScreen.font;
 				btnEnterText.Typeface=SplashScreen.font;
@@ -116,7 +116,7 @@ namespace English_Course
 
 			string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 			var rootPath =  path;
-			string fileName = ".data.Aionaapeng";
+			string fileName = "MyStory.txt";
 
 			if (Directory.Exists(rootPath))
 				localPath = System.IO.Path.Combine(rootPath, fileName);
@@ -141,7 +141,7 @@ namespace English_Course
 				count = 1;
 
 			}
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				txtTitle.Text = "story_" + count.ToString();
 			}
 			else{
@@ -189,7 +189,7 @@ namespace English_Course
 			var gasht = (TextView)contentView.FindViewById (Resource.Id.txtA);
 			var yt=(TextView)contentView.FindViewById (Resource.Id.txtChoose1);
 
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				cl.Typeface = SplashScreen.font;
 				gasht.Typeface = SplashScreen.font;
 				yt.Typeface = SplashScreen.font;
@@ -198,7 +198,7 @@ namespace English_Course
 				cl.Text = "بستن";
 			}
 
-			if (SplashScreen.Lang == "EN") {
+			if (SplashScreen.Lang == "en") {
 				gasht.Text = "Hint: In order to put a story including several paragraphs, too long in the file and add it, use the button \\ n equivalent instead of 'enter'";
 			} else {
 				gasht.Text = "راهنما: برای قراردادن یک متن داستان شامل چند پاراگراف در فایل بصورت خط یک در آمده و اضافه نمودن آن از نماد \\  n بجای کلید 'اینتر' استفاده نمایید";
@@ -300,7 +300,7 @@ namespace English_Course
 							myText = myStreamReader.ReadToEnd ();
 						}
 
-						byte [] b =Encoding.ASCII.GetBytes(myText);
+						byte [] b =Encoding.UTF8.GetBytes(myText);
 						string mm=Encoding.UTF8.GetString(b);
 						mm = mm.Replace(@"\n", "\n");
 						mm=mm.Replace('"', ' ').Trim();
@@ -321,14 +321,14 @@ namespace English_Course
 		void BtnAdd_Click (object sender, EventArgs e)
 		{
 			if (txtTitle.Text ==string.Empty) {
-				if (SplashScreen.Lang == "EN") {
+				if (SplashScreen.Lang == "en") {
 					Toast.MakeText (this, "No title entered!", ToastLength.Short).Show ();
 				} else {
 					Toast.MakeText (this, "هیچ عنوانی وارد ننموده اید!", ToastLength.Short).Show ();
 				}
 				return;
 			} else if (txtText.Text == string.Empty&&mStream==null) {
-				if (SplashScreen.Lang == "EN") {
+				if (SplashScreen.Lang == "en") {
 					Toast.MakeText (this, "No text entered!", ToastLength.Short).Show ();
 				} else {
 					Toast.MakeText (this, "هیچ متنی وارد ننموده اید!", ToastLength.Short).Show ();
@@ -336,7 +336,7 @@ namespace English_Course
 				return;
 			} else if(txtText.Text != string.Empty) {
 				AddToMyStory ();
-				byte [] b =Encoding.ASCII.GetBytes(txtText.Text);
+				byte [] b =Encoding.UTF8.GetBytes(txtText.Text);
 				string mm=Encoding.UTF8.GetString(b);
 				mm=mm.Replace(@"\n", "\n");
 				mm=mm.Replace('"', ' ').Trim();
@@ -347,7 +347,7 @@ namespace English_Course
 
 
 				Finish ();
-				if (SplashScreen.Lang == "EN") {
+				if (SplashScreen.Lang == "en") {
 					Toast.MakeText (this, "Story added!", ToastLength.Short).Show ();
 				} else {
 					Toast.MakeText (this, "داستان اضافه شد!", ToastLength.Short).Show ();
@@ -358,7 +358,7 @@ namespace English_Course
 				var a=new Intent(this,typeof(MyStoryList));
 				StartActivity(a);
 				Finish ();
-				if (SplashScreen.Lang == "EN") {
+				if (SplashScreen.Lang == "en") {
 					Toast.MakeText (this, "Story added!", ToastLength.Short).Show ();
 				} else {
 					Toast.MakeText (this, "داستان اضافه شد!", ToastLength.Short).Show ();

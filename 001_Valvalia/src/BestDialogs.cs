@@ -44,14 +44,14 @@ namespace English_Course
             }
 
             list =FindViewById<ListView>(Resource.Id.ListView1);
-            if (SplashScreen.Lang == "true")
+            if (SplashScreen.Lang == "fa")
             {
-                cllv = new ClassLoadListView(this, list, "vocab", "BestDialogM", "", true, false);
+                cllv = new ClassLoadListView(this, list, "BestDialog", "BestDialogM", "", true, false);
                 Title = "دیالوگ های ماندگار";
             }
             else
             {
-                cllv = new ClassLoadListView(this, list, "vocab", "BestDialog", "", true, false);
+                cllv = new ClassLoadListView(this, list, "BestDialog", "BestDialog", "", true, false);
                 Title = "Best Dialogs";
             }
 
@@ -72,7 +72,7 @@ namespace English_Course
             {
                 if (cllv.BestDialogs.Count == 0)
                 {
-                    if (SplashScreen.Lang == "true")
+                    if (SplashScreen.Lang == "fa")
                     {
                         Toast.MakeText(this, "این بخش توسط مدرس تغییر کرده است ، نسخه مناسب تر از نرم افزار باید دریافت کنید", ToastLength.Short).Show();
                     }
@@ -152,17 +152,17 @@ namespace English_Course
                     if (System.IO.File.Exists(path23))
                     {
                         Intent pre = new Intent(this, typeof(BestDialogsM));
-                        pre.PutExtra("Txtqqq", name);
-                        pre.PutExtra("DBKey", cllv.LoadDBKey(name));
+                        pre.PutExtra("code", name);
+                        pre.PutExtra("titlemovie", cllv.LoadDBKey(name));
                         StartActivity(pre);
                     }
                     else
                     {
                         Intent pre2 = new Intent(this, typeof(Download));
-                        pre2.PutExtra("Txtqqq", name);
-                        pre2.PutExtra("YekDB", "BestDialogD");
+                        pre2.PutExtra("NameEng", name);
+                        pre2.PutExtra("page", "BestDialogs");
                         pre2.PutExtra("Key", "vocab");
-                        pre2.PutExtra("DBKey", cllv.LoadDBKey(name));
+                        pre2.PutExtra("Name", cllv.LoadDBKey(name));
                         pre2.PutExtra("Selection", ij);
                         StartActivity(pre2);
                         Finish();
@@ -214,14 +214,14 @@ namespace English_Course
             popupWindow.AnimationStyle = Resource.Style.PopupAnimation;
 
             TextView errtv = (TextView)popupView2.FindViewById(Resource.Id.errtxt);
-            if (SplashScreen.Lang == "true")
+            if (SplashScreen.Lang == "fa")
             {
                 errtv.Typeface = SplashScreen.font;
             }
 
 
             Button delete = (Button)popupView2.FindViewById(Resource.Id.errob1);
-            if(SplashScreen.Lang == "true")
+            if(SplashScreen.Lang == "fa")
             {
                 ((TextView)delete).Typeface = SplashScreen.font;
             }
@@ -240,7 +240,7 @@ namespace English_Course
                         player = null;
                     }
 
-                    if (SplashScreen.Lang != "true")
+                    if (SplashScreen.Lang == "fa")
                     {
                         Toast.MakeText(this, "حذف گردید", ToastLength.Short).Show();
                     }
@@ -256,7 +256,7 @@ namespace English_Course
                 }
                 catch
                 {
-                    if (SplashScreen.Lang == "true")
+                    if (SplashScreen.Lang == "fa")
                     {
                         Toast.MakeText(this, "مسیر فایل یافت نشد", ToastLength.Short).Show();
                     }
@@ -271,7 +271,7 @@ namespace English_Course
 
 
             Button help = (Button)popupView2.FindViewById(Resource.Id.errob2);
-            if (SplashScreen.Lang == "true")
+            if (SplashScreen.Lang == "fa")
             {
                 ((TextView)help).Typeface = SplashScreen.font;
             }

@@ -25,7 +25,7 @@ namespace English_Course
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            if (SplashScreen.MyTheme == "Dark")
+            if (SplashScreen.MyTheme == "dark")
             {
                 SetContentView(Resource.Layout.DarkActivity_template_list);
             }
@@ -35,8 +35,8 @@ namespace English_Course
 
             }
             list = FindViewById<ListView>(Resource.Id.listView1);
-            level = Intent.Extras.Get("dep") as string;
-            Selection = (int)Intent.Extras.Get("selection");
+            level = Intent.Extras.Get("level") as string;
+            Selection = (int)Intent.Extras.Get("Selection");
             cllv = new ClassLoadListView(this, list, level, "Conv_Sub", "", true, false);
             ListCount = cllv.ListCount;
             Title = cllv.LoadDBKey(level);
@@ -55,20 +55,21 @@ System.Environment.SpecialFolder.ApplicationData);
                           if (File.Exists(Path.Combine(path, fileName)))
                           {
                               Intent intent = new Intent(this, typeof(ConvPage));
-                              intent.PutExtra("dep", level);
-                              intent.PutExtra("state", cllv.ListSub.ElementAt(b.Position));
-                              intent.PutExtra("Tag", cllv.LoadDBKey(cllv.ListSub.ElementAt(b.Position)));
+                              intent.PutExtra("level", level);
+                              intent.PutExtra("codeID", cllv.ListSub.ElementAt(b.Position));
+                              intent.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(b.Position)));
+                              intent.PutExtra("Selection2", b.Position);
                               StartActivity(intent);
                               Finish();
                           }
                           else
                           {
                               Intent intent = new Intent(this, typeof(Download));
-                              intent.PutExtra("dep", level);
-                              intent.PutExtra("state", cllv.ListSub.ElementAt(b.Position));
-                              intent.PutExtra("from", "main");
-                              intent.PutExtra("selection", b.Position);
-                              intent.PutExtra("Title", cllv.LoadDBKey(cllv.ListSub.ElementAt(b.Position)));
+                              intent.PutExtra("level", level);
+                              intent.PutExtra("NameEng", cllv.ListSub.ElementAt(b.Position));
+                              intent.PutExtra("page", "Conversation");
+                              intent.PutExtra("Selection", b.Position);
+                              intent.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(b.Position)));
                               StartActivity(intent);
                               Finish();
                           }
@@ -127,7 +128,7 @@ System.Environment.SpecialFolder.ApplicationData);
                     cllv.LoadDBList();
                     ListCount = cllv.ListCount;
                     list.SetSelection(index);
-                    if (SplashScreen.Lang != "eng")
+                    if (SplashScreen.Lang != "en")
                     {
                         Toast.MakeText(this, "فقط فایل انتخاب شده با موفقیت حذف شد", ToastLength.Short).Show();
                     }
@@ -139,7 +140,7 @@ System.Environment.SpecialFolder.ApplicationData);
                 }
                 catch
                 {
-                    if (SplashScreen.Lang != "eng")
+                    if (SplashScreen.Lang != "en")
                     {
                         Toast.MakeText(this, "فایل انتخاب شده از قبل حذف شده", ToastLength.Short).Show();
                     }
@@ -152,7 +153,7 @@ System.Environment.SpecialFolder.ApplicationData);
 
 
             deleteChoice.Click += d_Click;
-            if (SplashScreen.Lang == "eng")
+            if (SplashScreen.Lang == "fa")
             {
                 cancel.Typeface = SplashScreen.font;
                 deleteChoice.Typeface = SplashScreen.font;
@@ -176,7 +177,7 @@ System.Environment.SpecialFolder.ApplicationData);
 
             }
 
-            base.OnActivityResult(requestCode, resultCode, Intent);
+            base.OnActivityResult(requestCode, resultCode, data);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace English_Course
                  cllv = new ClassLoadListView(this, list, Resource.Layout.row, "CourseList", "", false, false);
             }
 
-            if (SplashScreen.Lang != "fa")
+            if (SplashScreen.Lang == "fa")
             {
                 Title = "دوره های آیلتس";
             }
@@ -58,8 +58,8 @@ namespace English_Course
                     if (SplashScreen.updateCount == "9" || SplashScreen.updateCount == "8" || SplashScreen.updateCount == "13" || SplashScreen.updateCount == "12" || SplashScreen.Dic3.Contains("پایه") || SplashScreen.Dic3.Contains("Base"))
                     {
                         Intent it2 = new Intent(this, typeof(CourseListSub));
-                        it2.PutExtra("Title", cllv.ListSub.ElementAt(i));
-                        it2.PutExtra("Key", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                        it2.PutExtra("Level", cllv.ListSub.ElementAt(i));
+                        it2.PutExtra("Selection", 0);
                         StartActivity(it2);
                     }
                     else if (i != 0)
@@ -69,8 +69,8 @@ namespace English_Course
                     else
                     {
                         Intent it2 = new Intent(this, typeof(CourseListSub));
-                        it2.PutExtra("Title", cllv.ListSub.ElementAt(i));
-                        it2.PutExtra("Key", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                        it2.PutExtra("Level", cllv.ListSub.ElementAt(i));
+                        it2.PutExtra("Selection", 0);
                         StartActivity(it2);
                     }
                 }

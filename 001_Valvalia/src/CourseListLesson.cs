@@ -141,6 +141,7 @@ namespace English_Course
 					intent2.PutExtra(StringTable.Get(12918), level);
 					intent2.PutExtra(StringTable.Get(2660), codeID);
 					intent2.PutExtra(StringTable.Get(12906), item);
+					intent2.PutExtra(StringTable.Get(2552), Selection);
 					StartActivity (intent2);
 					Finish ();
 				}

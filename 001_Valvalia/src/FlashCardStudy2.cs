@@ -99,12 +99,12 @@ namespace English_Course
             pBarCir = FindViewById<ProgressBar>(Resource.Id.progressBarFlashCir);
             txtScore = FindViewById<TextView>(Resource.Id.textViewFlashScore);
 
-            codeID = (string)Intent.Extras.Get("parName");
+            codeID = (string)Intent.Extras.Get("codeID");
             Selection = (int)Intent.Extras.Get("Selection");
-            name = (string)Intent.Extras.Get("studentname");
+            name = (string)Intent.Extras.Get("title");
             level = (string)Intent.Extras.Get("level");
             txtCounter = (TextView)FindViewById(Resource.Id.textViewCounterFlash);
-            if (SplashScreen.Lang != "fa-Ir")
+            if (SplashScreen.Lang != "fa")
                 this.Title = "Flash Card";
             subcodeID = Regex.Replace(codeID, Consts.RemoveNum, String.Empty);
             pBar.Max = 10000;
@@ -112,16 +112,16 @@ namespace English_Course
 
                 Android.Util.DisplayMetrics metric = this.Resources.DisplayMetrics;
 
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
                 btnCheck.Typeface = SplashScreen.font;
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
                         radio1.Typeface = SplashScreen.font;
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
                         radio2.Typeface = SplashScreen.font;
 
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
                         radio3.Typeface = SplashScreen.font;
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
                         radio4.Typeface = SplashScreen.font;
 
                 if (metric.WidthPixels > metric.HeightPixels)
@@ -149,7 +149,7 @@ namespace English_Course
             string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             if (codeID == "mylist")
             {
-                path = path + @"/ValvaliaFilesR";
+                path = path + @"/mylist";
             }
             else
             {
@@ -165,7 +165,7 @@ namespace English_Course
             string s = "RMylist.txt";
             localPath2 = System.IO.Path.Combine(pathR, s);
 
-            if (SplashScreen.Lang == "fa-Ir")
+            if (SplashScreen.Lang == "fa")
             {
                 progress = Android.App.ProgressDialog.Show(this, "لطفا منتظر بمانید...", "بارگذاری کلمات...", false);
             }
@@ -234,11 +234,11 @@ namespace English_Course
                 await Task.Delay(800);
                 Intent inte = new Intent(this, typeof(FlashListEnd));
                 inte.PutExtra("Selection", Selection);
-                inte.PutExtra("parName", codeID);
-                inte.PutExtra("Correct", Corrcet);
+                inte.PutExtra("codeID", codeID);
+                inte.PutExtra("Corrcet", Corrcet);
                 inte.PutExtra("Wrong", Wrong);
-                inte.PutExtra("MaxQ", MaxQuestion);
-                inte.PutExtra("studentname", name);
+                inte.PutExtra("MaxQuestion", MaxQuestion);
+                inte.PutExtra("title", name);
                 inte.PutExtra("level", level);
                 StartActivity(inte);
                 Finish();
@@ -438,7 +438,7 @@ namespace English_Course
 
         public void PlaySuccess()
         {
-            if (SplashScreen.Sound == "True")
+            if (SplashScreen.Sound == "1")
             {
                 player.Reset();
                 player = MediaPlayer.Create(this, Resource.Raw.ding2);
@@ -448,7 +448,7 @@ namespace English_Course
 
         public void PlayError()
         {
-            if (SplashScreen.Sound == "True")
+            if (SplashScreen.Sound == "1")
             {
                     player.Reset();
                     player = MediaPlayer.Create(this, Resource.Raw.error);
@@ -466,7 +466,7 @@ namespace English_Course
             if (Action == "Next")
             {
                 btnCheck.Text = "بررسی";
-                if (SplashScreen.Lang != "fa-Ir")
+                if (SplashScreen.Lang != "fa")
                     btnCheck.Text = "Check";
                 radioGroup1.ClearCheck();
                 Action = "Check";
@@ -500,12 +500,12 @@ namespace English_Course
                     counter++;
                     radio.SetBackgroundResource(Resource.Drawable.radioCorrect);
                     btnCheck.Text = "بعدی";
-                    if (SplashScreen.Lang != "fa-Ir")
+                    if (SplashScreen.Lang != "fa")
                         btnCheck.Text = "Next";
                     Action = "Next";
                     PlaySuccess();
 
-                    if (FlashListSub3.ElementAt(currentIndex) == "True" || (FlashListSub3.ElementAt(currentIndex) == "1" && ItemScore == 50))
+                    if (FlashListSub3.ElementAt(currentIndex) == "0" || (FlashListSub3.ElementAt(currentIndex) == "1" && ItemScore == 50))
                     {
                         AnimateProgress(50);
                         tempscore = ItemScore + 50;
@@ -559,7 +559,7 @@ namespace English_Course
                         radio4.SetBackgroundResource(Resource.Drawable.radioCorrect);
                     counter++;
                     btnCheck.Text = "بعدی";
-                    if (SplashScreen.Lang != "fa-Ir")
+                    if (SplashScreen.Lang != "fa")
                         btnCheck.Text = "Next";
                     Action = "Next";
                 }
@@ -569,7 +569,7 @@ namespace English_Course
                     isOver = true;
                     btnCheck.Visibility = ViewStates.Invisible;
                     btnCheck.Text = "پایان";
-                    if (SplashScreen.Lang != "fa-Ir")
+                    if (SplashScreen.Lang != "fa")
                         btnCheck.Text = "Finish";
                     Action = "Finish";
                 }
@@ -585,11 +585,11 @@ namespace English_Course
                 }
                 Intent inte = new Intent(this, typeof(FlashListEnd));
                 inte.PutExtra("Selection", Selection);
-                inte.PutExtra("parName", codeID);
-                inte.PutExtra("MaxQ", MaxQuestion);
-                inte.PutExtra("Correct", Corrcet);
+                inte.PutExtra("codeID", codeID);
+                inte.PutExtra("MaxQuestion", MaxQuestion);
+                inte.PutExtra("Corrcet", Corrcet);
                 inte.PutExtra("Wrong", Wrong);
-                inte.PutExtra("studentname", name);
+                inte.PutExtra("title", name);
                 inte.PutExtra("level", level);
                 StartActivity(inte);
                 Finish();
@@ -740,11 +740,11 @@ namespace English_Course
                 player.Release();
             Intent inte = new Intent(this, typeof(FlashListEnd));
             inte.PutExtra("Selection", Selection);
-            inte.PutExtra("parName", codeID);
-            inte.PutExtra("Correct", Corrcet);
+            inte.PutExtra("codeID", codeID);
+            inte.PutExtra("Corrcet", Corrcet);
             inte.PutExtra("Wrong", Wrong);
-            inte.PutExtra("MaxQ", MaxQuestion);
-            inte.PutExtra("studentname", name);
+            inte.PutExtra("MaxQuestion", MaxQuestion);
+            inte.PutExtra("title", name);
             inte.PutExtra("level", level);
             this.StartActivity(inte);
             this.Finish();

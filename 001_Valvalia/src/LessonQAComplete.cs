@@ -44,7 +44,7 @@ namespace English_Course
         string codeID;
         string level;
         string mainlevel;
-        int MaxQuestion;
+        int MaxQuestion, Selection;
         string RightAnswer;
         RadioGroup radioGroup1;
         int speechnumber;
@@ -72,9 +72,10 @@ namespace English_Course
             img = FindViewById<ImageView>(Resource.Id.imageView1);
             txtCounter = FindViewById<TextView>(Resource.Id.textViewNumber);
 
-            codeID = (string)Intent.Extras.Get("ID");
-            level = (string)Intent.Extras.Get("LVL");
-            mainlevel = (string)Intent.Extras.Get("MLVL");
+            codeID = (string)Intent.Extras.Get("Code");
+            level = (string)Intent.Extras.Get("Level");
+            mainlevel = (string)Intent.Extras.Get("MainLevel");
+            Selection = (int)Intent.Extras.Get("Selection");
 
             cllesson = new ClassLoadLesson(level,codeID);
 
@@ -270,15 +271,16 @@ namespace English_Course
             {
                 if (RightAnswers == MaxQuestion)
                 {
-                    cllesson.UpdateDBLessonProgress("isDone");
+                    cllesson.UpdateDBLessonProgress("100");
                 }
                 else
                 {
                     cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
                 }
                 Intent intentissuesbackNEW = new Intent(this, typeof(CourseListLesson));
-                intentissuesbackNEW.PutExtra("LVL", level);
-                intentissuesbackNEW.PutExtra("MLVL", mainlevel);
+                intentissuesbackNEW.PutExtra("Lvl", level);
+                intentissuesbackNEW.PutExtra("Level", mainlevel);
+                intentissuesbackNEW.PutExtra("Selection", Selection);
                 StartActivity(intentissuesbackNEW);
                 Finish();
             }
@@ -413,8 +415,9 @@ namespace English_Course
                 player2.Release();
 
             Intent intentissuesbackNEW = new Intent(this, typeof(CourseListLesson));
-            intentissuesbackNEW.PutExtra("LVL", level);
-            intentissuesbackNEW.PutExtra("MLVL", mainlevel);
+            intentissuesbackNEW.PutExtra("Lvl", level);
+            intentissuesbackNEW.PutExtra("Level", mainlevel);
+            intentissuesbackNEW.PutExtra("Selection", Selection);
             StartActivity(intentissuesbackNEW);
         }
 

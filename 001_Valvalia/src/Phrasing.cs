@@ -120,9 +120,9 @@ namespace English_Course
 
             }
 
-            gameID = (string)Intent.Extras.Get("gameID");
-            ForS = (string)Intent.Extras.Get("forS");
-            ResultHold = (string)Intent.Extras.Get("resulthold");
+            gameID = (string)Intent.Extras.Get("gID");
+            ForS = (string)Intent.Extras.Get("txt");
+            ResultHold = (string)Intent.Extras.Get("ans");
 
             thisGame = SplashScreen.Games.FirstOrDefault(a => a.GameID == gameID);
             Action = "miss";
@@ -1085,9 +1085,9 @@ namespace English_Course
         {
             isGameDone = true;
             Intent gamesListIntent = new Intent(this, typeof(GamesList));
-            gamesListIntent.PutExtra("extra", "reOpen");
+            gamesListIntent.PutExtra("mode", "reOpen");
 
-            gamesListIntent.PutExtra("gameID", gameID);
+            gamesListIntent.PutExtra("gID", gameID);
             StartActivity(gamesListIntent);
             Finish();
         }

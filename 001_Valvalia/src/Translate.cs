@@ -59,7 +59,7 @@ namespace English_Course
 
         public void EnEnDic()
         {
-            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             documentsPath += "/DictionaryEnEn";
             localFilename = "DictionaryEnEn.txt";
             localPathDic1 = Path.Combine(documentsPath, localFilename);
@@ -84,7 +84,7 @@ namespace English_Course
 
             if (word != string.Empty)
             {
-                for (int b = 0; b < SplashScreen.Dic1.Count - 1; b++)
+                for (int b = 0; b < SplashScreen.Dic1.Count; b++)
                 {
                     TempDB[0] = SplashScreen.Dic1.ElementAt(b).Split(',');
                     next++;
@@ -95,7 +95,7 @@ namespace English_Course
                     }
                 }
 
-                TempDB[0] = SplashScreen.Dic1.ElementAt(next).Split(',');
+                TempDB[0] = (SplashScreen.Dic1.ElementAtOrDefault(next) ?? ",").Split(',');
                 while (word.ToLower() == TempDB[0][0].ToLower())
                 {
                     str = str + "، " + TempDB[0][1];
@@ -122,7 +122,7 @@ namespace English_Course
 
             if (word != string.Empty)
             {
-                for (int b = 0; b < SplashScreen.Dic2.Count - 1; b++)
+                for (int b = 0; b < SplashScreen.Dic2.Count; b++)
                 {
                     TempDB[0] = SplashScreen.Dic2.ElementAt(b).Split(',');
                     if (word.ToLower() == TempDB[0][0].ToLower())

@@ -18,9 +18,10 @@ namespace Launcher
             {
                 if (args[i] == "--home")
                 {
-                    // Before anything reads a folder: the app's Personal and ApplicationData folders live here.
+                    // Before anything reads a folder: the app's Personal (~/Documents on .NET 8 and later) and ApplicationData (~/.config) live here.
                     string home = Path.GetFullPath(args[i + 1]);
                     Directory.CreateDirectory(Path.Combine(home, ".config"));
+                    Directory.CreateDirectory(Path.Combine(home, "Documents"));
                     Environment.SetEnvironmentVariable("HOME", home);
                     Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
                 }

@@ -10,7 +10,6 @@ using Android.Content;
 using Android.Widget;
 using English_Course;
 using Microsoft.AspNetCore.Builder;
-using Valvalia.Server;
 using Xunit;
 
 namespace Valvalia.Tests
@@ -25,7 +24,7 @@ namespace Valvalia.Tests
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            server = ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
+            server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
             server.StartAsync().Wait();
             Phone.Home = Path.Combine(Path.GetTempPath(), "valvalia-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Phone.Home);

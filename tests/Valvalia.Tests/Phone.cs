@@ -16,7 +16,8 @@ namespace Valvalia.Tests
         public static Activity Start(string home = null)
         {
             Home = home ?? Path.Combine(Path.GetTempPath(), "valvalia-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Home);
+            Directory.CreateDirectory(Path.Combine(Home, "Documents"));
+            Directory.CreateDirectory(Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("HOME", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             AndroidHost.Reset();

@@ -43,7 +43,7 @@ namespace English_Course
 		OnCheckedChangeListener kk;
 
 		string codeID,level, Action;
-		int MaxQuestion;
+		int MaxQuestion, Selection;
 
 		TextView txtCounter;
 		Speaker sp;
@@ -87,9 +87,10 @@ namespace English_Course
 
 
 			//============= Get Bundle Data ==================
-			codeID =(string)Intent.Extras.Get("codeID");
-			level = (string)Intent.Extras.Get("level");
-			mainlevel = (string)Intent.Extras.Get("mainlevel");
+			codeID =(string)Intent.Extras.Get("Code");
+			level = (string)Intent.Extras.Get("Level");
+			mainlevel = (string)Intent.Extras.Get("MainLevel");
+			Selection = (int)Intent.Extras.Get("Selection");
 
 			
 
@@ -353,8 +354,9 @@ namespace English_Course
 					}
 
 					Intent m = new Intent(this, typeof(CourseListLesson));
-					m.PutExtra("level", mainlevel);
-					m.PutExtra("sublevel", level);
+					m.PutExtra("Level", mainlevel);
+					m.PutExtra("Lvl", level);
+					m.PutExtra("Selection", Selection);
 					StartActivity(m);
 					Finish();
 				}
@@ -463,8 +465,9 @@ namespace English_Course
 					}
 
 					Intent m = new Intent(this, typeof(CourseListLesson));
-					m.PutExtra("level", mainlevel);
-					m.PutExtra("sublevel", level);
+					m.PutExtra("Level", mainlevel);
+					m.PutExtra("Lvl", level);
+					m.PutExtra("Selection", Selection);
 					StartActivity(m);
 					Finish();
 				}
@@ -750,8 +753,9 @@ namespace English_Course
 			}
 			
 			Intent m = new Intent(this, typeof(CourseListLesson));
-			m.PutExtra("level", mainlevel);
-			m.PutExtra("sublevel", level);
+			m.PutExtra("Level", mainlevel);
+			m.PutExtra("Lvl", level);
+			m.PutExtra("Selection", Selection);
 			StartActivity(m);
 		}
 		//call on close

@@ -39,8 +39,8 @@ namespace English_Course
 
             list = FindViewById<ListView>(Resource.Id.listView1);
 
-            Selection = (int)Intent.Extras.Get("Selected");
-            level = (string)Intent.Extras.Get("Level");
+            Selection = (int)Intent.Extras.Get("Selection");
+            level = (string)Intent.Extras.Get("level");
 
             cllv = new ClassLoadListView(this, list, level, "childrenTitle", "", true);
             ListCount = cllv.ListCount;
@@ -65,20 +65,21 @@ namespace English_Course
                             if (System.IO.File.Exists(Path.Combine(path, TempDB)))
                             {
                                 Intent s = new Intent(this, typeof(FilmPage));
-                                s.PutExtra("Link", cllv.ListSub.ElementAt(i));
-                                s.PutExtra("MpLink", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                                s.PutExtra("Level", level);
+                                s.PutExtra("Code", cllv.ListSub.ElementAt(i));
+                                s.PutExtra("StoryName", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                                s.PutExtra("level", level);
+                                s.PutExtra("Selection2", i);
                                 StartActivity(s);
                                 Finish();
                             }
                             else
                             {
                                 Intent t = new Intent(this, typeof(Download));
-                                t.PutExtra("Selected", i);
-                                t.PutExtra("Level", level);
-                                t.PutExtra("Link", cllv.ListSub.ElementAt(i));
-                                t.PutExtra("MpLinkG", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                                t.PutExtra("NFile", "NotAA");
+                                t.PutExtra("Selection", i);
+                                t.PutExtra("level", level);
+                                t.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                                t.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                                t.PutExtra("page", "Film");
                                 StartActivity(t);
                                 Finish();
                             }
@@ -90,20 +91,21 @@ namespace English_Course
                             if (System.IO.File.Exists(Path.Combine(path, TempDB)))
                             {
                                 Intent s = new Intent(this, typeof(FilmPage));
-                                s.PutExtra("Link", cllv.ListSub.ElementAt(i));
-                                s.PutExtra("MpLink", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                                s.PutExtra("Level", level);
+                                s.PutExtra("Code", cllv.ListSub.ElementAt(i));
+                                s.PutExtra("StoryName", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                                s.PutExtra("level", level);
+                                s.PutExtra("Selection2", i);
                                 StartActivity(s);
                                 Finish();
                             }
                             else
                             {
                                 Intent t = new Intent(this, typeof(Download));
-                                t.PutExtra("Selected", i);
-                                t.PutExtra("Level", level);
-                                t.PutExtra("Link", cllv.ListSub.ElementAt(i));
-                                t.PutExtra("MpLinkG", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                                t.PutExtra("NFile", "NotAA");
+                                t.PutExtra("Selection", i);
+                                t.PutExtra("level", level);
+                                t.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                                t.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                                t.PutExtra("page", "Film");
                                 StartActivity(t);
                                 Finish();
                             }
@@ -187,7 +189,7 @@ namespace English_Course
             {
                 Toast.MakeText(this, "Problem With Initialize", ToastLength.Long).Show();
             }
-            base.OnActivityResult(requestCode, resultCode, Intent);
+            base.OnActivityResult(requestCode, resultCode, data);
         }
 
         private sealed class DeleteClickHandler

@@ -46,7 +46,7 @@ namespace English_Course
 
         string level;
         string mainlevel;
-        int MaxQuestion = 13;
+        int MaxQuestion = 13, Selection;
         int topcounter = 0;
         bool SpeechTrue = false;
 
@@ -79,9 +79,10 @@ namespace English_Course
             lin1 = FindViewById<LinearLayout>(Resource.Id.lin1);
             lin2 = FindViewById<LinearLayout>(Resource.Id.lin2);
 
-            mainlevel = (string)Intent.Extras.Get("mainlevel");
-            level = (string)Intent.Extras.Get("level");
-            codeID = (string)Intent.Extras.Get("codeID");
+            mainlevel = (string)Intent.Extras.Get("MainLevel");
+            level = (string)Intent.Extras.Get("Level");
+            codeID = (string)Intent.Extras.Get("Code");
+            Selection = (int)Intent.Extras.Get("Selection");
 
             cllesson = new ClassLoadLesson(level, codeID);
 
@@ -247,15 +248,16 @@ namespace English_Course
             else if (Action == "Finish")
             {
                 if (RightAnswers == MaxQuestion)
-                    cllesson.UpdateDBLessonProgress("2");
+                    cllesson.UpdateDBLessonProgress("100");
                 else
                 {
                     cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
                 }
 
                 Intent g = new Intent(this, typeof(CourseListLesson));
-                g.PutExtra("level", mainlevel);
-                g.PutExtra("mainlevel", level);
+                g.PutExtra("Level", mainlevel);
+                g.PutExtra("Lvl", level);
+                g.PutExtra("Selection", Selection);
                 StartActivity(g);
                 Finish();
             }
@@ -390,8 +392,9 @@ namespace English_Course
             if (player2 != null)
                 player2.Release();
             Intent f = new Intent(this, typeof(CourseListLesson));
-            f.PutExtra("level", mainlevel);
-            f.PutExtra("mainlevel", level);
+            f.PutExtra("Level", mainlevel);
+            f.PutExtra("Lvl", level);
+            f.PutExtra("Selection", Selection);
             StartActivity(f);
         }
 

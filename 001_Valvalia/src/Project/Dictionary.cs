@@ -177,7 +177,7 @@ namespace English_Course
             }
 
             if (System.IO.File.Exists(System.IO.Path.Combine(
-                System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + Download.DestEnFa,
+                System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + Download.DestEnFa,
                 Download.fileNameEnFa)))
             {
                 btnDEnFa.Visibility = ViewStates.Gone;
@@ -231,8 +231,6 @@ namespace English_Course
 
             txtBox0.TextChanged += TxtBox0_TextChanged;
             txtBox1.TextChanged += TxtBox1_TextChanged;
-            txtBox2.TextChanged += TxtBox2_TextChanged;
-            txtBox3.TextChanged += TxtBox3_TextChanged;
         }
 
         private void LoadTranslator()
@@ -266,7 +264,7 @@ namespace English_Course
                     IList<string> matches = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults);
                     if (matches.Count == 0)
                     {
-                        txtBox1.Text = "";
+                        txtBox0.Text = "";
                     }
                     else
                     {
@@ -885,7 +883,7 @@ namespace English_Course
                     if (txtBox0.Text != string.Empty)
                     {
                         enenHolder.Visibility = ViewStates.Visible;
-                        textViewResult0.Text = "\r\n\r\n" + results[5];
+                        textViewResult0.Text = textViewResult0.Text + "\r\n\r\n" + results[5];
                     }
 
                     LastSearch[0] = txtBox0.Text;
@@ -905,15 +903,15 @@ namespace English_Course
                 || SplashScreen.Dic3.Contains(GetString(Resource.String.getstringforDownload)))
             {
                 Intent intent = new Intent(this, typeof(Download));
-                intent.PutExtra("txtDest", "down");
-                intent.PutExtra("txtSource", "Image");
+                intent.PutExtra("page", "Dictionary");
+                intent.PutExtra("NameEng", "DictionaryEnEn");
                 if (SplashScreen.Lang == "en")
                 {
-                    intent.PutExtra("txtMessage", GetString(Resource.String.getstring1));
+                    intent.PutExtra("Name", GetString(Resource.String.getstring1));
                 }
                 else
                 {
-                    intent.PutExtra("txtMessage", GetString(Resource.String.getstring5));
+                    intent.PutExtra("Name", GetString(Resource.String.getstring5));
                 }
                 StartActivity(intent);
                 Finish();
@@ -927,15 +925,15 @@ namespace English_Course
         private void BtnDEnFa_Click(object a, System.EventArgs b)
         {
             Intent intent = new Intent(this, typeof(Download));
-            intent.PutExtra("txtDest", "down");
-            intent.PutExtra("txtSource", "Image");
+            intent.PutExtra("page", "Dictionary");
+            intent.PutExtra("NameEng", "DictionaryTR");
             if (SplashScreen.Lang == "en")
             {
-                intent.PutExtra("txtMessage", GetString(Resource.String.getstring1));
+                intent.PutExtra("Name", GetString(Resource.String.getstring1));
             }
             else
             {
-                intent.PutExtra("txtMessage", GetString(Resource.String.getstring5));
+                intent.PutExtra("Name", GetString(Resource.String.getstring5));
             }
 
             StartActivity(intent);
@@ -1098,15 +1096,15 @@ namespace English_Course
                 || SplashScreen.Dic3.Contains(GetString(Resource.String.getstringforDownload)))
             {
                 Intent intent = new Intent(this, typeof(Download));
-                intent.PutExtra("txtDest", "update");
-                intent.PutExtra("txtSource", "Image");
+                intent.PutExtra("page", "Dictionary");
+                intent.PutExtra("NameEng", "DictionaryImage");
                 if (SplashScreen.Lang == "en")
                 {
-                    intent.PutExtra("txtMessage", GetString(Resource.String.getstring2));
+                    intent.PutExtra("Name", GetString(Resource.String.getstring2));
                 }
                 else
                 {
-                    intent.PutExtra("txtMessage", GetString(Resource.String.getstring4));
+                    intent.PutExtra("Name", GetString(Resource.String.getstring4));
                 }
                 StartActivity(intent);
                 Finish();

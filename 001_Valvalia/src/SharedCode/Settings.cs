@@ -270,8 +270,15 @@ namespace English_Course
 			byte[] buffer = new byte[32];
 			int timeout = 5000;
 			PingOptions pingOptions = new PingOptions();
-			PingReply reply = ping.Send(host, timeout, buffer, pingOptions);
-			return (reply.Status == IPStatus.Success);
+			try
+			{
+				PingReply reply = ping.Send(host, timeout, buffer, pingOptions);
+				return (reply.Status == IPStatus.Success);
+			}
+			catch (PingException)
+			{
+				return false;
+			}
 		}
 
 		private void OnBackUpClick(object sender, EventArgs e)

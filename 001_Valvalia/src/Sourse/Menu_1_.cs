@@ -51,7 +51,7 @@ namespace English_Course
 
             if (SplashScreen.Lang != StringTable.Get(762))
             {
-                Title = "FILM_LIST_TITLE";
+                Title = "Educational films";
             }
 
             list.ItemClick += OnListItemClick;
@@ -70,15 +70,15 @@ namespace English_Course
                 if (SplashScreen.updateCount == "4")
                 {
                     Intent intent = new Intent(this, typeof(FilmListSub));
-                    intent.PutExtra("titleSub", cllv.ListSub.ElementAt(num));
-                    intent.PutExtra("positionNews", 0);
+                    intent.PutExtra("level", cllv.ListSub.ElementAt(num));
+                    intent.PutExtra("Selection", 0);
                     StartActivity(intent);
                 }
                 else if (num == 0)
                 {
                     Intent intent = new Intent(this, typeof(FilmListSub));
-                    intent.PutExtra("titleSub", cllv.ListSub.ElementAt(num));
-                    intent.PutExtra("positionNews", 0);
+                    intent.PutExtra("level", cllv.ListSub.ElementAt(num));
+                    intent.PutExtra("Selection", 0);
                     StartActivity(intent);
                 }
                 else if (SplashScreen.updateCount == "7" || SplashScreen.updateCount == "6")

@@ -108,16 +108,16 @@ namespace English_Course
             {
                 linroot.SetBackgroundResource(Resource.Drawable.cl);
             }
-            gameID = (string)Intent.Extras.Get("gameID");
-            ForS = (string)Intent.Extras.Get("ForS");
-            HoldTime = (string)Intent.Extras.Get("HoldTime");
+            gameID = (string)Intent.Extras.Get("gID");
+            ForS = (string)Intent.Extras.Get("txt");
+            HoldTime = (string)Intent.Extras.Get("at");
             if (HoldTime != null)
             {
                 countSeconds = float.Parse(HoldTime);
                 decimalValue = Math.Round((decimal)countSeconds, 2);
                 ts = TimeSpan.FromMinutes(decimal.ToDouble(decimalValue));
                 txtTimer.Text = ts.ToString(@"ss\ s");
-                isQueDone = (Boolean)Intent.Extras.Get("isQueDone");
+                isQueDone = (Boolean)Intent.Extras.Get("isOver");
                 if (isQueDone)
                 {
                     btnStart.Text = "Exam";

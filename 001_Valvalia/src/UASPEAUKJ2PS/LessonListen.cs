@@ -42,7 +42,7 @@ namespace English_Course
         string codeID;
         string level;
         string mainlevel;
-        int MaxQuestion;
+        int MaxQuestion, Selection;
         OnCheckedChangeListener kk;
         int speechcounter = 0;
         Speaker sp;
@@ -91,6 +91,7 @@ namespace English_Course
             codeID = (string)Intent.Extras.Get(ClassGlobal.CodeID);
             level = (string)Intent.Extras.Get(ClassGlobal.LevelName);
             mainlevel = (string)Intent.Extras.Get(ClassGlobal.MainLevel);
+            Selection = (int)Intent.Extras.Get("Selection");
             #endregion
 
             txtCounter = (TextView)FindViewById(Resource.Id.txtQuestionNo);
@@ -314,6 +315,7 @@ namespace English_Course
                             Intent go = new Intent(this, typeof(CourseListLesson));
                             go.PutExtra(ClassGlobal.LevelName, mainlevel);
                             go.PutExtra(ClassGlobal.level, level);
+                            go.PutExtra("Selection", Selection);
                             StartActivity(go);
                             Finish();
                         }
@@ -425,6 +427,7 @@ namespace English_Course
                             Intent go = new Intent(this, typeof(CourseListLesson));
                             go.PutExtra(ClassGlobal.LevelName, mainlevel);
                             go.PutExtra(ClassGlobal.level, level);
+                            go.PutExtra("Selection", Selection);
                             StartActivity(go);
                             Finish();
                         }
@@ -662,6 +665,7 @@ namespace English_Course
             Intent go = new Intent(this, typeof(CourseListLesson));
             go.PutExtra(ClassGlobal.LevelName, mainlevel);
             go.PutExtra(ClassGlobal.level, level);
+            go.PutExtra("Selection", Selection);
             StartActivity(go);
 		}
         protected override void OnDestroy()

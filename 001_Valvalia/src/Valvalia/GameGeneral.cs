@@ -67,9 +67,9 @@ namespace English_Course
             lin1 = FindViewById<LinearLayout>(Resource.Id.lin1);
             lin2 = FindViewById<LinearLayout>(Resource.Id.lin2);
 
-            gameID = (string)Intent.Extras.Get("GameID");
-            ForS = (string)Intent.Extras.Get("ForS");
-            ResultHold = (string)Intent.Extras.Get("GameResult");
+            gameID = (string)Intent.Extras.Get("gID");
+            ForS = (string)Intent.Extras.Get("txt");
+            ResultHold = (string)Intent.Extras.Get("ans");
             thisGame = SplashScreen.Games.FirstOrDefault(IsCurrentGame);
 
             Action = "waiting";
@@ -594,8 +594,8 @@ namespace English_Course
         {
             isGameDone = true;
             var myIntent3 = new Intent(this, typeof(GamesList));
-            myIntent3.PutExtra("GameCategoryName", "مرور");
-            myIntent3.PutExtra("GameID", gameID);
+            myIntent3.PutExtra("mode", "مرور");
+            myIntent3.PutExtra("gID", gameID);
             StartActivity(myIntent3);
             Finish();
         }

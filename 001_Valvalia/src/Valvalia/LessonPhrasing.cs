@@ -54,7 +54,7 @@ namespace English_Course
 		string level;
 		string Action;
 		string answer;
-		int MaxQuestion;
+		int MaxQuestion, Selection;
 		int maxLimit;
 		int RightAnswers;
 		
@@ -104,6 +104,7 @@ namespace English_Course
 
 			level = Intent.Extras.Get("Level") as string;
 			mainlevel = Intent.Extras.Get("MainLevel") as string;
+			Selection = (int)Intent.Extras.Get("Selection");
 
 			player2 = new MediaPlayer();
 		
@@ -199,7 +200,7 @@ namespace English_Course
 							}
 							Action = "Next";
 
-							string h = StringAnswers(randomnumbersQ.ElementAt(counter)).Replace(" ", "").Replace(".", "");
+							string h = StringAnswers(randomnumbersQ.ElementAt(counter)).Replace(".", "");
 							if (answer == h)
 							{
 								myrel.SetBackgroundColor(Android.Graphics.Color.ParseColor("#1B5E20"));
@@ -251,8 +252,9 @@ namespace English_Course
 							cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
 						}
 						var intent = new Intent(this, typeof(CourseListLesson));
-						intent.PutExtra("MainLevel", mainlevel);
-						intent.PutExtra("Level", level);
+						intent.PutExtra("Level", mainlevel);
+						intent.PutExtra("Lvl", level);
+						intent.PutExtra("Selection", Selection);
 
 						StartActivity(intent);
 						Finish();
@@ -477,7 +479,7 @@ namespace English_Course
 			img.SetImageDrawable(cllesson.SetImageName(SetImage(randomnumbersQ.ElementAt(counter))));
 			FillRandomListA(code);
 
-			var a = StringAnswers(randomnumbersQ.ElementAt(counter)).Replace(" ", "").Replace(".", "").Split(' ');
+			var a = StringAnswers(randomnumbersQ.ElementAt(counter)).Replace(".", "").Split(' ');
 			for (int b = 0; b < a.Count(); b++)
 			{
 				words.Add(a[b]);
@@ -605,8 +607,9 @@ namespace English_Course
 		public override void OnBackPressed()
 		{
 			var intent = new Intent(this, typeof(CourseListLesson));
-			intent.PutExtra("Level", level);
-			intent.PutExtra("MainLevel", mainlevel);
+			intent.PutExtra("Lvl", level);
+			intent.PutExtra("Level", mainlevel);
+			intent.PutExtra("Selection", Selection);
 			StartActivity(intent);
 			if(player2 != null)
 				   player2.Release();

@@ -123,7 +123,7 @@ namespace English_Course
             PersonalPath = "";
             ApplicationDataPath = "";
             tick = "";
-            Clicks = new int[12];
+            Clicks = new int[13];
             AppUser = "0";
             Lang = "fa";
             Sound = "0";
@@ -171,8 +171,8 @@ namespace English_Course
             FID = "mode";
             THERANK = "TheRank";
             PKCode = "level";
-            zznRv2THBR = "dep";
-            HiIlIH1WpQ = "selection";
+            zznRv2THBR = "level";
+            HiIlIH1WpQ = "Selection";
             LqPp6QDhZW = "تعداد مکالمه ها: ";
             MC6yCs1w5a = "Conversations: ";
             kXLuMjYtfj = "Daily Conversations";
@@ -994,7 +994,7 @@ namespace English_Course
         }
         public void CopyFreeFiles()
         {
-            string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             string[] freeFiles =
             {
                 Resources.GetString(Resource.String.file14), "free02.zip", "free03.zip", "free04.zip", "free05.zip",

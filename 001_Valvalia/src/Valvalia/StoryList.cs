@@ -21,7 +21,7 @@ namespace English_Course
             if (SplashScreen.MyTheme == "Blue") SetContentView(Resource.Layout.story);
             else SetContentView(Resource.Layout.storyDark);
             list = FindViewById<ListView>(2131296292);
-            if (SplashScreen.Lang == "Farsi")
+            if (SplashScreen.Lang == "fa")
             {
                 cllv = new ClassLoadListView(this, list, "story", "Stories", "", false, false);
             }
@@ -30,7 +30,7 @@ namespace English_Course
                 cllv = new ClassLoadListView(this, list, "story", "Stories Cat", "", false, false);
             }
             ListCount = cllv.ListCount;
-            if (SplashScreen.Lang != "Farsi")
+            if (SplashScreen.Lang != "fa")
             {
                 Title = "لیست داستان ها";
             }
@@ -43,7 +43,7 @@ namespace English_Course
             {
                 if (b.Position == i)
                 {
-                    if (SplashScreen.updateCount == "ADMIN" || SplashScreen.updateCount == "DIC3" || SplashScreen.updateCount == "UNLOCK_CODE_3" || SplashScreen.Dic3.Contains("UNLOCK_CODE_4") || SplashScreen.Dic3.Contains("UNLOCK_CODE_5"))
+                    if (SplashScreen.updateCount == "Added" || SplashScreen.updateCount == "DIC3" || SplashScreen.updateCount == "UNLOCK_CODE_3" || SplashScreen.Dic3.Contains("mygold") || SplashScreen.Dic3.Contains("mybag2"))
                     {
                         if (i == 8)
                         {
@@ -54,14 +54,16 @@ namespace English_Course
                         else
                         {
                             Intent i3 = new Intent(this, typeof(StoryListSub));
-                            i3.PutExtra("Class Load NAme", cllv.ListSub.ElementAt(i));
+                            i3.PutExtra("level", cllv.ListSub.ElementAt(i));
+                            i3.PutExtra("Selection", 0);
                             StartActivity(i3);
                         }
                     }
                     else if (i == 0)
                     {
                         Intent myi = new Intent(this, typeof(StoryListSub));
-                        myi.PutExtra("Class Load NAme", cllv.ListSub.ElementAt(i));
+                        myi.PutExtra("level", cllv.ListSub.ElementAt(i));
+                        myi.PutExtra("Selection", 0);
                         StartActivity(myi);
                     }
                     else

@@ -37,7 +37,7 @@ namespace English_Course
             }
             list = FindViewById<ListView>(Resource.Id.music_list_sub);
             level = (string)Intent.Extras.Get("level");
-            Selection = (int)Intent.Extras.Get("s");
+            Selection = (int)Intent.Extras.Get("Selection");
             cllv = new ClassLoadListView(this, list, level, "", "", true, false);
             ListCount = cllv.ListCount;
             Title = cllv.LoadDBKey(level);
@@ -68,20 +68,22 @@ namespace English_Course
                     if (IO.File.Exists(IO.Path.Combine(BaseStr, cmp)))
                     {
                         Intent a = new Intent(this, typeof(MusicPage));
-                        a.PutExtra("name", cllv.ListSub.ElementAt(i));
-                        a.PutExtra("mid", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                        a.PutExtra("level", level);
+                        a.PutExtra("B1", cllv.ListSub.ElementAt(i));
+                        a.PutExtra("A1", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                        a.PutExtra("C1", level);
+                        a.PutExtra("D1", i);
                         StartActivity(a);
                         Finish();
                     }
                     else
                     {
                         Intent intent = new Intent(this, typeof(Download));
-                        intent.PutExtra("name", cllv.ListSub.ElementAt(i));
+                        intent.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                        intent.PutExtra("page", "Music");
                         intent.PutExtra("price", "0");
                         intent.PutExtra("level", level);
-                        intent.PutExtra("s", i);
-                        intent.PutExtra("key", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                        intent.PutExtra("Selection", i);
+                        intent.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
                         StartActivity(intent);
                         Finish();
                     };
@@ -171,7 +173,7 @@ namespace English_Course
 
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
-            base.OnActivityResult(requestCode, resultCode, Intent);
+            base.OnActivityResult(requestCode, resultCode, data);
             if (resultCode == Result.Ok)
             {
                 Toast.MakeText(this, "保存中です", ToastLength.Long).Show();

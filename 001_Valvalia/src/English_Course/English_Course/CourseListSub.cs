@@ -51,11 +51,11 @@ namespace English_Course
             Selection = (int)Intent.Extras.Get("Selection");
             if (SplashScreen.Lang == "fa")
             {
-                cllv = new ClassLoadListView(this, list, level, "LvlSubFa.cfg","LvlSubFa.cfg", true, false);
+                cllv = new ClassLoadListView(this, list, level, "تمرین ها: ", "پیشرفت: ", true, false);
             }
             else
             {
-                cllv = new ClassLoadListView(this, list, level, "LvlSubEn.cfg", "LvlSubEn.cfg", true, false);
+                cllv = new ClassLoadListView(this, list, level, "Exercises: ", "Progress: ", true, false);
             }
             
             ListCount = cllv.ListCount;
@@ -69,7 +69,7 @@ namespace English_Course
         {
             string path, Dir;
             int i;
-            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
             for (i = 0; i < ListCount; i++)
             {

@@ -35,7 +35,7 @@ namespace English_Course
         private string codeID;
         private string level;
         private string mainlevel;
-        private int MaxQuestion;
+        private int MaxQuestion, Selection;
         private ImageView img;
         private ProgressBar pBar;
         private TextView txtGramer;
@@ -72,9 +72,10 @@ namespace English_Course
             pBar = FindViewById<ProgressBar>(Resource.Id.progressBar1);
             txtCounter = FindViewById<TextView>(Resource.Id.txtCounter);
 
-            codeID = (string)Intent.Extras.Get("EXTRA_CODE_ID");
-            level = (string)Intent.Extras.Get("mainlevel");
-            mainlevel = (string)Intent.Extras.Get("EXTRA_MAIN_LEVEL");
+            codeID = (string)Intent.Extras.Get("Code");
+            level = (string)Intent.Extras.Get("Level");
+            mainlevel = (string)Intent.Extras.Get("MainLevel");
+            Selection = (int)Intent.Extras.Get("Selection");
 
             lnAll = FindViewById<LinearLayout>(Resource.Id.lnAll);
 
@@ -209,7 +210,7 @@ namespace English_Course
         {
             EditedAnswer = "";
             string EditedText = YourAnswer;
-            string[] delimiterChars = { "[separator 1]", ".", " " };
+            string[] delimiterChars = { "?", ".", " " };
             string[] Answer = YourAnswer.Split(delimiterChars, StringSplitOptions.None);
 
             for (int j = 0; j < SplashScreen.DBShortList.Count; j++)
@@ -220,7 +221,7 @@ namespace English_Course
                     if (Answer[i] == TempDB[0][0])
                     {
                         EditedText = EditedText.Replace(Answer[i], TempDB[0][1]);
-                        if (EditedText + "[separator 1]" == CorrectAnswer)
+                        if (EditedText + "?" == CorrectAnswer)
                         {
                             return true;
                         }
@@ -235,7 +236,7 @@ namespace English_Course
                         if (Answer[i] + " " + Answer[i + 1] == TempDB[0][1])
                         {
                             EditedText = EditedText.Replace(Answer[i] + " " + Answer[i + 1], TempDB[0][0]);
-                            if (EditedText + "[separator 1]" == CorrectAnswer)
+                            if (EditedText + "?" == CorrectAnswer)
                             {
                                 return true;
                             }
@@ -333,7 +334,7 @@ namespace English_Course
             }
             else
             {
-                speechIntent.PutExtra(RecognizerIntent.ExtraLanguagePreference, "[language preference]");
+                speechIntent.PutExtra(RecognizerIntent.ExtraLanguagePreference, "en-US");
             }
 
             speechIntent.PutExtra(RecognizerIntent.ExtraMaxResults, 2000);
@@ -384,8 +385,9 @@ namespace English_Course
             }
 
             Intent nextScreen = new Intent(this, typeof(CourseListLesson));
-            nextScreen.PutExtra("mainlevel", mainlevel);
-            nextScreen.PutExtra("level", level);
+            nextScreen.PutExtra("Level", mainlevel);
+            nextScreen.PutExtra("Lvl", level);
+            nextScreen.PutExtra("Selection", Selection);
 
             StartActivity(nextScreen);
         }
@@ -484,7 +486,7 @@ namespace English_Course
 
         public int GetRightPercent(string answerd)
         {
-            string[] delimiterChars = { " ", "[separator 1]", "[separator 2]", "." };
+            string[] delimiterChars = { " ", "?", ",", "." };
             string[] Answer = UppercaseFirst(StringSentence(randomnumbersQ.ElementAt(counter))).Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
             string[] answer = answerd.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
             int RightAmount = 0;
@@ -525,14 +527,14 @@ namespace English_Course
             {
                 if (answerPopup.percent < 70)
                 {
-                    txtMessage.Text = "[low score message]";
+                    txtMessage.Text = "تلفظ شما به تمرین بیشتری نیاز دارد.";
                 }
                 else
                 {
-                    txtMessage.Text = "[good score message]";
+                    txtMessage.Text = "تلفظ شما خوب بود.";
                 }
-                btnRetry.Text = "[retry]";
-                btnOk.Text = "[continue]";
+                btnRetry.Text = "دوباره";
+                btnOk.Text = "ادامه";
             }
             else
             {
@@ -541,11 +543,11 @@ namespace English_Course
                 txtMessage.Typeface = SplashScreen.font;
                 if (answerPopup.percent < 70)
                 {
-                    txtMessage.Text = "[low score message en]";
+                    txtMessage.Text = "Your pronunciation needs more practice.";
                 }
                 else
                 {
-                    txtMessage.Text = "[good score message en]";
+                    txtMessage.Text = "Well pronounced!";
                 }
             }
 
@@ -580,18 +582,18 @@ namespace English_Course
 
             if (SplashScreen.Lang != "en")
             {
-                btnCancel.Text = "[cancel]";
-                btnGoogleVoice.Text = "[voice settings]";
-                txtInstallTTS.Text = "[install text to speech]";
+                btnCancel.Text = "انصراف";
+                btnGoogleVoice.Text = "تنظیمات صدا";
+                txtInstallTTS.Text = "نصب تبدیل متن به گفتار";
             }
             else
             {
                 btnCancel.Typeface = SplashScreen.font;
                 btnGoogleVoice.Typeface = SplashScreen.font;
                 txtInstallTTS.Typeface = SplashScreen.font;
-                btnCancel.Text = "[cancel en]";
-                btnGoogleVoice.Text = "[voice settings en]";
-                txtInstallTTS.Text = "[install text to speech en]";
+                btnCancel.Text = "Cancel";
+                btnGoogleVoice.Text = "Voice settings";
+                txtInstallTTS.Text = "Install text to speech";
             }
 
             btnCancel.Click += btnCancel_Click;
@@ -643,7 +645,7 @@ namespace English_Course
             {
                 if (RightAnswers == MaxQuestion)
                 {
-                    cllesson.UpdateDBLessonProgress("end");
+                    cllesson.UpdateDBLessonProgress("100");
                 }
                 else
                 {
@@ -651,8 +653,9 @@ namespace English_Course
                 }
 
                 Intent intent = new Intent(this, typeof(CourseListLesson));
-                intent.PutExtra("mainlevel", mainlevel);
-                intent.PutExtra("level", level);
+                intent.PutExtra("Level", mainlevel);
+                intent.PutExtra("Lvl", level);
+                intent.PutExtra("Selection", Selection);
 
                 StartActivity(intent);
                 Finish();

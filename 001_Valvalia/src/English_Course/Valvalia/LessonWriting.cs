@@ -37,7 +37,7 @@ namespace English_Course
         private string codeID;
         private string level;
         private string mainlevel;
-        private int MaxQuestion;
+        private int MaxQuestion, Selection;
         private int speechcounter;
         private int topcounter;
         private Speaker sp;
@@ -62,9 +62,10 @@ namespace English_Course
             edit1 = FindViewById<EditText>(Resource.Id.editGrammar);
             lin = FindViewById<LinearLayout>(Resource.Id.linGrammar);
             txtCounter = FindViewById<TextView>(Resource.Id.txtCounter);
-            codeID = (string)Intent.Extras.Get("Maincode");
-            level = (string)Intent.Extras.Get("level");
-            mainlevel = (string)Intent.Extras.Get("mainlevel");
+            codeID = (string)Intent.Extras.Get("Code");
+            level = (string)Intent.Extras.Get("Level");
+            mainlevel = (string)Intent.Extras.Get("MainLevel");
+            Selection = (int)Intent.Extras.Get("Selection");
             cllesson = new ClassLoadLesson(level,codeID);
             MaxQuestion = cllesson.SentenceCount;
             TempDB = new string[1][];
@@ -193,8 +194,9 @@ namespace English_Course
                     else
                         cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
                     Intent intent = new Intent(this, typeof(CourseListLesson));
-                    intent.PutExtra("mainlevel", mainlevel);
-                    intent.PutExtra("level", level);
+                    intent.PutExtra("Level", mainlevel);
+                    intent.PutExtra("Lvl", level);
+                    intent.PutExtra("Selection", Selection);
                     StartActivity(intent);
                     Finish();
                 }
@@ -445,8 +447,9 @@ namespace English_Course
                     player2.Release();
                 }
                 Intent t = new Intent(this, typeof(CourseListLesson));
-                t.PutExtra("mainlevel", mainlevel);
-                t.PutExtra("level", level);
+                t.PutExtra("Level", mainlevel);
+                t.PutExtra("Lvl", level);
+                t.PutExtra("Selection", Selection);
                 StartActivity(t);
                 break;
             }

@@ -122,7 +122,7 @@ namespace English_Course
         public void DeleteFileMyStory(int index)
         {
             string documentsPath = global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ApplicationData);
-            documentsPath += "/";
+            documentsPath += "/Stories/";
             String Filename = MyStoryLists.ElementAt(index).Split('/')[0] + ".txt";
             System.IO.File.Delete(System.IO.Path.Combine(documentsPath, Filename));
         }
@@ -204,7 +204,7 @@ namespace English_Course
         void AddingMystory()
         {
             Intent i = new Intent(this, typeof(AddStory));
-            i.PutExtra("key5", "");
+            i.PutExtra("text", "");
             this.StartActivity(i);
             Finish();
         }
@@ -275,8 +275,8 @@ namespace English_Course
         public void LoadMyBox1()
         {
             String documentsPath = global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ApplicationData);
-            documentsPath += "/";
-            String Filename = "KnownBox.txt";
+            documentsPath += "/MyBox/";
+            String Filename = "myBoxKnow.txt";
             localPath1 = System.IO.Path.Combine(documentsPath, Filename);
 
             StreamReader sr = new StreamReader(localPath1);

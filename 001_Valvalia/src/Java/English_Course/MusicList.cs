@@ -28,7 +28,7 @@ namespace English_Course
         {
             KillApp.a1(this);
             base.OnCreate(bundle);
-            if (SplashScreen.MyTheme == "Dark")
+            if (SplashScreen.MyTheme == "dark")
             {
                 SetContentView(Resource.Layout.MusicList);
             }
@@ -37,7 +37,7 @@ namespace English_Course
                 SetContentView(Resource.Layout.MusicListS);
             }
             list = FindViewById<ListView>(Resource.Id.listView1);
-            if (SplashScreen.Lang == "IR")
+            if (SplashScreen.Lang == "fa")
             {
                 cllv = new ClassLoadListView(this, list, "Music", "MusicSub", "", false, false);
             }
@@ -46,7 +46,7 @@ namespace English_Course
                 cllv = new ClassLoadListView(this, list, "Music", "Music", "", false, false);
             }
             ListCount = cllv.ListCount;
-            if (SplashScreen.Lang != "IR")
+            if (SplashScreen.Lang != "fa")
             {
                 Title = "موسیقی انگلیسی";
             }
@@ -61,15 +61,15 @@ namespace English_Course
                     if (SplashScreen.updateCount == "0" || SplashScreen.Dic3.Contains("MusicSub") || SplashScreen.Dic3.Contains("unreadable-3"))
                     {
                         Intent n = new Intent(this, typeof(MusicListSub));
-                        n.PutExtra("Parent", (cllv.ListSub.ElementAt(e)));
-                        n.PutExtra("IntentCount", 0);
+                        n.PutExtra("level", (cllv.ListSub.ElementAt(e)));
+                        n.PutExtra("Selection", 0);
                         StartActivity(n);
                     }
                     else if (e == 0)
                     {
                         Intent n = new Intent(this, typeof(MusicListSub));
-                        n.PutExtra("Parent", (cllv.ListSub.ElementAt(e)));
-                        n.PutExtra("IntentCount", 0);
+                        n.PutExtra("level", (cllv.ListSub.ElementAt(e)));
+                        n.PutExtra("Selection", 0);
                         StartActivity(n);
                     }
                     else if (SplashScreen.updateCount == "unreadable-1" || SplashScreen.updateCount == "unreadable-2")

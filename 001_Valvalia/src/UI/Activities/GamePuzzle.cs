@@ -113,9 +113,9 @@ namespace English_Course
             }
 
 
-            gameID = (String)Intent.Extras.Get("gameID");
-            ForS = (String)Intent.Extras.Get("ForS");
-            HoldTime = (String)Intent.Extras.Get("timer");
+            gameID = (String)Intent.Extras.Get("gID");
+            ForS = (String)Intent.Extras.Get("txt");
+            HoldTime = (String)Intent.Extras.Get("at");
 
             if (HoldTime != null)
             {
@@ -123,7 +123,7 @@ namespace English_Course
                 decimalValue = Math.Round((decimal)countSeconds, 2);
                 ts = TimeSpan.FromMinutes(Decimal.ToDouble(decimalValue));
                 txtTimer.Text = ts.ToString(@"mm\:ss");
-                isGameOver = (bool)Intent.Extras.Get("isGameOver");
+                isGameOver = (bool)Intent.Extras.Get("isOver");
 
                 if (isGameOver)
                 {

@@ -34,8 +34,8 @@ namespace English_Course
                 SetContentView(Resource.Layout.layout_night);
 
             list = FindViewById<ListView>(Resource.Id.mylist1);
-            level = (String)Intent.Extras.Get("Title");
-            Selection = (int)Intent.Extras.Get("Key");
+            level = (String)Intent.Extras.Get("level");
+            Selection = (int)Intent.Extras.Get("Selection");
 
             cllv = new ClassLoadListView(this, list, level, "", "", true, false);
             ListCount = cllv.ListCount;
@@ -58,11 +58,11 @@ namespace English_Course
             {
                 if (e.Position == i)
                 {
-                    if (SplashScreen.updateCount == "UPDATE_A"
+                    if (SplashScreen.updateCount == "Added"
                         || SplashScreen.updateCount == "UPDATE_B"
                         || SplashScreen.updateCount == "UPDATE_C"
-                        || SplashScreen.Dic3.Contains("فروشگاه")
-                        || SplashScreen.Dic3.Contains("PURCHASED")
+                        || SplashScreen.Dic3.Contains("mygold")
+                        || SplashScreen.Dic3.Contains("mybag2")
                         || i < 5)
                     {
                         directory = directory + "/" + cllv.ListSub.ElementAt(i) + "/";
@@ -79,11 +79,11 @@ namespace English_Course
                         }
                         else
                         {
-                            info.PutExtra("Path", cllv.ListSub.ElementAt(i));
-                            info.PutExtra("Key2", "Story");
-                            info.PutExtra("Title", level);
-                            info.PutExtra("Key4", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
-                            info.PutExtra("Key", i);
+                            info.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                            info.PutExtra("page", "NewsList");
+                            info.PutExtra("level", level);
+                            info.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                            info.PutExtra("Selection", i);
                             StartActivity(info);
                             Finish();
                         }

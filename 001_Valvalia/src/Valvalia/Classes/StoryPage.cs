@@ -3,6 +3,9 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Text;
+using Android.Text.Method;
+using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 
@@ -13,6 +16,8 @@ namespace English_Course
     {
         private TextView txtTitle;
         private TextView txtStory;
+        private TextView txtTranslate;
+        private Translate TrClass;
         private ImageButton btnSpeaker;
         private Speaker sp;
         private string code = "";
@@ -29,6 +34,7 @@ namespace English_Course
             txtTitle = FindViewById<TextView>(Resource.Id.textView1);
             txtStory = FindViewById<TextView>(Resource.Id.txtStory);
             btnSpeaker = FindViewById<ImageButton>(Resource.Id.btnSpeaker);
+            txtTranslate = FindViewById<TextView>(Resource.Id.txtTranslate);
 
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
             string localPath;
@@ -55,13 +61,57 @@ namespace English_Course
                 txtTitle.Typeface = SplashScreen.font;
             }
 
+            string story;
             using (StreamReader reader = new StreamReader(localPath))
             {
-                txtStory.Text = reader.ReadToEnd();
+                story = reader.ReadToEnd();
             }
+
+            TrClass = new Translate(false);
+            SpannableString ss = new SpannableString(story);
+            int start = -1;
+            for (int n = 0; n <= story.Length; n++)
+            {
+                bool letter = n < story.Length && (char.IsLetter(story[n]) || story[n] == '\'');
+                if (letter && start < 0)
+                {
+                    start = n;
+                }
+                else if (!letter && start >= 0)
+                {
+                    ss.SetSpan(new WordSpan(this, story.Substring(start, n - start)), start, n, SpanTypes.ExclusiveExclusive);
+                    start = -1;
+                }
+            }
+            txtStory.SetText(ss, TextView.BufferType.Spannable);
+            txtStory.MovementMethod = LinkMovementMethod.Instance;
 
             sp = new Speaker();
             btnSpeaker.Click += BtnSpeaker_Click;
+        }
+
+        // A tapped word shows its meaning (and is spoken).
+        public void ShowMeaning(string word)
+        {
+            txtTranslate.Text = word + ": " + TrClass.StemMeaning(word);
+            sp.Speak(word);
+        }
+
+        private class WordSpan : ClickableSpan
+        {
+            private StoryPage page;
+            private string word;
+
+            public WordSpan(StoryPage page, string word)
+            {
+                this.page = page;
+                this.word = word;
+            }
+
+            public override void OnClick(View widget)
+            {
+                page.ShowMeaning(word);
+            }
         }
 
         private void BtnSpeaker_Click(object sender, EventArgs e)
@@ -88,8 +138,8 @@ namespace English_Course
             else
             {
                 j = new Intent(this, typeof(StoryListSub));
-                j.PutExtra("Title", level);
-                j.PutExtra("Key", Selection);
+                j.PutExtra("level", level);
+                j.PutExtra("Selection", Selection);
             }
             StartActivity(j);
             Finish();

@@ -45,7 +45,7 @@ namespace English_Course
 		LinearLayout lin1, lin2;
 		string Action;
 		Speaker sp;
-		bool IsTTSsupport;
+		bool IsTTSsupport = true;
 		string[][] TempDBList = new string[2][], TempDBList2 = new string[2][];
 		Translate TrClass;
 		string localPath;
@@ -121,15 +121,15 @@ namespace English_Course
 				sv.SetBackgroundResource(Resource.Drawable.bdesignb);
 			}
 
-			if (SplashScreen.Lang != "Persian")
+			if (SplashScreen.Lang != "fa")
 			{ btnCheck.Text = "Show"; }
 
-			if (SplashScreen.Lang != "Persian")
+			if (SplashScreen.Lang != "fa")
 			{ Title = "Result dictation"; }
 
 			Action = "Show";
 
-			if (SplashScreen.Lang == "Persian")
+			if (SplashScreen.Lang == "fa")
 			{
 				btnCheck.Typeface = SplashScreen.font;
 				mytext.Typeface = SplashScreen.font;
@@ -185,7 +185,7 @@ namespace English_Course
 
 		private void BtnCheck_Click(object sender, EventArgs e) {
 			if (Action == "Answer") {
-				if (SplashScreen.Lang != "Persian")
+				if (SplashScreen.Lang != "fa")
 				{ btnCheck.Text = "Show"; }
 				else
 				{ btnCheck.Text = "نمایش"; }
@@ -217,7 +217,7 @@ namespace English_Course
 					Corrcet++;
 					counter++;
 
-					if (SplashScreen.Lang != "Persian")
+					if (SplashScreen.Lang != "fa")
 					{ btnCheck.Text = "Answer"; }
 					else
 					{ btnCheck.Text = "پاسخ"; }
@@ -234,7 +234,7 @@ namespace English_Course
 					if (radio4.Text == answer)
 						rel4.SetBackgroundResource(Resource.Drawable.roundcorner_green);
 
-					if (FlashListSub3.ElementAt(currentIndex) == "on" || (FlashListSub3.ElementAt(currentIndex) == "1" && ItemScore == 50)) {
+					if (FlashListSub3.ElementAt(currentIndex) == "0" || (FlashListSub3.ElementAt(currentIndex) == "1" && ItemScore == 50)) {
 						AnimateProgress(50);
 						tempscore = ItemScore + 50;
 						UpdateDB(TempDBList[0][0], 50, well);
@@ -286,7 +286,7 @@ namespace English_Course
 
 					counter++;
 
-					if (SplashScreen.Lang != "Persian")
+					if (SplashScreen.Lang != "fa")
 					{ btnCheck.Text = "Answer"; }
 					else
 					{ btnCheck.Text = "پاسخ"; }
@@ -296,7 +296,7 @@ namespace English_Course
 				if (counter == MaxQuestion) {
 					isOver = true;
 					btnCheck.Visibility = ViewStates.Invisible;
-					if (SplashScreen.Lang != "Persian")
+					if (SplashScreen.Lang != "fa")
 					{ btnCheck.Text = "Check"; }
 					else
 					{ btnCheck.Text = "امتحان"; }
@@ -467,7 +467,7 @@ namespace English_Course
             radio3.Checked = false;
             radio4.Checked = true;
 			answer = radio4.Text;
-			if (IsTTSsupport && SplashScreen.Sound == "on")
+			if (IsTTSsupport && SplashScreen.Sound == "1")
 				sp.Speak (answer);
 		}
 
@@ -477,7 +477,7 @@ namespace English_Course
             radio3.Checked = true;
             radio4.Checked = false;
 			answer = radio3.Text;
-            if (IsTTSsupport && SplashScreen.Sound == "on")
+            if (IsTTSsupport && SplashScreen.Sound == "1")
 				sp.Speak (answer);
 		}
 
@@ -487,7 +487,7 @@ namespace English_Course
             radio3.Checked = false;
             radio4.Checked = false;
 			answer = radio2.Text;
-            if (IsTTSsupport && SplashScreen.Sound == "on")
+            if (IsTTSsupport && SplashScreen.Sound == "1")
 				sp.Speak (answer);
 		}
 
@@ -497,12 +497,12 @@ namespace English_Course
             radio3.Checked = false;
             radio4.Checked = false;
 			answer = radio1.Text;
-            if (IsTTSsupport && SplashScreen.Sound == "on")
+            if (IsTTSsupport && SplashScreen.Sound == "1")
 				sp.Speak (answer);
 		}
 
         public void PlaySuccess(){
-			if (SplashScreen.Sound == "on") {
+			if (SplashScreen.Sound == "1") {
 				player.Reset ();
 				player = MediaPlayer.Create (this, Resource.Raw.suc);
 				player.Start ();
@@ -510,7 +510,7 @@ namespace English_Course
 		}
 
 		public void PlayError(){
-			if (SplashScreen.Sound == "on") {
+			if (SplashScreen.Sound == "1") {
 				player.Reset ();
 				player = MediaPlayer.Create (this, Resource.Raw.try3);
 				player.Start ();

@@ -91,7 +91,7 @@ namespace English_Course
         {
 			int num = 0;
 			sublistcount = new int[ListCount];
-			for (int num4 = 0; num4 < SplashScreen.DBProjectList.Count; num4++)
+			for (int num4 = 0; num4 < SplashScreen.DBProjectList.Count && num < ListCount; num4++)
 			{
 				TempDBSubList[0] = SplashScreen.DBProjectList.ElementAt(num4).Split('/');
 				if (TempDBSubList[0][0] == ListSub.ElementAt(num))

@@ -159,9 +159,9 @@ namespace English_Course
 
                 Intent intent = new Intent(this, typeof(GamesList));
 
-                intent.PutExtra("Result", "true");
+                intent.PutExtra("mode", "true");
 
-                intent.PutExtra("GameID", gameID);
+                intent.PutExtra("gID", gameID);
 
                 StartActivity(intent);
 

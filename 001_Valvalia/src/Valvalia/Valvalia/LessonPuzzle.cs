@@ -42,14 +42,14 @@ namespace English_Course
         string mainlevel;
 
         TextView txtCounter;
-        int WrongAnswers;
+        int WrongAnswers, Selection;
 
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.LessonPuzzle);
-            codeID = Intent.Extras.Get("CorseCode").ToString();
+            codeID = Intent.Extras.Get("Code").ToString();
 
             var s = FindViewById<ScrollView>(Resource.Id.scrollView1);
 
@@ -61,8 +61,9 @@ namespace English_Course
             {
                 s.SetBackgroundResource(Resource.Drawable.MainPic);
             }
-            level = Intent.Extras.Get("LessonsCode").ToString();
-            mainlevel = Intent.Extras.Get("MainLessons").ToString();
+            level = Intent.Extras.Get("Level").ToString();
+            mainlevel = Intent.Extras.Get("MainLevel").ToString();
+            Selection = (int)Intent.Extras.Get("Selection");
             cllesson = new ClassLoadLesson(level, codeID);
 
             pBar = FindViewById<ProgressBar>(Resource.Id.progressBar1);
@@ -673,8 +674,9 @@ namespace English_Course
             }
 
             Intent i = new Intent(this, typeof(CourseListLesson));
-            i.PutExtra("LessonsCode", mainlevel);
-            i.PutExtra("LevelCode", level);
+            i.PutExtra("Level", mainlevel);
+            i.PutExtra("Lvl", level);
+            i.PutExtra("Selection", Selection);
             StartActivity(i);
         }
 
@@ -698,7 +700,7 @@ namespace English_Course
                 var v = 100 - (WrongAnswers * (ProgressSeek / 100));
                 if (v < 0)
                 {
-                    cllesson.UpdateDBLessonProgress("voice");
+                    cllesson.UpdateDBLessonProgress("0");
                 }
                 else
                 {
@@ -711,8 +713,9 @@ namespace English_Course
             }
 
             Intent i = new Intent(this, typeof(CourseListLesson));
-            i.PutExtra("LessonsCode", mainlevel);
-            i.PutExtra("LevelCode", level);
+            i.PutExtra("Level", mainlevel);
+            i.PutExtra("Lvl", level);
+            i.PutExtra("Selection", Selection);
             StartActivity(i);
             Finish();
         }

@@ -41,10 +41,10 @@ namespace English_Course
 
             list = FindViewById<ListView>(Resource.Id.FlashList);
 
-            if (SplashScreen.Lang == "0") cllv = new ClassLoadListView(this, list, SplashScreen.regionParts[1], SplashScreen.TempFlashRes, "", false, false);
+            if (SplashScreen.Lang == "fa") cllv = new ClassLoadListView(this, list, SplashScreen.regionParts[1], SplashScreen.TempFlashRes, "", false, false);
             else cllv = new ClassLoadListView(this, list, SplashScreen.regionParts[1], SplashScreen.FlashRes, "", false, false);
             ListCount = cllv.ListCount;
-            if (SplashScreen.Lang != "0") Title = "Flashcards";
+            if (SplashScreen.Lang != "fa") Title = "Flashcards";
 
             ((ListView)FindViewById<ListView>(Resource.Id.FlashList)).ItemClick += (sender, args) =>
             {
@@ -61,26 +61,26 @@ namespace English_Course
                             else
                             {
                                 var h = new Intent(this, typeof(FlashCardStudy2));
-                                h.PutExtra("code", "FreeCard");
-                                h.PutExtra("type", 0);
-                                h.PutExtra("dbKey", cllv.LoadDBKey("FreeCard"));
+                                h.PutExtra("codeID", "FreeCard");
+                                h.PutExtra("Selection", 0);
+                                h.PutExtra("title", cllv.LoadDBKey("FreeCard"));
                                 StartActivity(h);
                                 Finish();
                             }
                         }
-                        else if (SplashScreen.updateCount == "8" || SplashScreen.updateCount == "9" || SplashScreen.updateCount == "10"
-                            || SplashScreen.Dic3.Contains("PRODUCT_ID_1") || SplashScreen.Dic3.Contains("PRODUCT_ID_2"))
+                        else if (SplashScreen.updateCount == "Added" || SplashScreen.updateCount == "9" || SplashScreen.updateCount == "10"
+                            || SplashScreen.Dic3.Contains("mygold") || SplashScreen.Dic3.Contains("mybag1"))
                         {
                             Android.Content.Intent i = new Android.Content.Intent(this, typeof(FlashCardSub));
                             i.PutExtra(SplashScreen.PKCode, Enumerable.ElementAt(cllv.ListSub, e));
-                            i.PutExtra("type", 0);
+                            i.PutExtra("Selection", 0);
                             StartActivity(i);
                         }
                         else if (e == 0)
                         {
                             Android.Content.Intent m = new Android.Content.Intent(this, typeof(FlashCardSub));
                             m.PutExtra(SplashScreen.PKCode, Enumerable.ElementAt(cllv.ListSub, e));
-                            m.PutExtra("type", 0);
+                            m.PutExtra("Selection", 0);
                             StartActivity(m);
                         }
                         else
@@ -115,13 +115,13 @@ namespace English_Course
             var desc = (Button)popupView.FindViewById(Resource.Id.fltdesc);
             var text = (TextView)popupView.FindViewById(Resource.Id.flt1);
             desc.Visibility = ViewStates.Gone;
-            if (SplashScreen.Lang != "0")
+            if (SplashScreen.Lang == "fa")
             {
                 Pricee.Text = "قیمت";
                 contBut.Text = "شروع";
                 desc.Text = "معرفی کارت";
             }
-            if (SplashScreen.Lang == "0")
+            if (SplashScreen.Lang == "fa")
             {
                 Pricee.Typeface = SplashScreen.font;
                 contBut.Typeface = SplashScreen.font;
@@ -130,12 +130,12 @@ namespace English_Course
             }
             if (messageType == 1)
             {
-                if (SplashScreen.Lang == "0") text.Text = "This card is for those who are at A1 or A2 level."; else
+                if (SplashScreen.Lang != "fa") text.Text = "This card is for those who are at A1 or A2 level."; else
                     text.Text = "این کارت مخصوص کسانی است که در سطح ای وان یا ای دو هستند";
             }
             else if (messageType == 2)
             {
-                if (SplashScreen.Lang == "0") text.Text = "This card can be used to increase word stock."; else
+                if (SplashScreen.Lang != "fa") text.Text = "This card can be used to increase word stock."; else
                     text.Text = "این کارت جهت تقویت ذخیره واژگان به کار می آید";
                 Pricee.Visibility = ViewStates.Gone;
                 contBut.Visibility = ViewStates.Gone;
@@ -147,9 +147,9 @@ namespace English_Course
             contBut.Click += (sender, args) =>
             {
                 var i = new Android.Content.Intent(this, typeof(FlashCardStudy2));
-                i.PutExtra("code", code);
-                i.PutExtra("type", flashType);
-                i.PutExtra("dbKey", cllv.LoadDBKey(code));
+                i.PutExtra("codeID", code);
+                i.PutExtra("Selection", flashType);
+                i.PutExtra("title", cllv.LoadDBKey(code));
                 StartActivity(i);
                 popupWindow.Dismiss();
                 Finish();
@@ -163,9 +163,9 @@ namespace English_Course
         {
             DBFlashProgress = new List<int>();
             flashCount = 0;
-            Filename = "FreeCard";
+            Filename = "FreeCard.txt";
             documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            documentsPath += "/DICB09/";
+            documentsPath += "/FreeCard/";
             path = System.IO.Path.Combine(documentsPath, Filename);
             using (StreamReader sr = new StreamReader(path))
             {

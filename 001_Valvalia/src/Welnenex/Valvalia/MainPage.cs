@@ -224,10 +224,14 @@ namespace English_Course
                         {
                             is1 = new Intent(this, typeof(MusicList));
                         }
+                        else if (cllv.ListSub.ElementAt(i) == "Film List")
+                        {
+                            is1 = new Intent(this, typeof(FilmList));
+                        }
                         else if (cllv.ListSub.ElementAt(i) == "Travel English")
                         {
                             is1 = new Intent(this, typeof(EnglishTrip));
-                            is1.PutExtra("note", 0);
+                            is1.PutExtra("Selection", 0);
                         }
                         else if (cllv.ListSub.ElementAt(i) == "Card Writer")
                         {
@@ -240,7 +244,7 @@ namespace English_Course
                         else if (cllv.ListSub.ElementAt(i) == "Quiz")
                         {
                             is1 = new Intent(this, typeof(BestDialogs));
-                            is1.PutExtra("note", 0);
+                            is1.PutExtra("Selection", 0);
                         }
                         else if (cllv.ListSub.ElementAt(i) == "Word List")
                         {

@@ -19,7 +19,7 @@ namespace English_Course
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.Note);
+            SetContentView(Resource.Layout.NoteDialog);
             list = FindViewById<ListView>(Resource.Id.liste);
 
             if (SplashScreen.Lang != "fa")

@@ -60,14 +60,14 @@ namespace English_Course
             string sss = titr;
 
             Title = sss;
-            if (SplashScreen.MyTheme == "Dark")
+            if (SplashScreen.MyTheme == "dark")
                 linearlayout.SetBackgroundResource(Resource.Drawable.StoryMovieNight);
             else if (SplashScreen.MyTheme == "Light")
                 linearlayout.SetBackgroundResource(Resource.Drawable.StoryMovieLight);
 
             documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/Valvalia/MainAssets/" + codeID + "/";
 
-            var localFilename = codeID + "/Stories.txt";
+            var localFilename = "Stories.txt";
 
             localPath = System.IO.Path.Combine(documentsPath, localFilename);
 
@@ -91,7 +91,7 @@ namespace English_Course
 
             try
             {
-                if (SplashScreen.Sound == "On")
+                if (SplashScreen.Sound == "1")
                     PlayIntro();
             }
             catch
@@ -263,16 +263,16 @@ namespace English_Course
 
                 if (i < maxSen)
                 {
-                    playerch.Reset();
                     playerch.Stop();
+                    playerch.Reset();
                     playerch.Release();
                     RealSpeak(i);
                 }
 
                 else
                 {
-                    playerch.Reset();
                     playerch.Stop();
+                    playerch.Reset();
                     playerch.Release();
                     playerch = null;
                     isPlayingAuto = false;
@@ -285,8 +285,8 @@ namespace English_Course
             {
                 isPlaying = false;
                 isPlaying2 = false;
-                playerch.Reset();
                 playerch.Stop();
+                playerch.Reset();
                 playerch.Release();
                 playerch = null;
             }

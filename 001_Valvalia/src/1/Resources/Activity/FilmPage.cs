@@ -287,7 +287,7 @@ namespace English_Course
 			var txthelps = view.FindViewById<TextView> (Resource.Id.texttHelp);
 			var txtHelps = view.FindViewById<TextView> (Resource.Id.textHead);
 
-			if(SplashScreen.Lang=="Fa"){
+			if(SplashScreen.Lang=="fa"){
 				btnyPop.Typeface=SplashScreen.font;
 				txthelps.Typeface=SplashScreen.font;
 				txtHelps.Typeface=SplashScreen.font;
@@ -297,7 +297,7 @@ namespace English_Course
 				btnyPop.Text="OK";
 			}
 
-			if(SplashScreen.Lang=="Fa"){
+			if(SplashScreen.Lang=="fa"){
 				txthelps.Text="روی هر کلمه بزنید تا معنی آن را ببینید. رنگ کلمه ها نشان می دهد کدام را می دانید، کدام را نمی دانید و کدام تازه است. با دکمه بلندگو تلفظ کلمه را بشنوید.";
 			}else{
 				txthelps.Text="Touch a word to see its meaning and a form of yellow, red, green, purple. Different colors of words to know,not to know, new words, the words are highlighted with blue. By pressing the speaker icon at the top right, you can also hear the sound of the word.";
@@ -689,7 +689,7 @@ namespace English_Course
 			var btnExpandBlue = view.FindViewById<Button>(Resource.Id.btnExpandPopup);
 			var btnDelete = view.FindViewById<Button>(Resource.Id.btnKnowHotPink);
 			var btnKnowBlue= view.FindViewById<Button>(Resource.Id.btnKnowPurple);
-			if (SplashScreen.Lang == "Fa") {
+			if (SplashScreen.Lang == "fa") {
 				btnExpandBlue.Typeface = SplashScreen.font;
 				btnDelete.Typeface = SplashScreen.font;
 				btnKnowBlue.Typeface = SplashScreen.font;
@@ -737,7 +737,7 @@ namespace English_Course
 			};
 
 			btnKnowBlue.Click += delegate {
-				if (SplashScreen.Lang == "Fa") {
+				if (SplashScreen.Lang == "fa") {
 					progress = ProgressDialog.Show(this, "","لطفا منتظر بمانید این عمل کمی زمان بر است",false);
 				} else {
 					progress = ProgressDialog.Show(this, "","please wait this may take time",false);
@@ -975,7 +975,7 @@ namespace English_Course
 			}
 			var intent = new Intent(this, typeof(FilmListSub));
 			intent.PutExtra("level", level);
-			intent.PutExtra("Selection2", Selection2);
+			intent.PutExtra("Selection", Selection2);
 			StartActivity(intent);
 		}
 		protected override void OnDestroy()

@@ -82,7 +82,7 @@ namespace English_Course
 				tglHim.Typeface = SplashScreen.font;
 				tglConv.Typeface = SplashScreen.font;
 			}
-			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + StringTable.Get(1910) + codeID + StringTable.Get(1910);
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + StringTable.Get(1910) + codeID + StringTable.Get(1910);
 			string text = codeID + StringTable.Get(1916);
 			localPath = System.IO.Path.Combine(documentsPath, text);
 			RelativeLayout.LayoutParams layoutParams = new RelativeLayout.LayoutParams(-1, -1);
@@ -119,6 +119,7 @@ namespace English_Course
 			try
 			{
 				sp = new Speaker();
+				IsTTSsupport = true;
 			}
 			catch
 			{
@@ -246,7 +247,7 @@ namespace English_Course
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Drawable SetImaging(string name)
 		{
-			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 			documentsPath = documentsPath + StringTable.Get(1910) + name + StringTable.Get(1910);
 			string text = name.ToLower() + StringTable.Get(12894);
 			ppp = System.IO.Path.Combine(documentsPath, text);

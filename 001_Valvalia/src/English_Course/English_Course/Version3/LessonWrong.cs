@@ -32,7 +32,7 @@ namespace English_Course
         string codeID;
         string level;
         string mainlevel;
-        int MaxQuestion;
+        int MaxQuestion, Selection;
         int topcounter;
         Speaker sp;
         bool IsTTSsupport;
@@ -73,6 +73,7 @@ namespace English_Course
             codeID = (string)Intent.Extras.Get(StringTable.Get(12906));
             level = (string)Intent.Extras.Get(StringTable.Get(2660));
             mainlevel = (string)Intent.Extras.Get(StringTable.Get(12918));
+            Selection = (int)Intent.Extras.Get(StringTable.Get(2552));
             cllesson = new ClassLoadLesson(level, codeID);
             MaxQuestion = cllesson.SentenceCount;
 
@@ -243,6 +244,7 @@ namespace English_Course
                     Intent i2 = new Intent(this, typeof(CourseListLesson));
                     i2.PutExtra(StringTable.Get(2660), mainlevel);
                     i2.PutExtra(StringTable.Get(2536), level);
+                    i2.PutExtra(StringTable.Get(2552), Selection);
                     StartActivity(i2);
                     Finish();
                 }
@@ -585,6 +587,7 @@ namespace English_Course
             Intent intent = new Intent(this, typeof(CourseListLesson));
             intent.PutExtra(StringTable.Get(2660), mainlevel);
             intent.PutExtra(StringTable.Get(2536), level);
+            intent.PutExtra(StringTable.Get(2552), Selection);
             StartActivity(intent);
         }
 

@@ -206,7 +206,7 @@ namespace English_Course {
         public Drawable SetImageDrawable(string name) {
             ImageFileName = name.ToLower() + ".jpg";
             ppp = System.IO.Path.Combine(documentsPath, ImageFileName);
-            Drawable drawable = Drawable.CreateFromStream(new System.IO.MemoryStream(Convert.FromBase64String(ppp)), null);
+            Drawable drawable = Drawable.CreateFromPath(ppp);
             drawable.SetBounds(70, 70, 170, 170);
             return drawable;
         }

@@ -27,17 +27,17 @@ namespace English_Course
             else
                 SetContentView(Resource.Layout.LayoutFasl);
             list = FindViewById<ListView>(Resource.Id.list);
-            Selection = (int)Intent.Extras.Get("Index");
+            Selection = (int)Intent.Extras.Get("Selection");
 
             #region Load Catecory
-            if (SplashScreen.Lang == "Persian")
+            if (SplashScreen.Lang == "fa")
                 cllv = new ClassLoadListView(this, list, "233", "233-", "", true, false);
             else
                 cllv = new ClassLoadListView(this, list, "233", "233-en", "", true, false);
             ListCount = cllv.ListCount;
             #endregion
 
-            if (SplashScreen.Lang != "Persian")
+            if (SplashScreen.Lang != "fa")
                 Title = Resources.GetString(Resource.String.ET);
             actionBar = LayoutInflater.Inflate(Resource.Layout.Label, null);
             ActionBar.SetCustomView(actionBar, new ActionBar.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, GravityFlags.Right | GravityFlags.CenterVertical));
@@ -78,18 +78,19 @@ namespace English_Course
                         if (File.Exists(Path.Combine(path, media)))
                         {
                             Intent intent = new Intent(this, typeof(EnglishTripM));
-                            intent.PutExtra("ListSub", cllv.ListSub.ElementAt(i));
+                            intent.PutExtra(StringTable.Get(2536), cllv.ListSub.ElementAt(i));
                             intent.PutExtra("Key", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
                             StartActivity(intent);
                         }
                         else
                         {
                             Intent intent = new Intent(this, typeof(Download));
-                            intent.PutExtra("ListSub", cllv.ListSub.ElementAt(i));
+                            intent.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                            intent.PutExtra("page", "EnglishTrip");
                             intent.PutExtra("Mode", "down");
                             intent.PutExtra("Cb", "233");
-                            intent.PutExtra("Index", i);
-                            intent.PutExtra("Key", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                            intent.PutExtra("Selection", i);
+                            intent.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
                             StartActivity(intent);
                             Finish();
                         }
@@ -119,13 +120,14 @@ namespace English_Course
                 || SplashScreen.Dic3.Contains("C88") || SplashScreen.Dic3.Contains("C92"))
             {
                 Intent intent = new Intent(this, typeof(Download));
-                intent.PutExtra("ListSub", "233_26");
+                intent.PutExtra("NameEng", "233_26");
+                intent.PutExtra("page", "EnglishTrip");
                 intent.PutExtra("Mode", "down");
                 intent.PutExtra("Cb", "233");
-                if (SplashScreen.Lang == "Persian")
-                    intent.PutExtra("Key", "163");
+                if (SplashScreen.Lang == "fa")
+                    intent.PutExtra("Name", "163");
                 else
-                    intent.PutExtra("Key", "233");
+                    intent.PutExtra("Name", "233");
                 StartActivity(intent);
                 Finish();
             }
@@ -174,7 +176,7 @@ namespace English_Course
             Button PPDel = popupView.FindViewById<Button>(Resource.Id.pwDel);
             Button PPCl = popupView.FindViewById<Button>(Resource.Id.pwCl);
             TextView lbl = popupView.FindViewById<TextView>(Resource.Id.txtv);
-            if (SplashScreen.Lang == "Persian")
+            if (SplashScreen.Lang == "fa")
             {
                 lbl.Typeface = SplashScreen.font;
                 PPDel.Typeface = SplashScreen.font;
@@ -210,7 +212,7 @@ namespace English_Course
                     owner.cllv.LoadDBList();
                     owner.ListCount = owner.cllv.ListCount;
                     owner.list.SetSelection(index);
-                    if (SplashScreen.Lang != "Persian")
+                    if (SplashScreen.Lang != "fa")
                     {
                         Toast.MakeText(owner, "File deleted!", ToastLength.Short).Show();
                     }
@@ -222,7 +224,7 @@ namespace English_Course
                 }
                 catch
                 {
-                    if (SplashScreen.Lang != "Persian")
+                    if (SplashScreen.Lang != "fa")
                     {
                         Toast.MakeText(owner, "file not found!", ToastLength.Short).Show();
                     }

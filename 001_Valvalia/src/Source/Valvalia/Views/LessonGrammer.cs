@@ -26,7 +26,7 @@ namespace English_Course
         string codeID;
         string level;
         string mainlevel;
-        int MaxQuestion;
+        int MaxQuestion, Selection;
         int topcounter;
         Button btnCheck;
         Speaker sp;
@@ -71,9 +71,10 @@ namespace English_Course
             lin1 = FindViewById<LinearLayout>(Resource.Id.lin);
             lin2 = FindViewById<LinearLayout>(Resource.Id.linbtn);
 
-            codeID = (string)Intent.Extras.Get("ID");
-            level = (string)Intent.Extras.Get("LESSON");
-            mainlevel = (string)Intent.Extras.Get("MAIN");
+            codeID = (string)Intent.Extras.Get("Code");
+            level = (string)Intent.Extras.Get("Level");
+            mainlevel = (string)Intent.Extras.Get("MainLevel");
+            Selection = (int)Intent.Extras.Get("Selection");
             cllesson = new ClassLoadLesson(level, codeID);
             MaxQuestion = cllesson.SentenceCount;
 
@@ -212,12 +213,13 @@ namespace English_Course
                 else if (Action == "چک کردن")
                 {
                     if (RightAnswers == MaxQuestion)
-                        cllesson.UpdateDBLessonProgress("0");
+                        cllesson.UpdateDBLessonProgress("100");
                     else
                         cllesson.UpdateDBLessonProgress(((RightAnswers) * (ProgressSeek / 100)).ToString());
                     var a = new Intent(this, typeof(CourseListLesson));
-                    a.PutExtra("LESSON", mainlevel);
-                    a.PutExtra("type", level);
+                    a.PutExtra("Level", mainlevel);
+                    a.PutExtra("Lvl", level);
+                    a.PutExtra("Selection", Selection);
                     this.StartActivity(a);
                     Finish();
                 }
@@ -443,8 +445,9 @@ namespace English_Course
             if (player2 != null)
                 player2.Release();
             var a = new Android.Content.Intent(this, typeof(CourseListLesson));
-            a.PutExtra("LESSON", mainlevel);
-            a.PutExtra("type", level);
+            a.PutExtra("Level", mainlevel);
+            a.PutExtra("Lvl", level);
+            a.PutExtra("Selection", Selection);
             this.StartActivity(a);
         }
 

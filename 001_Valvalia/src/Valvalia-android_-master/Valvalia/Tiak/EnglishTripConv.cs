@@ -610,7 +610,7 @@ namespace English_Course
 		{
 			string resultofsearch;
 
-			for (int i = 0; i < DBTripList.Count()-1; i++) {
+			for (int i = 0; i < DBTripList.Count(); i++) {
 
 				TempDBList[0]= DBTripList.ElementAt(i).Split(new char[]{'/'});			
 

@@ -38,7 +38,7 @@ namespace English_Course
 				SetContentView(Resource.Layout.ActionBarTheme_Light);
 			}
             list = FindViewById<ListView>(Resource.Id.listView1);
-            Selection = (int)Intent.Extras.Get("WordCount");
+            Selection = (int)Intent.Extras.Get("Selection");
 
 			level = (string)Intent.Extras.Get("level");
 			if (SplashScreen.Lang == "fa") {
@@ -75,21 +75,21 @@ namespace English_Course
                 else
                     folder = path + "/" + FlashName + "/";
 
-                bool updated = SplashScreen.updateCount == "yes" || SplashScreen.updateCount == "Yes" || SplashScreen.updateCount == "YES"
-                    || SplashScreen.Dic3.Contains("English") || SplashScreen.Dic3.Contains("english");
+                bool updated = SplashScreen.updateCount == "Added" || SplashScreen.updateCount == "Yes" || SplashScreen.updateCount == "YES"
+                    || SplashScreen.Dic3.Contains("mygold") || SplashScreen.Dic3.Contains("mybag1");
 
                 if (!updated && i != 0 && i != 1)
                 {
                     Android.Widget.Toast.MakeText(this, SplashScreen.getString, ToastLength.Short).Show();
                 }
-                else if (!File.Exists(Path.Combine(folder, FlashName + ".sqlite")))
+                else if (!File.Exists(Path.Combine(folder, FlashName + ".txt")))
                 {
                     Intent V = new Intent(this, typeof(Download));
-                    V.PutExtra("getWord", FlashName);
-                    V.PutExtra("courseID", "");
-                    V.PutExtra("WordCount", i);
+                    V.PutExtra("NameEng", FlashName);
+                    V.PutExtra("page", "Flahcard");
+                    V.PutExtra("Selection", i);
                     V.PutExtra("level", level);
-                    V.PutExtra("key", cllv.LoadDBKey(FlashName));
+                    V.PutExtra("Name", cllv.LoadDBKey(FlashName));
                     StartActivity(V);
                     Finish();
                 }
@@ -120,9 +120,9 @@ namespace English_Course
                     {
                         UpdateDBFlash(FlashName);
                         Intent V2 = new Intent(this, typeof(FlashCardStudy2));
-                        V2.PutExtra("WordCount", i);
-                        V2.PutExtra("getWord", FlashName);
-                        V2.PutExtra("token", cllv.LoadDBKey(FlashName));
+                        V2.PutExtra("Selection", i);
+                        V2.PutExtra("codeID", FlashName);
+                        V2.PutExtra("title", cllv.LoadDBKey(FlashName));
                         V2.PutExtra("level", level);
                         StartActivity(V2);
                         Finish();
@@ -222,10 +222,10 @@ namespace English_Course
             {
                 this.UpdateDBFlash(code);
                 var intent = new Intent(this, typeof(FlashCardStudy));
-                intent.PutExtra("WordCount", pos);
-                intent.PutExtra("token", this.cllv.LoadDBKey(code));
+                intent.PutExtra("Selection", pos);
+                intent.PutExtra("title", this.cllv.LoadDBKey(code));
                 intent.PutExtra("level", level);
-                intent.PutExtra("getWord", code);
+                intent.PutExtra("codeID", code);
                 StartActivity(intent);
                 this.popupWindow.Dismiss();
                 this.Finish();
@@ -235,10 +235,10 @@ namespace English_Course
             {
                 this.UpdateDBFlash(code);
                 var intent = new Intent(this, typeof(FlashCardStudy2));
-                intent.PutExtra("WordCount", pos);
-                intent.PutExtra("token", this.cllv.LoadDBKey(code));
+                intent.PutExtra("Selection", pos);
+                intent.PutExtra("title", this.cllv.LoadDBKey(code));
                 intent.PutExtra("level", level);
-                intent.PutExtra("getWord", code);
+                intent.PutExtra("codeID", code);
                 StartActivity(intent);
                 this.popupWindow.Dismiss();
                 this.Finish();

@@ -90,7 +90,6 @@ namespace English_Course
             StoryName = (string)Intent.Extras.Get("Name");
             Selection2 = (int)Intent.Extras.Get("Selection2");
             level = (string)Intent.Extras.Get("level");
-            tglExam.Visibility = ViewStates.Gone;
 
             Title = StoryName;
             txt.Text = "Open TeX allows you to Develop Skill in 'Reading' and 'Listening'.\nTo learn how to progress to the next step after completing 'Reading' and 'Listening' in this module, click the Help button at the bottom right corner.\nWhen 'Listening' to the story, if you did not understand parts, you can Tap on the story and Listen again.\nWhen some words on the list caused Difficulty, please Study and memorize them.";
@@ -878,7 +877,7 @@ namespace English_Course
             txt.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
             btnB.Enabled = false;
             btnF.Enabled = false;
-            Mode = "speak";
+            Mode = "txt";
             i = 0;
         }
 
@@ -901,7 +900,7 @@ namespace English_Course
             }
             Intent i = new Intent(this, typeof(ConvListSub));
             i.PutExtra("level", level);
-            i.PutExtra("Selection2", Selection2);
+            i.PutExtra("Selection", Selection2);
             StartActivity(i);
         }
 
@@ -1050,7 +1049,7 @@ namespace English_Course
             if (selectedVoice)
             {
                 sp.Stop();
-                i--;
+                i++;
                 if (i >= maxSen)
                 {
                     i = maxSen - 1;

@@ -209,17 +209,17 @@ namespace English_Course
 			TextView txtHelpHeader = (TextView)popupView.FindViewById (Resource.Id.txtHelpHeader);
 
 
-			if (SplashScreen.Lang == "Fa") {
+			if (SplashScreen.Lang == "fa") {
 				btnCloseHelp.Typeface = SplashScreen.font;
 				txtHelp.Typeface = SplashScreen.font;
 				txtHelpHeader.Typeface = SplashScreen.font;
 
 			} else {
-				txtHelp.Text="راهنمای بخش موسیقی";
-				btnCloseHelp.Text = "باشه";
+				txtHelp.Text="Music section help";
+				btnCloseHelp.Text = "OK";
 			}
 
-			if (SplashScreen.Lang == "Fa") {
+			if (SplashScreen.Lang == "fa") {
 				txtHelpHeader.Text = "راهنما";
 			} else {
 				txtHelpHeader.Text = "Help";
@@ -283,7 +283,7 @@ namespace English_Course
 		}
 
 		public void LoadMyBox1(){
-			string dir = System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData);
+			string dir = System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal);
 			dir += "/";
 			string filename = "MyBox";
 			localPath1 = System.IO.Path.Combine (dir, filename);
@@ -298,7 +298,7 @@ namespace English_Course
 		}
 
 		public void LoadMyBox2(){
-			string dir = System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData);
+			string dir = System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal);
 			dir += "/";
 			string filename = "MyBox2";
 			localPath2 = System.IO.Path.Combine (dir, filename);
@@ -632,16 +632,16 @@ namespace English_Course
 			Button btnKnowBlue = (Button)popupView.FindViewById (Resource.Id.btnKnowBlue);
 
 
-			if (SplashScreen.Lang == "Fa") {
+			if (SplashScreen.Lang == "fa") {
 				btnKnow.Typeface = SplashScreen.font;
 				btnDontKnow.Typeface = SplashScreen.font;
 				btnKnowBlue.Typeface = SplashScreen.font;
 				txtTranslate.Typeface = SplashScreen.font;
 
 			} else {
-				btnKnow.Text = "من میدانم";
-				btnDontKnow.Text = "من نمیدانم";
-				btnKnowBlue.Text = "برداشتن علامت نمیدانم";
+				btnKnow.Text = "I know";
+				btnDontKnow.Text = "I don't know";
+				btnKnowBlue.Text = "I know all new words";
 			}
 
 			new System.Threading.Thread (new ThreadStart (()=>{
@@ -686,7 +686,7 @@ namespace English_Course
 			};
 
 			btnKnowBlue.Click += (sender, e) => {
-				if (SplashScreen.Lang == "Fa") {
+				if (SplashScreen.Lang == "fa") {
 					progress = ProgressDialog.Show(this, "لطفا صبر کنید","در جال پردازش", false);
 				} else {
 					progress = ProgressDialog.Show(this, "Please wait","Processing", false);
@@ -925,8 +925,8 @@ namespace English_Course
 				player.Release ();
 			}
 			var intent = new Intent (this, typeof(MusicListSub));
-			intent.PutExtra ("C1", level);
-			intent.PutExtra ("D1", Selection2);
+			intent.PutExtra ("level", level);
+			intent.PutExtra ("Selection", Selection2);
 			StartActivity(intent);
 		}
 

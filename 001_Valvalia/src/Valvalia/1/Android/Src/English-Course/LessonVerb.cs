@@ -45,7 +45,7 @@ namespace English_Course
 		string codeID;
 		string level;
 		string mainlevel;
-		int MaxQuestion;
+		int MaxQuestion, Selection;
 		Speaker sp;
 		private bool IsTTSsupport;
 		private int RightAnswers;
@@ -87,9 +87,10 @@ namespace English_Course
 
 			txtCounter = (TextView)FindViewById(Resource.Id.txtCounter);
 
-			codeID = (string)Intent.Extras.Get("codeID");
-			level = (string)Intent.Extras.Get("level");
-			mainlevel = (string)Intent.Extras.Get("mainlevel");
+			codeID = (string)Intent.Extras.Get("Code");
+			level = (string)Intent.Extras.Get("Level");
+			mainlevel = (string)Intent.Extras.Get("MainLevel");
+			Selection = (int)Intent.Extras.Get("Selection");
 			cllesson = new ClassLoadLesson(level, codeID);
 			MaxQuestion = cllesson.WordCount;
 
@@ -265,8 +266,9 @@ namespace English_Course
 					cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
 
 				Intent i = new Intent(this, typeof(CourseListLesson));
-				i.PutExtra("mainlevel", mainlevel);
-				i.PutExtra("level", level);
+				i.PutExtra("Level", mainlevel);
+				i.PutExtra("Lvl", level);
+				i.PutExtra("Selection", Selection);
 
 				this.StartActivity(i);
 				Finish();
@@ -486,8 +488,9 @@ namespace English_Course
 				player2.Release();
 			}
 			Intent i = new Intent(this, typeof(CourseListLesson));
-			i.PutExtra("mainlevel", mainlevel);
-			i.PutExtra("level", level);
+			i.PutExtra("Level", mainlevel);
+			i.PutExtra("Lvl", level);
+			i.PutExtra("Selection", Selection);
 			this.StartActivity(i);
 		}
 
