@@ -856,7 +856,6 @@ namespace English_Course
 		double musicEnd;
 
 		public void DoHighLight(){
-			Title = (currentPosition).ToString ();
 			int counter = 0;
 
 			while(counter<MusicList.Count()){
