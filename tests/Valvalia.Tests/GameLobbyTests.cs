@@ -108,38 +108,64 @@ namespace Valvalia.Tests
             Assert.Equal(1, Rows("listWait"));
         }
 
+        // The player signs in and opens the friends screen from the lobby.
+        static void Friends(string tick)
+        {
+            SignIn(tick);
+            AndroidHost.Click("btnFriends");
+            Phone.Screen<GameFriends>(10000);
+        }
+
+        static void Search(string name, string answer)
+        {
+            AndroidHost.SetText("editSearch", name);
+            AndroidHost.Click("btnSearch");
+            Assert.True(Logged("toast: " + answer));
+        }
+
+        // On the friends screen: the first friend, "Yes" to a duel, back to the lobby where the duel waits.
+        static void ProposeDuel()
+        {
+            AndroidHost.Item("listFriends", 0);
+            AndroidHost.Click("buttonTrue");
+            Assert.True(Logged("toast: Game request sent to the opponent."));
+            AndroidHost.Back();
+            Phone.Screen<GamePage>(10000);
+        }
+
         [Fact]
-        public void Friends_FindRequestAcceptThenProposeDuelWhichTheFriendAccepts()
+        public void Friends_FindRequestDeclineAcceptThenDuelsProposedDeclinedAndAccepted()
         {
             SignIn("1bbb", "Bob");
             SplashScreen.updateCount = "1";  // an activated copy: the friends screen is for activated users only
             SignIn("1aaa", "Ann");
             AndroidHost.Click("btnFriends");
             Phone.Screen<GameFriends>(10000);
-            AndroidHost.SetText("editSearch", "Nobody");
-            AndroidHost.Click("btnSearch");
-            Assert.True(Logged("toast: This username is not found."));
-            AndroidHost.SetText("editSearch", "Bob");
-            AndroidHost.Click("btnSearch");
-            Assert.True(Logged("toast: The request sent successfully."));
+            Search("Nobody", "This username is not found.");
+            Search("Bob", "The request sent successfully.");
+            Friends("1bbb");
+            AndroidHost.Item("listRequest", 0);
+            AndroidHost.Click("buttonCancel");
+            Assert.True(AndroidHost.WaitFor(() => Rows("listRequest") == 0, 10000));
 
-            SignIn("1bbb");
-            AndroidHost.Click("btnFriends");
-            Phone.Screen<GameFriends>(10000);
+            Friends("1aaa");
+            Search("Bob", "The request sent successfully.");
+            Friends("1bbb");
             AndroidHost.Item("listRequest", 0);
             AndroidHost.Click("buttonTrue");
             Assert.True(AndroidHost.WaitFor(() => Rows("listFriends") == 1 && Rows("listRequest") == 0, 10000));
 
-            SignIn("1aaa");
-            AndroidHost.Click("btnFriends");
-            Phone.Screen<GameFriends>(10000);
-            AndroidHost.Item("listFriends", 0);
-            AndroidHost.Click("buttonTrue");
-            Assert.True(Logged("toast: Game request sent to the opponent."));
-            AndroidHost.Back();
-            Phone.Screen<GamePage>(10000);
-            Assert.Equal(1, Rows("listWait"));
+            Friends("1aaa");
+            ProposeDuel();
+            SignIn("1bbb");
+            AndroidHost.Item("listOpp", 0);
+            AndroidHost.Click("button2");
+            Assert.True(Logged("toast: The duel was declined."));
+            Assert.True(AndroidHost.WaitFor(() => Rows("listOpp") == 0, 10000));
 
+            Friends("1aaa");
+            ProposeDuel();
+            Assert.Equal(1, Rows("listWait"));
             SignIn("1bbb");
             AndroidHost.Item("listOpp", 0);
             AndroidHost.Click("button1");

@@ -943,6 +943,27 @@ namespace English_Course {
             // aapt resource value: 0x7f02011e
             public const int zebra = 2130837790;
             
+            // aapt resource value: 0x7f02011f
+            public const int circular = 2130837791;
+            
+            // aapt resource value: 0x7f020120
+            public const int circularr = 2130837792;
+            
+            // aapt resource value: 0x7f020121
+            public const int progress_circle0 = 2130837793;
+            
+            // aapt resource value: 0x7f020122
+            public const int progress_circle_red0 = 2130837794;
+            
+            // aapt resource value: 0x7f020123
+            public const int progress_circle_gl0 = 2130837795;
+            
+            // aapt resource value: 0x7f020124
+            public const int sad_orange = 2130837796;
+            
+            // aapt resource value: 0x7f020125
+            public const int smile_yellow = 2130837797;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

@@ -1,0 +1,162 @@
+// Courses (issue 5): the level list, the lessons of a level and the exercises of a lesson, on the free level of the sample data
+// (level m1, lesson m1x1 with one exercise of each type, from the free pack nnfkwehtg3.zip).
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Content.Res;
+using Android.Widget;
+using English_Course;
+using Xunit;
+
+namespace Valvalia.Tests
+{
+    // What the course tests share: the way in from the launcher, the installed lesson data, row texts and backgrounds.
+    public static class Course
+    {
+        // The exercise codes of lesson m1x1 in list order, and the screen each one opens.
+        public static readonly Type[] Screens =
+        {
+            typeof(LessonReading), typeof(LessonWriting), typeof(LessonSpeaking), typeof(LessonListen), typeof(LessonGrammer),
+            typeof(LessonVerb), typeof(LessonPuzzle), typeof(LessonPhrasing), typeof(LessonQAComplete), typeof(LessonWrong), typeof(LessonCharPron)
+        };
+
+        // A fresh install, MainPage's row "Course List": the level list.
+        public static CourseList Levels()
+        {
+            H5Scratch.Install();
+            AndroidHost.StartActivity(typeof(CourseList), null);
+            AndroidHost.RunUntilIdle();
+            return Phone.Screen<CourseList>();
+        }
+
+        // The free level's first lesson: its exercise list.
+        public static CourseListLesson Lesson()
+        {
+            Levels();
+            AndroidHost.Item("listsub", 0);
+            Phone.Screen<CourseListSub>();
+            AndroidHost.Item("ListSub", 0);
+            return Phone.Screen<CourseListLesson>();
+        }
+
+        // Lines of a file of lesson m1x1 as installed.
+        public static string[] Data(string file)
+        {
+            return File.ReadAllLines(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "m1x1", file));
+        }
+
+        // The fields of line 0 or 1 or 2 of an exercise file, split on '/'.
+        public static string[] Field(string file, int line)
+        {
+            return Data(file)[line].Split('/');
+        }
+
+        // The texts of row n of the list on the screen.
+        public static string Row(int n)
+        {
+            return AndroidHost.Describe(AndroidHost.Current).Split('\n').First(l => l.TrimStart().StartsWith("[" + n + "] "));
+        }
+
+        // Text of a view of the current screen, shown or not.
+        public static string Text(string id)
+        {
+            return AndroidHost.Current.FindViewById<TextView>(AndroidHost.Id(id)).Text;
+        }
+
+        public static string Bg(string id)
+        {
+            return AppResources.Name("Drawable", AndroidHost.Current.FindViewById(AndroidHost.Id(id)).BackgroundResourceId);
+        }
+
+        // Taps the first of the views whose text is text.
+        public static void Tap(string text, params string[] ids)
+        {
+            AndroidHost.Click(ids.First(id => Text(id) == text));
+        }
+
+        public static bool Toasted(string text)
+        {
+            return AndroidHost.Log.Contains("toast: " + text);
+        }
+    }
+
+    public class CourseTests
+    {
+        // Job 1: CourseList lists the levels; the free level opens its lessons, a locked one shows the app's lock message.
+        [Fact]
+        public void LevelsOpenTheFreeOneOnly()
+        {
+            Course.Levels();
+            Assert.Contains("مقدماتی", Course.Row(0));
+            Assert.Contains("پایه", Course.Row(1));
+
+            AndroidHost.Item("listsub", 1);
+            Assert.True(Course.Toasted(SplashScreen.getString));
+            Assert.IsType<CourseList>(AndroidHost.Current);
+
+            AndroidHost.Item("listsub", 0);
+            Assert.Equal("مقدماتی", Phone.Screen<CourseListSub>().Title);
+        }
+
+        // Job 2: CourseListSub lists the lessons with their progress; the downloaded first lesson opens its exercises, one not
+        // downloaded opens Download.
+        [Fact]
+        public void LessonsOpenOrDownload()
+        {
+            Course.Levels();
+            AndroidHost.Item("listsub", 0);
+            Phone.Screen<CourseListSub>();
+            Assert.Contains("پیشرفت: 0%", Course.Row(0));
+
+            AndroidHost.Item("ListSub", 1);
+            Phone.Screen<Download>();
+
+            Course.Lesson();
+            Assert.Equal("درس ۱", AndroidHost.Current.Title);
+        }
+
+        // The licence gate: past the first three lessons a free install gets the lock message.
+        [Fact]
+        public void LessonPastTheFreeOnesIsLocked()
+        {
+            Course.Levels();
+            AndroidHost.Item("listsub", 0);
+            Phone.Screen<CourseListSub>();
+            AndroidHost.Item("ListSub", 3);
+            Assert.True(Course.Toasted(SplashScreen.getString));
+            Assert.IsType<CourseListSub>(AndroidHost.Current);
+        }
+
+        // A long press deletes a downloaded lesson: it is then offered for download.
+        [Fact]
+        public void LongPressDeletesALesson()
+        {
+            Course.Levels();
+            AndroidHost.Item("listsub", 0);
+            Phone.Screen<CourseListSub>();
+            AndroidHost.LongItem("ListSub", 0);
+            AndroidHost.Click("btDelete");
+            Assert.True(Course.Toasted("حذف شد."));
+            Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "m1x1")));
+
+            AndroidHost.Item("ListSub", 0);
+            Phone.Screen<Download>();
+        }
+
+        // Job 3: CourseListLesson lists the exercises with their scores; each code opens its exercise screen, and back returns.
+        [Fact]
+        public void ExercisesOpenTheirScreens()
+        {
+            Course.Lesson();
+            for (int i = 0; i < Course.Screens.Length; i++)
+            {
+                Assert.Contains("پیشرفت: 0%", Course.Row(i));
+                AndroidHost.Item("list", i);
+                Assert.True(AndroidHost.WaitFor(() => Course.Screens[i].IsInstanceOfType(AndroidHost.Current), 5000), AndroidHost.Describe(AndroidHost.Current));
+                AndroidHost.Back();
+                Phone.Screen<CourseListLesson>();
+            }
+        }
+    }
+}
