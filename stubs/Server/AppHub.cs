@@ -1,4 +1,4 @@
-// Stand-in for the app's update and notes hub (AppHub): answers MainPage's CheckUpdate, SendInfo and AppUser.
+// Stand-in for the app's update and notes hub (AppHub): answers MainPage's CheckUpdate, SendInfo and AppUser, Settings' AddToGroup, Buy's activation (always refused) and savetoaiona.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,6 +10,7 @@ namespace Valvalia.Server
         public readonly string Version;
         public readonly List<string[]> Notes;
         public readonly List<int[]> ClickReports = new List<int[]>();
+        public readonly List<string> Purchases = new List<string>();
 
         public Store(string dataDir)
         {
@@ -36,6 +37,13 @@ namespace Valvalia.Server
                 call.Reply("NewNote", note[0], note[1]);
         }
 
+        public void AddToGroup(Call call, string version, int noteCount, string group)
+        {
+            call.Reply("updateAvailable", version == store.Version ? "0" : store.Version);
+            foreach (var note in store.Notes.Skip(noteCount))
+                call.Reply("ReceiveMessageNote", note[0], note[1]);
+        }
+
         public void SendInfo(Call call, string tick, int[] clicks)
         {
             store.ClickReports.Add(clicks);
@@ -45,6 +53,18 @@ namespace Valvalia.Server
         public void AppUser(Call call, string appId)
         {
             call.Reply("Result", "Saved");
+        }
+
+        // Buy's activation: this stand-in knows no valid code, so every code is refused.
+        public void UserActivateByCode(Call call, string tick, string code)
+        {
+            call.Reply("NotifyUserActivateByCode", "refused");
+        }
+
+        // Buy reports a bought product (index 0..10); kept in memory.
+        public void savetoaiona(Call call, string tick, int productIndex)
+        {
+            store.Purchases.Add(tick + "/" + productIndex);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Valvalia.Server
             SignalRHost.AddHub("AppHub", new AppHub(store));
             SignalRHost.AddHub("GameHub", new GameHub(dataDir));
             SignalRHost.Map(app);
-            app.MapGet("/Download/{name}", (string name) => Send(Path.Combine(dataDir, "packs", Path.GetFileName(name))));
+            app.MapMethods("/Download/{name}", new[] { "GET", "HEAD" }, (string name) => Send(Path.Combine(dataDir, "packs", Path.GetFileName(name))));
             app.MapGet("/Updates/{name}", (string name) => Send(Path.Combine(dataDir, "updates", Path.GetFileName(name))));
             return app;
         }

@@ -24,9 +24,8 @@ namespace Valvalia.Tests
         // A fresh install, MainPage's row "Course List": the level list.
         public static CourseList Levels()
         {
-            H5Scratch.Install();
-            AndroidHost.StartActivity(typeof(CourseList), null);
-            AndroidHost.RunUntilIdle();
+            Phone.Start();
+            AndroidHost.Item("liste", 0);
             return Phone.Screen<CourseList>();
         }
 

@@ -201,9 +201,8 @@ namespace Valvalia.Tests
         {
             string row = Play(9, 5, right =>
             {
-                string[] good = Course.Field("wrong1.txt", 0), bad = Course.Field("wrong1.txt", 1);
-                int i = Index(Sentence, s => (" " + s).Replace(" " + good[Array.IndexOf(Sentence, s)] + " ", " " + bad[Array.IndexOf(Sentence, s)] + " ") == Course.Text("txtGramer"));
-                Course.Tap(right ? bad[i] : Other(bad[i], r4), r4);
+                string bad = Course.Field("wrong1.txt", 1).First(w => Course.Text("txtGramer").Contains(" " + w + " "));
+                Course.Tap(right ? bad : Other(bad, r4), r4);
             }, "btnCheck", () => Mark("options_back3", "options_back4", "rel1", "rel2", "rel3", "rel4"));
             Assert.Contains("پیشرفت: 80%", row);
         }

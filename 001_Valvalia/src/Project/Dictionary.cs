@@ -793,8 +793,8 @@ namespace English_Course
             textViewResult1.Text = GetString(Resource.String.tprehitempty);
             textViewResult2.Text = GetString(Resource.String.tprehitempty2);
             textViewResult3.Text = GetString(Resource.String.tprehitempty3);
-            textViewResult8.Text = GetString(Resource.String.tprehitempty);
-            textViewResult9.Text = GetString(Resource.String.tprehitempty2);
+            textViewResult8.Text = GetString(Resource.String.YOURbb);
+            textViewResult9.Text = GetString(Resource.String.CHOISEbb);
             InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
             imm.HideSoftInputFromWindow(txtBox0.WindowToken, 0);
             imm.HideSoftInputFromWindow(txtBox1.WindowToken, 0);

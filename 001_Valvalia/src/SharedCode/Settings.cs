@@ -128,7 +128,10 @@ namespace English_Course
 				tw5.Typeface = SplashScreen.font;
 			}
 
-			localPath = System.IO.Path.Combine(documentsPath, "Version.txt");
+			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+			dbprofile = new string[10][];
+			Profile = new string[5];
+			localPath = System.IO.Path.Combine(documentsPath, "protect.dat");
 			noteCount = (int)Intent.Extras.Get("noteCount");
 			Version = (string)Intent.Extras.Get("Version");
 			GetProfile();
@@ -266,7 +269,7 @@ namespace English_Course
 		public static bool CheckInternetConnection2()
 		{
 			Ping ping = new Ping();
-			string host = "google.com";
+			string host = new System.Uri(SplashScreen.WebAddress).Host;
 			byte[] buffer = new byte[32];
 			int timeout = 5000;
 			PingOptions pingOptions = new PingOptions();
@@ -396,7 +399,7 @@ namespace English_Course
 		public async void ConnectUpdateNote(string currentVersion)
 		{
 			hub9 = new Microsoft.AspNet.SignalR.Client.HubConnection(SplashScreen.WebAddress);
-			proxy9 = hub9.CreateHubProxy("EngLearn");
+			proxy9 = hub9.CreateHubProxy("AppHub");
 			proxy9.On<string>("updateAvailable", OnUpdateAvailable);
 			proxy9.On<string, string>("ReceiveMessageNote", OnReceiveMessageNote);
 			try
@@ -546,7 +549,7 @@ namespace English_Course
         async void DownloadUpdate()
 		{
 			webClient = new WebClient();
-			var uri = new System.Uri("http://" + SplashScreen.WebAddress + "/Valvalia/English.zip");
+			var uri = new System.Uri(SplashScreen.WebAddress + "/Updates/update.zip");
 
 			byte[] data = null;
 
@@ -580,27 +583,27 @@ namespace English_Course
 		#region <NoteUpdate>
 		protected void SaveUpdate(string version)
 		{
-			string filename = "Version.txt";
+			string filename = "protect.dat";
 			string localPath = System.IO.Path.Combine(documentsPath, filename);
 
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("fire", localPath, localPathTemp);
 			var res = System.IO.File.ReadAllLines(localPathTemp);
 			res[3] = "Version/" + version;
 			System.IO.File.WriteAllLines(localPathTemp, res);
-			CryptoStuff.Encryption("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
+			CryptoStuff.Encryption("fire", localPathTemp, localPath);
 			System.IO.File.Delete(localPathTemp);
 		}
 
 		protected void SaveNote(string engNote,string faNote)
 		{
-			string filename = "Note.txt", localPath;
+			string filename = "notes.dat", localPath;
 
 			localPath = System.IO.Path.Combine(documentsPath, filename);
 
 			using (System.IO.StreamWriter sw = new System.IO.StreamWriter(localPath, true))
 			{
-				sw.WriteLine("Note = " + engNote + "/" + faNote);
+				sw.WriteLine("0/" + engNote + "/" + faNote);
 			}
 			int i = 0;
 
@@ -621,7 +624,7 @@ namespace English_Course
 		void GetProfile()
 		{
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("fire", localPath, localPathTemp);
 			int i = 0;
 			using (System.IO.StreamReader sr = new System.IO.StreamReader(localPathTemp))
 			{
@@ -707,7 +710,7 @@ namespace English_Course
 		{
 			GetFavorite();
 			localPathTemp = System.IO.Path.Combine(documentsPath, "Temp.txt");
-			CryptoStuff.Decryption("CRYPTO_PASSWORD_PLACEHOLDER", localPath, localPathTemp);
+			CryptoStuff.Decryption("fire", localPath, localPathTemp);
 			string[] res = System.IO.File.ReadAllLines(localPathTemp);
 
 			res[0] = dbprofile[0][0] + "/" + lang;
@@ -717,7 +720,7 @@ namespace English_Course
 
 			SplashScreen.MyTheme = theme;
 			System.IO.File.WriteAllLines(localPathTemp, res);
-			CryptoStuff.Encryption("CRYPTO_PASSWORD_PLACEHOLDER", localPathTemp, localPath);
+			CryptoStuff.Encryption("fire", localPathTemp, localPath);
 			System.IO.File.Delete(localPathTemp);
 
 			SplashScreen.Lang = lang;

@@ -326,7 +326,7 @@ namespace English_Course
         
         public void Save(Bitmap bitmap)
         {
-            using (var stream = new FileStream(System.IO.Path.Combine(new File(Environment.GetExternalStoragePublicDirectory(Environment.DirectoryPictures), "Valvalia_Picture").ToString(), "Valvalia_OCR.jpg"), FileMode.Create))
+            using (var stream = new FileStream(System.IO.Path.Combine(getTempFile().ToString(), "Valvalia_OCR.jpg"), FileMode.Create))
             {
                 bitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
 

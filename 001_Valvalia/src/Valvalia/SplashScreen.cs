@@ -274,7 +274,7 @@ namespace English_Course
         public void CopyDBS()
         {
             string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            localPath = System.IO.Path.Combine(appData, Resources.GetString(Resource.String.file11));
+            localPath = System.IO.Path.Combine(appData, Resources.GetString(Resource.String.file13));
 
             if (!System.IO.Directory.Exists(appData))
             {
@@ -941,6 +941,7 @@ namespace English_Course
                 }
                 j++;
             }
+            WebAddress = "http://" + GAddress;
         }
 
         void ResetToFirstVersion()

@@ -128,7 +128,7 @@ namespace English_Course
 
 
 
-			if (SplashScreen.Lang == "farsi") {
+			if (SplashScreen.Lang == "fa") {
 				Title = "شروع دانلود";
 				infoLabel.Text = "جهت شروع دانلود روی دکمه پایین ضربه بزنید";
 				downloadButton.Text = "شروع دانلود";
@@ -192,7 +192,7 @@ namespace English_Course
 
 		void GetSize (string code)
 		{
-			HttpWebRequest request = (HttpWebRequest)WebRequest.Create ("http://" + SplashScreen.DownAddress + ":100/Download/" + code + ".zip");
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create ("http://" + SplashScreen.DownAddress + "/Download/" + code + ".zip");
 			request.Method = "HEAD";
 			using (WebResponse response = request.GetResponse ()) {
 				len = response.ContentLength;
@@ -200,7 +200,7 @@ namespace English_Course
 			lenMB = len / 1024f / 1024f;
 			mb = lenMB >= 1;
 			string size = mb ? lenMB.ToString ("0.0", CultureInfo.InvariantCulture) + " MB" : (len / 1024) + " KB";
-			if (SplashScreen.Lang == "farsi") {
+			if (SplashScreen.Lang == "fa") {
 				sizeinfo = "تخمین حجم دانلود : " + size;
 			} else {
 				sizeinfo = "Estimate DownLoad Size : " + size;
@@ -210,8 +210,9 @@ namespace English_Course
 		bool ServerOK (string host)
 		{
 			try {
+				System.Uri uri = new System.Uri ("http://" + host);
 				using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient ()) {
-					return client.ConnectAsync (host, 100).Wait (3000) && client.Connected;
+					return client.ConnectAsync (uri.Host, uri.Port).Wait (3000) && client.Connected;
 				}
 			} catch {
 				return false;
@@ -270,14 +271,14 @@ namespace English_Course
 
 				webClient = new WebClient();
 
-				var url = new System.Uri("http://"+SplashScreen.DownAddress+":100/Download/"+this.codeID+".zip");
+				var url = new System.Uri("http://"+SplashScreen.DownAddress+"/Download/"+this.codeID+".zip");
 
 				var bytes = new byte[2048];
 
 				webClient.DownloadProgressChanged += WebClient_DownloadProgressChanged;
 				downloadButton.Click -= DownloadButton_Click;
 				downloadButton.Click += CancelButton_Click;
-				if (SplashScreen.Lang== "farsi") {
+				if (SplashScreen.Lang== "fa") {
 					downloadButton.Text = "توقف دانلود";
 					infoLabel.Text = "در حال دانلود";
 				} else {
@@ -300,10 +301,12 @@ namespace English_Course
 				catch
 				{
 					SplashScreen.DownList.Remove (Name);
-					if (SplashScreen.Lang== "farsi") {
+					if (SplashScreen.Lang== "fa") {
+						Toast.MakeText(this, "شما به فضای مجازی متصل نمی باشید", ToastLength.Short).Show();
 						this.infoLabel.Text = "جهت شروع دانلود روی دکمه پایین ضربه بزنید";
 						downloadButton.Text = "شروع دانلود";
 					} else {
+						Toast.MakeText(this, "There is No Access To The Internet", ToastLength.Short).Show();
 						this.infoLabel.Text = "Tap The Below Button To Start Download";
 						downloadButton.Text = "Start Download";
 					}
@@ -317,18 +320,18 @@ namespace English_Course
 					return;
 				}
 
-				string pathExternal = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+				string pathExternal = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
 				String filename = this.codeID + ".zip";
 
 				this.localPath = System.IO.Path.Combine(pathExternal, filename);
 
-				fs = new FileStream(localPath, FileMode.OpenOrCreate);
+				fs = new FileStream(localPath, FileMode.Create);
 
 				await fs.WriteAsync(bytes, 0, bytes.Length);
 				fs.Close();
 				this.isDownloading = false;
-				if (SplashScreen.Lang == "farsi") {
+				if (SplashScreen.Lang == "fa") {
 					Toast.MakeText(this, "فایل با موفقیت دریافت شد", ToastLength.Short).Show();
 					infoLabel.Text = "در حال استخراج فایل...";
 					this.unzip(this.localPath, pathExternal);
@@ -398,7 +401,7 @@ namespace English_Course
 				downloadButton.Click -= CancelButton_Click;
 				downloadButton.Click += DownloadButton_Click;
 
-				if (SplashScreen.Lang == "farsi") {
+				if (SplashScreen.Lang == "fa") {
 					downloadButton.Text = "شروع دانلود";
 				} else {
 					downloadButton.Text = "Start Download";
@@ -422,7 +425,7 @@ namespace English_Course
 			}
 			else
 			{
-				if (SplashScreen.Lang == "farsi") {
+				if (SplashScreen.Lang == "fa") {
 					Toast.MakeText(this, "شما به فضای مجازی متصل نمی باشید", ToastLength.Short).Show();
 				} else {
 					Toast.MakeText(this, "There is No Access To The Internet", ToastLength.Short).Show();
@@ -454,7 +457,7 @@ namespace English_Course
 				webClient.DownloadProgressChanged -= WebClient_DownloadProgressChanged;
 				downloadButton.Click -= CancelButton_Click;
 				downloadButton.Click += DownloadButton_Click;
-				if (SplashScreen.Lang== "farsi") {
+				if (SplashScreen.Lang== "fa") {
 					downloadButton.Text = "شروع دانلود";
 					infoLabel.Text = "جهت شروع دانلود روی دکمه پایین ضربه بزنید";
 				} else {
@@ -487,7 +490,7 @@ namespace English_Course
 		public override void OnBackPressed ()
 		{
 			if (isDownloading) {
-				if (SplashScreen.Lang == "farsi") {
+				if (SplashScreen.Lang == "fa") {
 					Toast.MakeText(this, "در حال دانلود", ToastLength.Long).Show();
 				} else {
 					Toast.MakeText(this, "Downloading...", ToastLength.Long).Show();
@@ -600,12 +603,12 @@ namespace English_Course
 
 		protected void UpdateDBFlash(string listName)
 		{
-			var path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+			var path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
-			String filename = "xDBif.txt";
+			String filename = "flashResult.dat";
 
 			using (StreamWriter writer = new StreamWriter (System.IO.Path.Combine(path, filename), true)) {
-				writer.WriteLine (listName+" بسته جدیدی برای لغت نامه دانلود شده است");
+				writer.WriteLine (listName+"/yes");
 			}
 
 

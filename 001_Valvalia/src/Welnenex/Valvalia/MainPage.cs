@@ -82,7 +82,7 @@ namespace English_Course
 		{
 			base.OnCreate(bundle);
 
-            if (SplashScreen.MyTheme == "True")
+            if (SplashScreen.MyTheme == "dark")
             {
                 SetContentView(Resource.Layout.Main_Page);
             }
@@ -116,7 +116,7 @@ namespace English_Course
 
             if ((SplashScreen.updateCount != "2586") && (SplashScreen.updateCount != "2598") && (SplashScreen.updateCount != "2610") && (SplashScreen.Dic3.Count == 0))
             {
-                if (SplashScreen.Lang == "False")
+                if (SplashScreen.Lang == "fa")
                 {
                     Toast.MakeText(this, "Choose your favorite language. Set it to English please", ToastLength.Long).Show();
                 }
@@ -195,7 +195,7 @@ namespace English_Course
 
         private void list_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
 		{
-            string sharedPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/Download";
+            string sharedPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/tesseract";
             Intent is1 = new Intent();
 
 			for (int i = 0; i < ListCount; i++)
@@ -248,22 +248,22 @@ namespace English_Course
                         }
                         else if (cllv.ListSub.ElementAt(i) == "Word List")
                         {
-                            if (File.Exists(sharedPath))
+                            if (Directory.Exists(sharedPath))
                             {
                                 is1 = new Intent(this, typeof(OCR));
                             }
                             else
                             {
                                 is1 = new Intent(this, typeof(Download));
-                                is1.PutExtra("info", "fromlink");
+                                is1.PutExtra("NameEng", "tesseract");
                                 is1.PutExtra("dbCost", "0");
-                                is1.PutExtra("DatabaseName", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                                is1.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
                             }
                         }
                         else if (cllv.ListSub.ElementAt(i) == "Settings")
                         {
                             is1 = new Intent(this, typeof(Settings));
-                            is1.PutExtra("language", SplashScreen.version);
+                            is1.PutExtra("Version", SplashScreen.version);
                             is1.PutExtra("noteCount", SplashScreen.noteCount);
                         }
                         else if (cllv.ListSub.ElementAt(i) == "Buy")
@@ -278,7 +278,7 @@ namespace English_Course
                         for (int m = 0; m < SplashScreen.News.Count; m++)
                         {
                             SplashScreen.TempDBNews[0] = SplashScreen.News.ElementAt(m).Split('/');
-                            if (SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(i)) SplashScreen.News.RemoveAt(m);
+                            if (SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(i)) SplashScreen.News.RemoveAt(m--);
                         }
                         SplashScreen.Clicks[i]++;
 
@@ -291,7 +291,7 @@ namespace English_Course
                     }
                     catch
                     {
-                        if (SplashScreen.Lang == "False")
+                        if (SplashScreen.Lang == "fa")
                         {
                             Toast.MakeText(this, "Activity was destroyed || Go to 'connect and update'", ToastLength.Short).Show();
                         }
@@ -318,7 +318,7 @@ namespace English_Course
             TextView txtHelp = view.FindViewById<TextView>(Resource.Id.txtHelp);
             TextView txtTitle = view.FindViewById<TextView>(Resource.Id.txtTitle);
 
-            if (SplashScreen.Lang == "False")
+            if (SplashScreen.Lang == "fa")
             {
                 btnClose.Typeface = SplashScreen.font;
                 txtHelp.Typeface = SplashScreen.font;
@@ -335,7 +335,7 @@ namespace English_Course
 
             if ((SplashScreen.updateCount == "2586") || (SplashScreen.updateCount == "2598") || (SplashScreen.updateCount == "2610") || SplashScreen.Dic3.Contains("2622"))
             {
-                if (SplashScreen.Lang == "False")
+                if (SplashScreen.Lang == "fa")
                 {
                     txtHelp.Text = "Tap here to see the new lessons on our website";
                 }
@@ -346,7 +346,7 @@ namespace English_Course
             }
             else
             {
-                if (SplashScreen.Lang == "False")
+                if (SplashScreen.Lang == "fa")
                 {
                     if (SplashScreen.isValvalia)
                     {
@@ -462,7 +462,7 @@ namespace English_Course
         public void GetNewUpdates()
         {
             SplashScreen.News = new List<string>();
-            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string filename = "News.txt";
             localPath = System.IO.Path.Combine(documentsPath, filename);
 
@@ -517,29 +517,29 @@ namespace English_Course
 
         protected void SaveUpdateVersion(string version)
         {
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "profile.dat";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = "protect.dat";
             string profilePath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", profilePath, localPathTemp);
+            CryptoStuff.Decryption("fire", profilePath, localPathTemp);
 
             string[] lines = File.ReadAllLines(localPathTemp);
-            lines[3] = "Version:" + version;
+            lines[3] = "Version/" + version;
             File.WriteAllLines(localPathTemp, lines);
 
-            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, profilePath);
+            CryptoStuff.Encryption("fire", localPathTemp, profilePath);
             File.Delete(localPathTemp);
         }
 
         protected void SaveNote(string engNote, string faNote)
         {
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "notes.txt";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = "notes.dat";
             string notePath = System.IO.Path.Combine(path, filename);
 
             using (StreamWriter writer = new StreamWriter(notePath, true))
             {
-                writer.WriteLine("1/" + engNote + "/" + faNote);
+                writer.WriteLine("0/" + engNote + "/" + faNote);
             }
 
             int count = 0;
@@ -549,13 +549,14 @@ namespace English_Course
                 while ((line = reader.ReadLine()) != null)
                 {
                     dbprofile[0] = line.Split('/');
-                    if (dbprofile[0][0] == "1")
+                    if (dbprofile[0][0] == "0")
                     {
                         count++;
                     }
                 }
             }
 
+            SplashScreen.newNote = count;
             txtNote.Visibility = ViewStates.Visible;
             txtNote.Text = count.ToString();
         }
@@ -617,7 +618,7 @@ namespace English_Course
                 return;
             }
 
-            string updatePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            string updatePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string localFilename = "update.zip";
             localPath = System.IO.Path.Combine(updatePath, localFilename);
 
@@ -634,11 +635,11 @@ namespace English_Course
             SplashScreen.DBProjectList = new List<string>();
             SplashScreen.DBKey = new List<string>();
 
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "DBProjectList.txt";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = "ProjectList.sqlite";
             localPath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
 
             using (StreamReader reader = new StreamReader(localPathTemp))
             {
@@ -649,12 +650,12 @@ namespace English_Course
                 }
             }
 
-            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, localPath);
+            CryptoStuff.Encryption("fire", localPathTemp, localPath);
             File.Delete(localPathTemp);
 
-            filename = "DBKey.txt";
+            filename = "key.sqlite";
             localPath = System.IO.Path.Combine(path, filename);
-            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", localPath, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath, localPathTemp);
 
             using (StreamReader reader = new StreamReader(localPathTemp))
             {
@@ -665,7 +666,7 @@ namespace English_Course
                 }
             }
 
-            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, localPath);
+            CryptoStuff.Encryption("fire", localPathTemp, localPath);
             File.Delete(localPathTemp);
         }
 
@@ -688,7 +689,7 @@ namespace English_Course
 
             doubleBackToExitPressedOnce = true;
 
-            if (SplashScreen.Lang == "False")
+            if (SplashScreen.Lang == "fa")
             {
                 Toast.MakeText(this, "Press back again to exit", ToastLength.Short).Show();
             }
@@ -702,7 +703,7 @@ namespace English_Course
 
         public void UpdateNews()
         {
-            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string filename = "News.txt";
             localPath = System.IO.Path.Combine(documentsPath, filename);
             File.WriteAllText(localPath, string.Empty);
@@ -774,11 +775,11 @@ namespace English_Course
 
         protected void UpdateCache(bool send, bool appuser)
         {
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "cache.dat";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = "chacheReg.dat";
             string cachePath = System.IO.Path.Combine(path, filename);
             localPathTemp = System.IO.Path.Combine(path, "temp.txt");
-            CryptoStuff.Decryption("YOUR_FILE_PASSWORD", cachePath, localPathTemp);
+            CryptoStuff.Decryption("fire", cachePath, localPathTemp);
 
             string[] lines = File.ReadAllLines(localPathTemp);
             for (int i = 0; i < lines.Count(); i++)
@@ -814,7 +815,7 @@ namespace English_Course
             }
 
             File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.Encryption("YOUR_FILE_PASSWORD", localPathTemp, cachePath);
+            CryptoStuff.Encryption("fire", localPathTemp, cachePath);
             File.Delete(localPathTemp);
         }
 
@@ -917,7 +918,7 @@ namespace English_Course
 
         private void RefreshList()
         {
-            if (SplashScreen.Lang == "False")
+            if (SplashScreen.Lang == "fa")
             {
                 Toast.MakeText(this, "New lessons added", ToastLength.Short).Show();
             }

@@ -50,6 +50,13 @@ namespace Xamarin.InAppBilling
 				purchases.Add(new Purchase { ProductId = productId });
 		}
 
+		// For tests only: the store forgets the purchases recorded so far.
+		public static void ClearPurchases()
+		{
+			lock (purchases)
+				purchases.Clear();
+		}
+
 		// The billing service binds a moment later, as a bound service does.
 		public void Connect()
 		{

@@ -453,7 +453,7 @@ namespace English_Course
         public async void ConnectUserActivate(string deviceID, string code)
         {
             hub2 = new Microsoft.AspNet.SignalR.Client.HubConnection(SplashScreen.WebAddress);
-            proxy2 = hub2.CreateHubProxy("ChatHub");
+            proxy2 = hub2.CreateHubProxy("AppHub");
 
             proxy2.On<string>("NotifyUserActivateByCode", result =>
             {
@@ -530,7 +530,7 @@ namespace English_Course
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
             #region --- overwrite ---
-            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
+            CryptoStuff.Decryption("fire", localPathd, localPathTemp);
 
             using (StreamWriter outputFile = new StreamWriter(localPathTemp, true))
             {
@@ -538,7 +538,7 @@ namespace English_Course
                 outputFile.WriteLine("rin;g:" + deviceID);
                 outputFile.WriteLine("ring;o" + codetype);
             }
-            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
+            CryptoStuff.Encryption("fire", localPathTemp, localPathd);
             System.IO.File.Delete(localPathTemp);
             #endregion
 
@@ -551,14 +551,14 @@ namespace English_Course
             var localPath2 = System.IO.Path.Combine(documentsPath, filename2);
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
-            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPath2, localPathTemp);
+            CryptoStuff.Decryption("fire", localPath2, localPathTemp);
 
             var lines = System.IO.File.ReadAllLines(localPathTemp);
             lines[1] = "r@k1:" + code;
             lines[2] = "rin;g:" + n.ToString() + m.ToString();
 
             System.IO.File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPath2);
+            CryptoStuff.Encryption("fire", localPathTemp, localPath2);
             System.IO.File.Delete(localPathTemp);
 
             if (SplashScreen.Lang == "fa")
@@ -771,7 +771,7 @@ namespace English_Course
         public bool CheckInternetConnection2()
         {
             var ping = new Ping();
-            var ip = "8.8.8.8";
+            var ip = new System.Uri(SplashScreen.WebAddress).Host;
             var buffer = new byte[32];
             var timeout = 5000;
             var pingOptions = new PingOptions();
@@ -786,16 +786,16 @@ namespace English_Course
         protected void SetChache2(int index)
         {
             var documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            string filename = "krgf7";
+            string filename = "fire";
             var localPathd = System.IO.Path.Combine(documentsPath, filename);
             localPathTemp = System.IO.Path.Combine(documentsPath, "krgf734");
 
-            CryptoStuff.Decryption("FILE_KEY_PLACEHOLDER", localPathd, localPathTemp);
+            CryptoStuff.Decryption("fire", localPathd, localPathTemp);
 
             var lines = File.ReadAllLines(localPathTemp);
-            lines[index] = buyStr + "+++" + 1;
+            lines[index] = buyStr + "/" + 1;
             File.WriteAllLines(localPathTemp, lines);
-            CryptoStuff.Encryption("FILE_KEY_PLACEHOLDER", localPathTemp, localPathd);
+            CryptoStuff.Encryption("fire", localPathTemp, localPathd);
             File.Delete(localPathTemp);
 
 
@@ -805,7 +805,7 @@ namespace English_Course
         public async void SavetoValvalia(string deviceID, int code)
         {
             hub3 = new Microsoft.AspNet.SignalR.Client.HubConnection(SplashScreen.WebAddress);
-            proxy3 = hub3.CreateHubProxy("ChatHub");
+            proxy3 = hub3.CreateHubProxy("AppHub");
 
             await hub3.Start();
             await proxy3.Invoke("savetoaiona", SplashScreen.tick, code);
