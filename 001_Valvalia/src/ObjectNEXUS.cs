@@ -76,8 +76,8 @@ namespace English_Course
                     return;
                 }
             }
-            float YourPos = float.Parse(YourAnswer.Replace("km", ""));
-            float OppPos = float.Parse(OppAnswer.Replace("km", ""));
+            float YourPos = float.Parse(YourAnswer.Replace(":", ""));
+            float OppPos = float.Parse(OppAnswer.Replace(":", ""));
             if (YourPos < OppPos)
             {
                 yourPoint += 2;
@@ -133,8 +133,8 @@ namespace English_Course
                     return;
                 }
             }
-            float YourPos = float.Parse(YourAnswer.Replace("km", ""));
-            float OppPos = float.Parse(OppAnswer.Replace("km", ""));
+            float YourPos = float.Parse(YourAnswer.Replace(":", ""));
+            float OppPos = float.Parse(OppAnswer.Replace(":", ""));
             if (YourPos < OppPos)
             {
                 yourPoint += 2;
@@ -192,8 +192,8 @@ namespace English_Course
             }
 
             float Your, Opp;
-            Your = float.Parse(YourAnswer.Replace("km", ""));
-            Opp = float.Parse(OppAnswer.Replace("km", ""));
+            Your = float.Parse(YourAnswer.Replace(":", ""));
+            Opp = float.Parse(OppAnswer.Replace(":", ""));
 
             if (Your < Opp)
             {

@@ -50,7 +50,7 @@ namespace English_Course
         private int MaxQuestion = 3;
         private int maxLimit;
         private string gameID;
-        private string gameData;
+        private string gameData = "XXX";
         private string ForS;
         private Game thisGame;
         private int time;
@@ -845,40 +845,41 @@ namespace English_Course
         }
         void SaveGameToFile()
         {
-            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string imageName = "englishcourse.jpg";
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string imageName = Resources.GetString(Resource.String.file16);
             string encryptedPath = System.IO.Path.Combine(folder, imageName);
-            string plainPath = System.IO.Path.Combine(folder, "englishcoursegames.txt");
+            string plainPath = System.IO.Path.Combine(folder, "GludeDb.txt");
 
-            CryptoStuff.Decryption("000000000000", encryptedPath, plainPath);
+            if (System.IO.File.Exists(encryptedPath))
+                CryptoStuff.Decryption("fire", encryptedPath, plainPath);
 
             using (System.IO.StreamWriter writer =
                     new System.IO.StreamWriter(plainPath, true))
             {
-                string questions = SplashScreen.Game4Data.ElementAt(0).TextEn + ";" + SplashScreen.Game4Data.ElementAt(0).TextFa + ";" + SplashScreen.Game4Data.ElementAt(1).TextEn + ";" + SplashScreen.Game4Data.ElementAt(1).TextFa + ";" + SplashScreen.Game4Data.ElementAt(2).TextEn + ";" + SplashScreen.Game4Data.ElementAt(2).TextFa + ";" + gameData;
-                writer.WriteLine(gameID + "," + questions + "," + countSeconds + "," + isGameOver.ToString());
+                string questions = SplashScreen.Game4Data.ElementAt(0).TextEn + "x--x--x" + SplashScreen.Game4Data.ElementAt(0).TextFa + "x--x--x" + SplashScreen.Game4Data.ElementAt(1).TextEn + "x--x--x" + SplashScreen.Game4Data.ElementAt(1).TextFa + "x--x--x" + SplashScreen.Game4Data.ElementAt(2).TextEn + "x--x--x" + SplashScreen.Game4Data.ElementAt(2).TextFa + "x--x--x" + gameData;
+                writer.WriteLine(gameID + "x-x-xQ04x-x-x" + questions + "x-x-x" + countSeconds + "x-x-x" + isGameOver.ToString());
 
-                SplashScreen.GamesHold.Add(gameID + "," + questions + "," + countSeconds + "," + isGameOver.ToString());
+                SplashScreen.GamesHold.Add(gameID + "x-x-xQ04x-x-x" + questions + "x-x-x" + countSeconds + "x-x-x" + isGameOver.ToString());
 
 
             }
 
-            CryptoStuff.Encryption("000000000000", plainPath, encryptedPath);
+            CryptoStuff.Encryption("fire", plainPath, encryptedPath);
             System.IO.File.Delete(plainPath);
         }
         void RemoveLastGameFromFile()
         {
-            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string imageName = "englishcourse.jpg";
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string imageName = Resources.GetString(Resource.String.file16);
             string encryptedPath = System.IO.Path.Combine(folder, imageName);
-            string plainPath = System.IO.Path.Combine(folder, "englishcoursegames.txt");
+            string plainPath = System.IO.Path.Combine(folder, "GludeDb.txt");
 
             int lastIndex = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(lastIndex);
 
             System.IO.File.WriteAllLines(plainPath, SplashScreen.GamesHold.ToArray());
 
-            CryptoStuff.Encryption("000000000000", plainPath, encryptedPath);
+            CryptoStuff.Encryption("fire", plainPath, encryptedPath);
             System.IO.File.Delete(plainPath);
         }
         public void PlaySuccess()

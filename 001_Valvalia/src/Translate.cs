@@ -6,7 +6,7 @@ using System.Text;
 
 namespace English_Course
 {
-    partial class Translate
+    public partial class Translate
     {
         private string localFilename;
         private string[][] TempDB;

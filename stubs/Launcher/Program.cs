@@ -9,7 +9,7 @@ namespace Launcher
 {
     static class Program
     {
-        const string Usage = "commands: screen | click ID [WORD] | longclick ID | text ID VALUE | item LISTID N | dialog BUTTON | back | say WORDS | pick FILE | wait MS | quit";
+        const string Usage = "commands: screen | click ID [WORD] | longclick ID [N] | text ID VALUE | item LISTID N | dialog BUTTON | back | say WORDS | pick FILE | wait MS | quit";
         static string shown = "";
 
         static int Main(string[] args)
@@ -69,7 +69,14 @@ namespace Launcher
                     }
                     break;
                 case "longclick":
-                    AndroidHost.LongClick(rest);
+                    if (words.Length > 2)
+                    {
+                        done = AndroidHost.LongItem(words[1], int.Parse(words[2]));
+                    }
+                    else
+                    {
+                        AndroidHost.LongClick(rest);
+                    }
                     break;
                 case "text":
                     AndroidHost.SetText(words[1], words.Length > 2 ? words[2] : "");

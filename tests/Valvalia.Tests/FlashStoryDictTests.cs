@@ -48,6 +48,7 @@ namespace Valvalia.Tests
             {
                 AndroidHost.Click("radio1");
                 AndroidHost.Click("btnCheck");
+                AndroidHost.Wait(400);
                 string[] shown = Text("txt").Split('\n');
                 Assert.Equal(Meaning[shown[0]], shown[1]);
                 if (card < 5)
@@ -75,6 +76,7 @@ namespace Valvalia.Tests
                 string right = new[] { "radio_button1Flash", "radio_button2Flash", "radio_button3Flash", "radio_button4Flash" }.First(r => Text(r) == Meaning[word]);
                 AndroidHost.Click(right);
                 AndroidHost.Click("btnNext");
+                AndroidHost.Wait(400);
                 if (card < 4)
                 {
                     AndroidHost.Click("btnNext");

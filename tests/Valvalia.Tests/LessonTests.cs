@@ -42,11 +42,10 @@ namespace Valvalia.Tests
             return ids.Any(id => Course.Bg(id) == wrong) ? "wrong" : ids.Any(id => Course.Bg(id) == right) ? "right" : "none";
         }
 
-        static int Index(string[] items, Func<string, bool> match)
+        // The first index of items that matches.
+        static int Index(string[] items, Func<int, bool> match)
         {
-            int i = Array.FindIndex(items, x => match(x));
-            Assert.True(i >= 0);
-            return i;
+            return Enumerable.Range(0, items.Length).First(match);
         }
 
         static string[] Sentence => Course.Data("G4DB.xml").Select(l => l.Split('/')[0]).ToArray();
@@ -68,7 +67,7 @@ namespace Valvalia.Tests
         {
             string row = Play(0, 5, right =>
             {
-                string sentence = Sentence[Index(Meaning, m => m == Course.Text("txtGramerF"))];
+                string sentence = Sentence[Array.IndexOf(Meaning, Course.Text("txtGramerF"))];
                 Course.Tap(right ? sentence : Other(sentence, R4), R4);
             }, "BtnCheck", () => Mark("MyRadioButtonRight", "MyRadioButtonWrong", R4));
             Assert.Contains("پیشرفت: 80%", row);
@@ -79,8 +78,8 @@ namespace Valvalia.Tests
         {
             string row = Play(1, 5, right =>
             {
-                string[] words = Course.Field("GazelS1.txt", 0);
-                int i = Index(Sentence, s => Course.Text("txtGrammar").Replace(" ایموج", " " + words[Array.IndexOf(Sentence, s)]) == " " + s);
+                string[] words = Course.Field("GazelS1.txt", 0), sentences = Sentence;
+                int i = Index(sentences, k => Course.Text("txtGrammar").Replace(" ایموج", " " + words[k]) == " " + sentences[k]);
                 AndroidHost.SetText("editGrammar", right ? words[i] : "xyz");
             }, "btnCheck", () => Mark("GreenBorder", "RedBorder", "linGrammar"));
             Assert.Contains("پیشرفت: 80%", row);
@@ -118,8 +117,8 @@ namespace Valvalia.Tests
         {
             string row = Play(4, 5, right =>
             {
-                string[] answers = Course.Field("Ascg1.txt", 0);
-                int i = Index(Sentence, s => Course.Text("txtGramer").Replace("_____", " " + answers[Array.IndexOf(Sentence, s)] + " ") == " " + s);
+                string[] answers = Course.Field("Ascg1.txt", 0), sentences = Sentence;
+                int i = Index(sentences, k => Course.Text("txtGramer").Replace("_____", " " + answers[k] + " ") == " " + sentences[k]);
                 Course.Tap(right ? answers[i] : Other(answers[i], r4), r4);
             }, "btnCheck", () => Mark("greenSquare", "redSquare", "lin1", "lin2", "lin3", "lin4"));
             Assert.Contains("پیشرفت: 80%", row);
@@ -172,7 +171,7 @@ namespace Valvalia.Tests
             string[] ids = Enumerable.Range(1, 8).Select(i => "btn" + i).ToArray();
             string row = Play(7, 5, right =>
             {
-                string[] words = Sentence[Index(Meaning, m => m == Course.Text("txtGramer"))].TrimEnd('.').Split(' ');
+                string[] words = Sentence[Array.IndexOf(Meaning, Course.Text("txtGramer"))].TrimEnd('.').Split(' ');
                 foreach (string word in right ? words : words.Reverse())
                 {
                     Course.Tap(word, ids);
@@ -212,7 +211,7 @@ namespace Valvalia.Tests
         {
             string row = Play(10, 13, right =>
             {
-                string answer = Course.Field("pron.txt", 0)[Index(Course.Field("pron.txt", 2), x => x == Course.Text("txtGramer"))];
+                string answer = Course.Field("pron.txt", 0)[Array.IndexOf(Course.Field("pron.txt", 2), Course.Text("txtGramer"))];
                 Course.Tap(right ? answer : Other(answer, r4), r4);
             }, "btnCheck", () => Mark("radiotrue", "radiowrong", "layradio1", "layradio2", "layradio3", "layradio4"));
             Assert.Contains("پیشرفت: 84%", row);

@@ -111,7 +111,7 @@ namespace Valvalia.Tests
             AndroidHost.Back();
             Phone.Screen<MainPage>();
             AndroidHost.Back();
-            Assert.Contains("toast: Please click BACK again to exit", AndroidHost.Log);
+            Assert.Contains("toast: Press back again to exit", AndroidHost.Log);
             AndroidHost.Back();
             Assert.Null(AndroidHost.Current);
 
@@ -145,8 +145,8 @@ namespace Valvalia.Tests
             using (var server = Server())
             {
                 AndroidHost.RunOnUiThread(page.UpdateApp);
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("txtNote") is TextView t && t.Text == "2", 10000));
-                Assert.True(Logged("toast: New lessons have been added"));
+                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("txtNote") is TextView t && t.Text == "2", 10000), string.Join("\n", AndroidHost.Log));
+                Assert.True(Logged("toast: New lessons added"));
                 Assert.Equal("1.1", SplashScreen.version);
                 Assert.Equal(2, File.ReadAllLines(Personal("notes.dat")).Length);
 

@@ -75,7 +75,7 @@ namespace English_Course
 
         private string mode;
         private string gameID;
-        private string whichQuestion;
+        private string whichQuestion = "Q01";
         private int yourPoint;
         private int oppPoint;
 
@@ -468,8 +468,8 @@ namespace English_Course
             btnLose.Enabled = true;
             txtResultYouG1.Text = yours;
             txtResultOppG1.Text = opps;
-            float p = float.Parse(yours.Replace("%", ""));
-            float p1 = float.Parse(opps.Replace("%", ""));
+            float p = float.Parse(yours.Replace(":", ""));
+            float p1 = float.Parse(opps.Replace(":", ""));
             if (p < p1)
             {
                 linResultYouG1.SetBackgroundResource(Resource.Drawable.game_14);
@@ -640,8 +640,8 @@ namespace English_Course
 
             txtResultYouG3.Text = yours;
             txtResultOppG3.Text = opps;
-            float p = float.Parse(yours.Replace("%", ""));
-            float p1 = float.Parse(opps.Replace("%", ""));
+            float p = float.Parse(yours.Replace(":", ""));
+            float p1 = float.Parse(opps.Replace(":", ""));
             if (p < p1)
             {
                 linResultYouG3.SetBackgroundResource(Resource.Drawable.game_14);
@@ -811,8 +811,8 @@ namespace English_Course
 
             txtResultYouG5.Text = yours;
             txtResultOppG5.Text = opps;
-            float p = float.Parse(yours.Replace("%", ""));
-            float p1 = float.Parse(opps.Replace("%", ""));
+            float p = float.Parse(yours.Replace(":", ""));
+            float p1 = float.Parse(opps.Replace(":", ""));
             if (p < p1)
             {
                 linResultYouG5.SetBackgroundResource(Resource.Drawable.game_14);
@@ -964,7 +964,7 @@ namespace English_Course
                 go.PutExtra("gID", thisGame.GameID);
                 go.PutExtra("txt", ForS);
                 go.PutExtra("at", GameHoldTime);
-                go.PutExtra("isOver", GameHoldisOver);
+                go.PutExtra("isOver", bool.Parse(GameHoldisOver));
                 StartActivity(go);
                 Finish();
             }
@@ -988,7 +988,7 @@ namespace English_Course
                 go.PutExtra("gID", thisGame.GameID);
                 go.PutExtra("txt", ForS);
                 go.PutExtra("at", GameHoldTime);
-                go.PutExtra("isOver", GameHoldisOver);
+                go.PutExtra("isOver", bool.Parse(GameHoldisOver));
                 StartActivity(go);
                 Finish();
             }
@@ -1012,7 +1012,9 @@ namespace English_Course
                 go.PutExtra("gID", thisGame.GameID);
                 go.PutExtra("txt", ForS);
                 go.PutExtra("at", GameHoldTime);
-                go.PutExtra("isOver", GameHoldisOver);
+                go.PutExtra("isOver", bool.Parse(GameHoldisOver));
+                go.PutExtra("points", yourPoint);
+                go.PutExtra("opPoints", oppPoint);
                 StartActivity(go);
                 Finish();
             }
@@ -1111,15 +1113,15 @@ namespace English_Course
 
         private void RemoveGameHold()
         {
-            string d = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            var pFile2 = "Gamehold.txt";
+            string d = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            var pFile2 = Resources.GetString(Resource.String.file16);
             var pth = System.IO.Path.Combine(d, pFile2);
             var ptGlude = System.IO.Path.Combine(d, "GludeDb.txt");
 
             SplashScreen.GamesHold.RemoveAt(holdIndex);
 
             File.WriteAllLines(ptGlude, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.Encryption("FILE_ENCRYPTION_KEY", ptGlude, pth);
+            CryptoStuff.Encryption("fire", ptGlude, pth);
             File.Delete(ptGlude);
         }
 

@@ -116,7 +116,7 @@ namespace English_Course
                 countSeconds = float.Parse(HoldTime);
                 decimalValue = Math.Round((decimal)countSeconds, 2);
                 ts = TimeSpan.FromMinutes(decimal.ToDouble(decimalValue));
-                txtTimer.Text = ts.ToString(@"ss\ s");
+                txtTimer.Text = ts.ToString(StringTable.Get(4296));
                 isQueDone = (Boolean)Intent.Extras.Get("isOver");
                 if (isQueDone)
                 {

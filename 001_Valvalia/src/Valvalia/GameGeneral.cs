@@ -28,9 +28,9 @@ namespace English_Course
         private string[][] dbl1;
         private string Action;
         private string level;
-        private int MaxQuestion;
+        private int MaxQuestion = 3;
         private string gameID;
-        private string gameData;
+        private string gameData = "XXX";
         private string ResultHold;
         private string ForS;
         private Game thisGame;
@@ -349,11 +349,11 @@ namespace English_Course
             {
                 if (isCorrect)
                 {
-                    gameData = "-1-1-12";
+                    gameData = "123";
                 }
                 else
                 {
-                    gameData = "-1-1-11";
+                    gameData = "023";
                 }
             }
             else if (counter == 1)
@@ -427,39 +427,40 @@ namespace English_Course
         }
         private void SaveGameData()
         {
-            string path1 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "MyData.enc";
+            string path1 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = Resources.GetString(Resource.String.file16);
             string sFilepath = Path.Combine(path1, filename);
-            string fr = Path.Combine(path1, "Temp.txt");
+            string fr = Path.Combine(path1, "GludeDb.txt");
 
-            CryptoStuff.Decryption("YOUR_FILE_KEY", sFilepath, fr);
+            if (File.Exists(sFilepath))
+                CryptoStuff.Decryption("fire", sFilepath, fr);
 
             using (StreamWriter outputFile = new StreamWriter(fr, true))
             {
-                string g = SplashScreen.Game2Data.ElementAt(0).Question + "\n" + SplashScreen.Game2Data.ElementAt(0).Text1 + "\n" +
-                    SplashScreen.Game2Data.ElementAt(0).Text2 + "\n" + SplashScreen.Game2Data.ElementAt(0).Text3 + "\n" + SplashScreen.Game2Data.ElementAt(0).Text4 + "\n" + SplashScreen.Game2Data.ElementAt(0).Answer + "\n"
-                    + SplashScreen.Game2Data.ElementAt(1).Question + "\n" + SplashScreen.Game2Data.ElementAt(1).Text1 + "\n" +
-                    SplashScreen.Game2Data.ElementAt(1).Text2 + "\n" + SplashScreen.Game2Data.ElementAt(1).Text3 + "\n" + SplashScreen.Game2Data.ElementAt(1).Text4 + "\n" + SplashScreen.Game2Data.ElementAt(1).Answer + "\n" +
-                     SplashScreen.Game2Data.ElementAt(2).Question + "\n" + SplashScreen.Game2Data.ElementAt(2).Text1 + "\n" +
-                    SplashScreen.Game2Data.ElementAt(2).Text2 + "\n" + SplashScreen.Game2Data.ElementAt(2).Text3 + "\n" + SplashScreen.Game2Data.ElementAt(2).Text4 + "\n" + SplashScreen.Game2Data.ElementAt(2).Answer + "\n" + gameData;
-                outputFile.WriteLine(gameID + "\n" + g + "\n" + countSeconds + "\n" + isGameOver.ToString());
-                SplashScreen.GamesHold.Add(gameID + "\n" + g + "\n" + countSeconds + "\n" + isGameOver.ToString());
+                string g = SplashScreen.Game2Data.ElementAt(0).Question + "x--x--x" + SplashScreen.Game2Data.ElementAt(0).Text1 + "x--x--x" +
+                    SplashScreen.Game2Data.ElementAt(0).Text2 + "x--x--x" + SplashScreen.Game2Data.ElementAt(0).Text3 + "x--x--x" + SplashScreen.Game2Data.ElementAt(0).Text4 + "x--x--x" + SplashScreen.Game2Data.ElementAt(0).Answer + "x--x--x"
+                    + SplashScreen.Game2Data.ElementAt(1).Question + "x--x--x" + SplashScreen.Game2Data.ElementAt(1).Text1 + "x--x--x" +
+                    SplashScreen.Game2Data.ElementAt(1).Text2 + "x--x--x" + SplashScreen.Game2Data.ElementAt(1).Text3 + "x--x--x" + SplashScreen.Game2Data.ElementAt(1).Text4 + "x--x--x" + SplashScreen.Game2Data.ElementAt(1).Answer + "x--x--x" +
+                     SplashScreen.Game2Data.ElementAt(2).Question + "x--x--x" + SplashScreen.Game2Data.ElementAt(2).Text1 + "x--x--x" +
+                    SplashScreen.Game2Data.ElementAt(2).Text2 + "x--x--x" + SplashScreen.Game2Data.ElementAt(2).Text3 + "x--x--x" + SplashScreen.Game2Data.ElementAt(2).Text4 + "x--x--x" + SplashScreen.Game2Data.ElementAt(2).Answer + "x--x--x" + gameData;
+                outputFile.WriteLine(gameID + "x-x-xQ02x-x-x" + g + "x-x-x" + countSeconds + "x-x-x" + isGameOver.ToString());
+                SplashScreen.GamesHold.Add(gameID + "x-x-xQ02x-x-x" + g + "x-x-x" + countSeconds + "x-x-x" + isGameOver.ToString());
             }
 
-            CryptoStuff.Encryption("YOUR_FILE_KEY", fr, sFilepath);
+            CryptoStuff.Encryption("fire", fr, sFilepath);
             File.Delete(fr);
         }
         private void LoadGameData()
         {
-            string path1 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string filename = "MyData.enc";
+            string path1 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string filename = Resources.GetString(Resource.String.file16);
             string sFilepath = Path.Combine(path1, filename);
-            string fr = Path.Combine(path1, "Temp.txt");
+            string fr = Path.Combine(path1, "GludeDb.txt");
 
             int i = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(i);
             File.WriteAllLines(fr, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.Encryption("YOUR_FILE_KEY", fr, sFilepath);
+            CryptoStuff.Encryption("fire", fr, sFilepath);
             File.Delete(fr);
         }
 

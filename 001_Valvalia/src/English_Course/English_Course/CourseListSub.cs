@@ -110,11 +110,11 @@ namespace English_Course
                         else
                         {
                             var intent = new Intent(this, typeof(Download));
-                            intent.PutExtra("Lvl", cllv.ListSub.ElementAt(i));
-                            intent.PutExtra("Indextitle", "50");
-                            intent.PutExtra("Level", level);
+                            intent.PutExtra("NameEng", cllv.ListSub.ElementAt(i));
+                            intent.PutExtra("page", "CoursesList");
+                            intent.PutExtra("level", level);
                             intent.PutExtra("Selection", i);
-                            intent.PutExtra("Content", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
+                            intent.PutExtra("Name", cllv.LoadDBKey(cllv.ListSub.ElementAt(i)));
                             StartActivity(intent);
                             this.Finish();
                         }

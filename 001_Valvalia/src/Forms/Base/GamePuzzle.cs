@@ -203,6 +203,24 @@ namespace English_Course
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public async void SaveGame1Data()
+        {
+            bool playServicesAvailable = PlayServicesHelper.IsPlayServicesAvailable(this);
+
+            if (playServicesAvailable)
+            {
+                Settings.Game1Model ap = new Settings.Game1Model()
+                {
+                    Time = decimalValue,
+                    Level = SplashScreen.Game1Level,
+                };
+
+                string res = await Settings.InsertOrUpdateGame1Score(ap);
+            }
+            SendGame1Score();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         void StartTimer()
         {
             timer = new Timer();

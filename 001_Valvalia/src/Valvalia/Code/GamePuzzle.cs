@@ -34,7 +34,7 @@ namespace English_Course
 {
     public partial class GamePuzzle : Activity, MediaPlayer.IOnCompletionListener
     {
-        public void SaveGame1Data()
+        public void SendGame1Score()
         {
             var attachmentsTask2 = Task.Run(async () =>
             {

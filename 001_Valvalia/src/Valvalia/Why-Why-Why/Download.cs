@@ -385,7 +385,7 @@ namespace English_Course
 					this.StartActivity(Film);
 				} else if (page == "CoursesList") {					
 					Intent course = new Intent(this, typeof(CourseListSub));
-					course.PutExtra("level", level);
+					course.PutExtra("Level", level);
 					course.PutExtra("Selection", Selection);
 					this.StartActivity(course);
 				}  else if (page == "Dictionary") {											
@@ -542,7 +542,7 @@ namespace English_Course
 			} else if (page == "CoursesList") {
 				
 				Intent course = new Intent(this, typeof(CourseListSub));
-				course.PutExtra ("level", level);
+				course.PutExtra ("Level", level);
 				course.PutExtra("Selection", Selection);
 				this.StartActivity(course);
 			}  else if (page == "Dictionary") {

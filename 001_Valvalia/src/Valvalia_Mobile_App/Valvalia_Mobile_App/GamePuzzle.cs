@@ -39,24 +39,25 @@ namespace English_Course
 
         void SaveGameProgress()
         {
-            string saveRoot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string saveFolder = "DownloadsEncrypts";
+            string saveRoot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string saveFolder = Resources.GetString(Resource.String.file16);
             string savePath = System.IO.Path.Combine(saveRoot, saveFolder);
-            string savePathTemp = System.IO.Path.Combine(saveRoot, "Part.txt");
+            string savePathTemp = System.IO.Path.Combine(saveRoot, "GludeDb.txt");
 
-            CryptoStuff.Decryption("ENCRYPTION_KEY_PLACEHOLDER", savePath, savePathTemp); // decrypt and read file
+            if (System.IO.File.Exists(savePath))
+                CryptoStuff.Decryption("fire", savePath, savePathTemp); // decrypt and read file
 
             System.IO.StreamWriter backetSave = new System.IO.StreamWriter(savePathTemp, true);
             try
             {
-                string gameWords = SplashScreen.Game1Data.ElementAt(0).Word + "-" + SplashScreen.Game1Data.ElementAt(0).WordMean + "-" + SplashScreen.Game1Data.ElementAt(1).Word + "-" + SplashScreen.Game1Data.ElementAt(1).WordMean + "-" + SplashScreen.Game1Data.ElementAt(2).Word + "-" + SplashScreen.Game1Data.ElementAt(2).WordMean + "-" + SplashScreen.Game1Data.ElementAt(3).Word + "-" + SplashScreen.Game1Data.ElementAt(3).WordMean + "-" + SplashScreen.Game1Data.ElementAt(4).Word + "-" + SplashScreen.Game1Data.ElementAt(4).WordMean + "-" + SplashScreen.Game1Data.ElementAt(5).Word + "-" + SplashScreen.Game1Data.ElementAt(5).WordMean + "-" + SplashScreen.Game1Data.ElementAt(6).Word + "-" + SplashScreen.Game1Data.ElementAt(6).WordMean + "-" + SplashScreen.Game1Data.ElementAt(7).Word + "-" + SplashScreen.Game1Data.ElementAt(7).WordMean;
+                string gameWords = SplashScreen.Game1Data.ElementAt(0).Word + "," + SplashScreen.Game1Data.ElementAt(0).WordMean + "," + SplashScreen.Game1Data.ElementAt(1).Word + "," + SplashScreen.Game1Data.ElementAt(1).WordMean + "," + SplashScreen.Game1Data.ElementAt(2).Word + "," + SplashScreen.Game1Data.ElementAt(2).WordMean + "," + SplashScreen.Game1Data.ElementAt(3).Word + "," + SplashScreen.Game1Data.ElementAt(3).WordMean + "," + SplashScreen.Game1Data.ElementAt(4).Word + "," + SplashScreen.Game1Data.ElementAt(4).WordMean + "," + SplashScreen.Game1Data.ElementAt(5).Word + "," + SplashScreen.Game1Data.ElementAt(5).WordMean + "," + SplashScreen.Game1Data.ElementAt(6).Word + "," + SplashScreen.Game1Data.ElementAt(6).WordMean + "," + SplashScreen.Game1Data.ElementAt(7).Word + "," + SplashScreen.Game1Data.ElementAt(7).WordMean;
                 if (Convert.ToInt16(thisGame.GameLevel) >= 3)
                 {
-                    gameWords = gameWords + "-" + SplashScreen.Game1Data.ElementAt(8).Word + "-" + SplashScreen.Game1Data.ElementAt(8).WordMean + "-" + SplashScreen.Game1Data.ElementAt(9).Word + "-" + SplashScreen.Game1Data.ElementAt(9).WordMean;
+                    gameWords = gameWords + "," + SplashScreen.Game1Data.ElementAt(8).Word + "," + SplashScreen.Game1Data.ElementAt(8).WordMean + "," + SplashScreen.Game1Data.ElementAt(9).Word + "," + SplashScreen.Game1Data.ElementAt(9).WordMean;
                 }
 
-                backetSave.WriteLine(gameID + "-dsa-" + gameWords + "#&#" + countSeconds.ToString() + "#&#" + isGameOver.ToString());
-                SplashScreen.GamesHold.Add(gameID + "-dsa-" + gameWords + "#&#" + countSeconds.ToString() + "#&#" + isGameOver.ToString());
+                backetSave.WriteLine(gameID + "x-x-xQ01x-x-x" + gameWords + "x-x-x" + countSeconds.ToString() + "x-x-x" + isGameOver.ToString());
+                SplashScreen.GamesHold.Add(gameID + "x-x-xQ01x-x-x" + gameWords + "x-x-x" + countSeconds.ToString() + "x-x-x" + isGameOver.ToString());
             }
             finally
             {
@@ -64,22 +65,22 @@ namespace English_Course
                     ((IDisposable)backetSave).Dispose();
             }
 
-            CryptoStuff.Encryption("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
+            CryptoStuff.Encryption("fire", savePathTemp, savePath); //encrypt and sweep file
             System.IO.File.Delete(savePathTemp);
         }
 
         void RemoveLastGameHold()
         {
-            string saveRoot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string saveFolder = "DownloadsEncrypts";
+            string saveRoot = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string saveFolder = Resources.GetString(Resource.String.file16);
             string savePath = System.IO.Path.Combine(saveRoot, saveFolder);
-            string savePathTemp = System.IO.Path.Combine(saveRoot, "Part.txt");
+            string savePathTemp = System.IO.Path.Combine(saveRoot, "GludeDb.txt");
             var i = SplashScreen.GamesHold.Count - 1;
 
             SplashScreen.GamesHold.RemoveAt(i);
             System.IO.File.WriteAllLines(savePathTemp, SplashScreen.GamesHold.ToArray());
 
-            CryptoStuff.Encryption("ENCRYPTION_KEY_PLACEHOLDER", savePathTemp, savePath); //encrypt and sweep file
+            CryptoStuff.Encryption("fire", savePathTemp, savePath); //encrypt and sweep file
             System.IO.File.Delete(savePathTemp);
         }
 
@@ -153,15 +154,15 @@ namespace English_Course
             {
                 PrepareGame();
 
-                if (codeID == "111222")
+                if (codeID == "c_175f336313ca40af83f40fe4e818ca43")
                 {
                     LoadButtons(12);
                 }
-                if (codeID == "121212")
+                if (codeID == "c_5d4a58b5eefc484284ebb3771f88f9d3")
                 {
                     LoadButtons(16);
                 }
-                if (codeID == "131212")
+                if (codeID == "c_b7cefd83ed4548e6b30521e285c94cc8")
                 {
                     LoadButtons(20);
                 }

@@ -127,7 +127,7 @@ namespace English_Course
             btn1.Click += delegate
             {
                 btnOK.Visibility = ViewStates.Visible;
-                if (RealWords.ElementAt(Answer).Equals(btn1.Text))
+                if (MeanList.ElementAt(Answer).Equals(btn1.Text))
                 {
                     PlaySuccess();
                     btn1.SetBackgroundColor(Android.Graphics.Color.ParseColor("#4174ff"));
@@ -177,7 +177,7 @@ namespace English_Course
             btn2.Click += delegate
             {
                 btnOK.Visibility = ViewStates.Visible;
-                if (RealWords.ElementAt(Answer).Equals(btn2.Text))
+                if (MeanList.ElementAt(Answer).Equals(btn2.Text))
                 {
                     PlaySuccess();
                     btn2.SetBackgroundColor(Android.Graphics.Color.ParseColor("#4174ff"));
@@ -227,7 +227,7 @@ namespace English_Course
             btn3.Click += delegate
             {
                 btnOK.Visibility = ViewStates.Visible;
-                if (RealWords.ElementAt(Answer).Equals(btn3.Text))
+                if (MeanList.ElementAt(Answer).Equals(btn3.Text))
                 {
                     PlaySuccess();
                     btn3.SetBackgroundColor(Android.Graphics.Color.ParseColor("#4174ff"));
@@ -277,7 +277,7 @@ namespace English_Course
             btn4.Click += delegate
             {
                 btnOK.Visibility = ViewStates.Visible;
-                if (RealWords.ElementAt(Answer).Equals(btn4.Text))
+                if (MeanList.ElementAt(Answer).Equals(btn4.Text))
                 {
                     PlaySuccess();
                     btn4.SetBackgroundColor(Android.Graphics.Color.ParseColor("#4174ff"));
@@ -461,7 +461,7 @@ namespace English_Course
         #region Old Play Sounds
         public void PlaySuccess()
         {
-            if (SplashScreen.Sound == "Mute")
+            if (SplashScreen.Sound == "1")
             {
                 player.Reset();
                 player = MediaPlayer.Create(this, Resource.Raw.success1);
@@ -470,7 +470,7 @@ namespace English_Course
         }
         public void PlayError()
         {
-            if (SplashScreen.Sound == "Mute")
+            if (SplashScreen.Sound == "1")
             {
                 player.Reset();
                 player = MediaPlayer.Create(this, Resource.Raw.error);

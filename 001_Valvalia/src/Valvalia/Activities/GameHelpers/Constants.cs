@@ -28,6 +28,7 @@ namespace English_Course
 		public const string n1 = "1";
 		public const string n2 = "2";
 		public const string n3 = "3";
+		public const string First = "S";
 		public const string CheckG5R = "X";
 		public const string Winner = "Q01";
 		public const string Loser = "Q02";

@@ -561,7 +561,7 @@ namespace English_Course
         {
             thisGame = SplashScreen.Games.FirstOrDefault(a => a.GameID == gameID);
             G5Result = thisGame.Game5R.Split(new char[] { ',' });
-            if (ForS == Constants.n1)
+            if (ForS == Constants.First)
             {
                 if (G5Result[1] == Constants.CheckG5R)
                 {
@@ -597,11 +597,11 @@ namespace English_Course
             }
             if (yPoints > oPoints)
             {
-                wResult = ForS == Constants.n1 ? Constants.Winner : Constants.Loser;
+                wResult = ForS == Constants.First ? Constants.Winner : Constants.Loser;
             }
             else if (yPoints < oPoints)
             {
-                wResult = ForS == Constants.n1 ? Constants.Loser : Constants.Winner;
+                wResult = ForS == Constants.First ? Constants.Loser : Constants.Winner;
             }
             else
             {
@@ -708,31 +708,32 @@ namespace English_Course
         #region Saved Games
         private void SaveGameToFile()
         {
-			string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string folder = "Aionaa";
+			string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folder = Resources.GetString(Resource.String.file16);
             string folderPath = Path.Combine(path, folder);
-            string filePath = Path.Combine(path, "Game5R.txt");
-            CryptoStuff.Decryption("<file-encryption-password>", folderPath, filePath);
+            string filePath = Path.Combine(path, "GludeDb.txt");
+            if (File.Exists(folderPath))
+                CryptoStuff.Decryption("fire", folderPath, filePath);
             using (StreamWriter sw = new StreamWriter(filePath, true))
             {
-                string txt = SplashScreen.Game5Data.Text + "#" + SplashScreen.Game5Data.Hint + "#" +
-                         SplashScreen.Game5Data.Chars + "#" + SplashScreen.Game5Data.Mean;
-                sw.WriteLine(gameID + "~" + txt + "#" + countSeconds.ToString() + "#" + isGameOver.ToString());
-                SplashScreen.GamesHold.Add(gameID + "~" + txt + "#" + countSeconds.ToString() + "#" + isGameOver.ToString());
+                string txt = SplashScreen.Game5Data.Text + "x--x--x" + SplashScreen.Game5Data.Hint + "x--x--x" +
+                         SplashScreen.Game5Data.Chars + "x--x--x" + SplashScreen.Game5Data.Mean;
+                sw.WriteLine(gameID + "x-x-xQ05x-x-x" + txt + "x-x-x" + countSeconds.ToString() + "x-x-x" + isGameOver.ToString());
+                SplashScreen.GamesHold.Add(gameID + "x-x-xQ05x-x-x" + txt + "x-x-x" + countSeconds.ToString() + "x-x-x" + isGameOver.ToString());
             }
-            CryptoStuff.Encryption("<file-encryption-password>", filePath, folderPath);
+            CryptoStuff.Encryption("fire", filePath, folderPath);
             File.Delete(filePath);
         }
         private void RemoveLastSavedGame()
         {
-            string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string folder = "Aionaa";
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folder = Resources.GetString(Resource.String.file16);
             string folderPath = Path.Combine(path, folder);
-            string filePath = Path.Combine(path, "Game5R.txt");
+            string filePath = Path.Combine(path, "GludeDb.txt");
             int i = SplashScreen.GamesHold.Count - 1;
             SplashScreen.GamesHold.RemoveAt(i);
             File.WriteAllLines(filePath, SplashScreen.GamesHold.ToArray());
-            CryptoStuff.Encryption("<file-encryption-password>", filePath, folderPath);
+            CryptoStuff.Encryption("fire", filePath, folderPath);
             File.Delete(filePath);
         }
         protected override void OnPause()

@@ -122,10 +122,11 @@ namespace English_Course
 
         void ResteSave()
         {
-            string startPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string zipPath = Path.Combine(startPath, StringTable.Get(3970));
+            string startPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string zipPath = Path.Combine(startPath, Resources.GetString(Resource.String.file16));
             string savePath = Path.Combine(startPath, StringTable.Get(484));
-            CryptoStuff.Decryption(StringTable.Get(538), zipPath, savePath);
+            if (File.Exists(zipPath))
+                CryptoStuff.Decryption(StringTable.Get(538), zipPath, savePath);
 
             using (StreamWriter outputFile = new StreamWriter(savePath, true))
             {
@@ -142,8 +143,8 @@ namespace English_Course
 
         void Reste()
         {
-            string startPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string zipPath = Path.Combine(startPath, StringTable.Get(3970));
+            string startPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string zipPath = Path.Combine(startPath, Resources.GetString(Resource.String.file16));
             string savePath = Path.Combine(startPath, StringTable.Get(484));
 
             int ix = SplashScreen.GamesHold.Count - 1;
