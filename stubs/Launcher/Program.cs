@@ -9,7 +9,7 @@ namespace Launcher
 {
     static class Program
     {
-        const string Usage = "commands: screen | click ID [WORD] | longclick ID [N] | text ID VALUE | item LISTID N | dialog BUTTON | back | say WORDS | pick FILE | wait MS | quit";
+        const string Usage = "commands: screen | click ID [WORD] | longclick ID [N] | text ID VALUE | item LISTID N | dialog BUTTON | back | home | say WORDS | pick FILE | wait MS | quit";
         static string shown = "";
 
         static int Main(string[] args)
@@ -89,6 +89,9 @@ namespace Launcher
                     break;
                 case "back":
                     AndroidHost.Back();
+                    break;
+                case "home":
+                    AndroidHost.Home();
                     break;
                 case "say":
                     done = AndroidHost.Say(rest);

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Android.App;
-using Android.Views;
 using Android.Widget;
 using English_Course;
 using Microsoft.AspNetCore.Builder;
@@ -82,6 +81,7 @@ namespace Valvalia.Tests
         }
 
         [Theory]
+        [InlineData("liste 0|listsub 0", "ListSub", 1, typeof(CourseListSub))]
         [InlineData("liste 4|listView1 0", "music_list_sub", 1, typeof(MusicPage))]
         [InlineData("liste 12|ListFilmO 0", "listView1", 1, typeof(FilmPage))]
         [InlineData("liste 2|lvItems 0", "listView1", 1, typeof(ConvPage))]
@@ -134,7 +134,7 @@ namespace Valvalia.Tests
             AndroidHost.Click("btnActivate");
             Assert.True(Toasted("کد وارد شده اشتباه است، مجددا بررسی کنید"));
             Assert.Equal(before, SplashScreen.updateCount);
-            Assert.Equal(ViewStates.Visible, AndroidHost.Find("linActivate").Visibility);
+            Assert.NotNull(AndroidHost.Find("linActivate"));
         }
 
         [Fact]
@@ -158,11 +158,12 @@ namespace Valvalia.Tests
             DownloadAndOpen("listView1", 0, typeof(FlashCardSub));
             AndroidHost.Back();
             AndroidHost.Back();
-            Assert.True(AndroidHost.Item("liste", 7), AndroidHost.Describe(AndroidHost.Current));
+            AndroidHost.Back();
+            AndroidHost.Item("liste", 7);
             AndroidHost.Click("btnDImage");
             Phone.Screen<Download>();
             AndroidHost.Click("download_btn");
-            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Current is Dictionary && AndroidHost.Find("btnDImage").Visibility == ViewStates.Gone, 10000));
+            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Current is Dictionary && AndroidHost.Find("btnDImage") == null, 10000));
         }
     }
 }

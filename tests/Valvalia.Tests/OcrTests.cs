@@ -3,18 +3,23 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Android.App;
 using Android.Graphics;
 using Com.Googlecode.Leptonica.Android;
 using Android.Widget;
 using Com.Googlecode.Tesseract.Android;
 using English_Course;
+using Microsoft.AspNetCore.Builder;
 using Xunit;
 
 namespace Valvalia.Tests
 {
-    public class OcrTests
+    public class OcrTests : IDisposable
     {
+        static WebApplication server;
+
         // ocr-line.png: "The quick brown fox jumps" in black on white, 640x90.
         static readonly string Line = Path.Combine(AppContext.BaseDirectory, "ocr-line.png");
 
@@ -22,15 +27,31 @@ namespace Valvalia.Tests
 
         static bool Logged(string line) => AndroidHost.WaitFor(() => AndroidHost.Log.Contains(line), 30000);
 
-        // MainPage's "Image to text" row; TEMP: tessdata put in place by hand until Download fetches the tesseract pack.
+        // MainPage's "Image to text" row: the first time it sends to Download, which fetches the tesseract pack (eng.traineddata)
+        // from the stand-in server; then the row opens OCR.
         static void OpenOcr()
         {
             Phone.Start();
-            string tessdata = Path.Combine(Phone.Home, ".config", "tesseract", "tessdata");
-            Directory.CreateDirectory(tessdata);
-            File.Copy("/usr/share/tesseract-ocr/5/tessdata/eng.traineddata", Path.Combine(tessdata, "eng.traineddata"));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
+            server.StartAsync().Wait();
+            SplashScreen.DownAddress = "127.0.0.1:" + port;
+            AndroidHost.Item("liste", 9);
+            Phone.Screen<Download>();
+            AndroidHost.Click("download_btn");
+            Assert.True(Logged("toast: فایل با موفقیت دریافت شد"), string.Join("\n", AndroidHost.Log));
+            AndroidHost.Back();
+            Phone.Screen<MainPage>();
             AndroidHost.Item("liste", 9);
             Phone.Screen<OCR>();
+        }
+
+        public void Dispose()
+        {
+            server?.StopAsync().Wait();
         }
 
         [Fact]

@@ -22,6 +22,19 @@ namespace Valvalia.Tests
 
         static string Text(string id) => ((TextView)AndroidHost.Find(id)).Text;
 
+        // The file holds the text once the app has written it (false while it is still being written).
+        static bool Holds(string name, string text)
+        {
+            try
+            {
+                return File.ReadAllText(Personal(name)).Contains(text);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
         static bool Logged(string line) => AndroidHost.WaitFor(() => AndroidHost.Log.Contains(line), 10000);
 
         // The stand-in server on a free port; the app is sent there as its data sends it to 127.0.0.1:5080.
@@ -190,10 +203,11 @@ namespace Valvalia.Tests
             {
                 AndroidHost.Click("btnUpdate");
                 Assert.True(Logged("toast: به روز رسانی دریافت شد"));
-                Assert.True(AndroidHost.WaitFor(() => File.Exists(Personal("News.txt")) && File.ReadAllText(Personal("News.txt")).Contains("Music List/1"), 10000));
+                Assert.True(AndroidHost.WaitFor(() => Holds("News.txt", "Music List/1"), 10000));
             }
             Start(Phone.Home);
             Assert.Equal("1.1", SplashScreen.version);
+            Assert.Contains("Music List/1", SplashScreen.News);
         }
 
         [Fact]

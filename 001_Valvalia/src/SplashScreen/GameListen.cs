@@ -39,14 +39,14 @@ namespace English_Course
         TextView txtCounter, txtTimer;
         string[][] mydic;
         string[] Texts;
-        List<string> myBoxKnow;
-        List<string> myBoxDontKnow;
-        List<string> myBoxDontKnowFull;
-        List<string> myBoxNewWords;
+        List<string> myBoxKnow = new List<string>();
+        List<string> myBoxDontKnow = new List<string>();
+        List<string> myBoxDontKnowFull = new List<string>();
+        List<string> myBoxNewWords = new List<string>();
         Translate TrClass;
         int ProgressSeek, Counter, maxSen; string str; int icounter;
         bool isscroll; bool isplaying1; bool isplaying2;
-        string backColor; bool selectedVoice; string codeID, StoryName;
+        string backColor = "#FF80DEEA"; bool selectedVoice; string codeID, StoryName;
         ProgressBar pBar; int space;
         bool IsTTSsupport;
         string Mode;
@@ -66,7 +66,7 @@ namespace English_Course
         SpannableString strch;
         LinearLayout linroot;
         string subcodeID;
-        string localPath1;string[][] Temp;
+        string localPath1;string[][] Temp = new string[1][];
         string localPath2;
         string[] wordsExam; int wordExamCounter = 0;
         SpannableString ssExam;string[] words2;
@@ -211,8 +211,8 @@ namespace English_Course
         public void LoadMyBox1()
         {
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            folder = folder + "/Valvalia/";
-            string filename = "BoxMyKnow.txt";
+            folder = folder + "/MyBox/";
+            string filename = "myBoxKnow.txt";
             localPath1 = System.IO.Path.Combine(folder, filename);
             using (StreamReader streamReader = new StreamReader(localPath1))
             {
@@ -227,8 +227,8 @@ namespace English_Course
         public void LoadMyBox2()
         {
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            folder = folder + "/Valvalia/";
-            string filename = "BoxMyDontKnow.txt";
+            folder = folder + "/MyBox/";
+            string filename = "myBoxDontKnow.txt";
             localPath2 = System.IO.Path.Combine(folder, filename);
             using (StreamReader streamReader = new StreamReader(localPath2))
             {

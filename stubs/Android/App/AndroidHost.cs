@@ -365,6 +365,23 @@ namespace Android.App
             }
         }
 
+        // The phone's home key: the app goes to the background, its top activity pauses and stops (it stays on the stack).
+        public static void Home()
+        {
+            Activity activity = Current;
+            if (activity != null && activity.resumed)
+            {
+                activity.resumed = false;
+                activity.OnPause();
+            }
+            if (activity != null && activity.started)
+            {
+                activity.started = false;
+                activity.OnStop();
+            }
+            RunUntilIdle();
+        }
+
         // The phone's back key: a cancelable dialog or focusable popup goes first, then a pending device request is cancelled,
         // else the top activity hears OnBackPressed.
         public static void Back()

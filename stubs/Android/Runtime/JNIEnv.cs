@@ -412,16 +412,6 @@ namespace Android.Runtime
 			return (long)CallOn(jobject, jmethod, parms);
 		}
 
-		public static unsafe long CallLongMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
-		{
-			return (long)CallOn(jobject, jmethod, Copy(jmethod, parms));
-		}
-
-		public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms)
-		{
-			return (float)CallOn(jobject, jmethod, parms);
-		}
-
 		public static unsafe float CallFloatMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
 		{
 			return (float)CallOn(jobject, jmethod, Copy(jmethod, parms));
@@ -471,11 +461,6 @@ namespace Android.Runtime
 		public static long CallNonvirtualLongMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
 			return (long)CallOn(jobject, jmethod, parms);
-		}
-
-		public static float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return (float)CallOn(jobject, jmethod, parms);
 		}
 
 		public static unsafe float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms)
