@@ -67,10 +67,11 @@ namespace Valvalia.Tests
             AndroidHost.Click("toggleButton2");
             AndroidHost.Dialog("Yes");
             string[] words = { "Hello", "near", "Thank" };
+            var asked = typeof(ConvPage).GetField("examNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             for (int right = 0; right < 3; right++)
             {
-                string played = AndroidHost.Log.Last(l => l.StartsWith("MediaPlayer: play conv1"));
-                AndroidHost.ClickText("textView1", words[played["MediaPlayer: play conv1".Length] - '1']);
+                // the sentence the exam played (playback goes on to the next ones after it)
+                AndroidHost.ClickText("textView1", words[(int)asked.GetValue(AndroidHost.Current)]);
             }
             Assert.Equal(3, AndroidHost.Log.Count(l => l == "toast: Well Done"));
             Assert.Contains(AndroidHost.Log, l => l.StartsWith("dialog: EXAM!"));
