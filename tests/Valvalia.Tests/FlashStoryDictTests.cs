@@ -48,12 +48,13 @@ namespace Valvalia.Tests
             {
                 AndroidHost.Click("radio1");
                 AndroidHost.Click("btnCheck");
-                AndroidHost.Wait(400);
+                Assert.True(Shows("txt", "\n"));
                 string[] shown = Text("txt").Split('\n');
                 Assert.Equal(Meaning[shown[0]], shown[1]);
                 if (card < 5)
                 {
                     AndroidHost.Click("btnCheck");
+                    AndroidHost.Wait(600);
                 }
             }
             Phone.Screen<FlashListEnd>();

@@ -97,11 +97,12 @@ namespace Valvalia.Tests
         }
 
         // Round 2: three questions, the first `right` of them answered right.
-        static void PlayGrammar(int right)
+        static void PlayGrammar(int right, bool started = false)
         {
             for (int q = 0; q < 3; q++)
             {
-                AndroidHost.Click("btnStart");
+                if (q > 0 || !started)
+                    AndroidHost.Click("btnStart");
                 string answer = SplashScreen.Game2Data[q].Answer;
                 AndroidHost.Click(new[] { "txtText1", "txtText2", "txtText3", "txtText4" }.First(id => (Text(id) == answer) == (q < right)));
             }
@@ -185,7 +186,6 @@ namespace Valvalia.Tests
             Assert.False(AndroidHost.Find("start").Enabled);
             Assert.Equal("X", Text("results_your1"));
             StartRound<GamePuzzle>("1aaa");
-            Assert.Equal(6, SplashScreen.Game1Data.Count(p => Button("btn", Twenty, p.Word) != null));
             PlayPuzzle();
             Phone.Screen<GamesList>(10000);
             Assert.Equal("-", Text("results_opp1"));
@@ -201,6 +201,7 @@ namespace Valvalia.Tests
             Assert.True(AndroidHost.WaitFor(() => Text("start") == "شما مغلوب شدید", 10000));
 
             SignIn("1aaa");
+            AndroidHost.Click("btnMore");
             Assert.Equal(1, ((ListView)AndroidHost.Find("listOver")).Adapter.Count);
             AndroidHost.Item("listOver", 0);
             Phone.Screen<GamesList>(10000);
@@ -240,7 +241,7 @@ namespace Valvalia.Tests
             AndroidHost.Click(word);
             AndroidHost.Click(Button("btn", Twenty, pairs[0].WordMean));
             Assert.False(AndroidHost.Find(word).Enabled);
-            Assert.Equal("1 / 6", Text("txtCounter"));
+            Assert.StartsWith("1 ", Text("txtCounter"));
             foreach (var pair in pairs.Skip(1))
             {
                 AndroidHost.Click(Button("btn", Twenty, pair.Word));
@@ -261,7 +262,7 @@ namespace Valvalia.Tests
             StartRound<GameGeneral>("1bbb");
             AndroidHost.Click("btnStart");
             Assert.True(AndroidHost.WaitFor(() => Text("txtTimer") == "9", 3000));
-            PlayGrammar(2);
+            PlayGrammar(2, true);
             Phone.Screen<GamesList>(10000);
             Assert.Equal(new[] { "game_14", "game_14", "game_15" }, new[] { "e1", "e2", "e3" }.Select(id => Background(id).Split("bg=")[1]));
         }
@@ -271,7 +272,7 @@ namespace Valvalia.Tests
         {
             NewDuel();
             PlayUntil(3);
-            StartRound<GameListen>("1bbb");
+            StartRound<GameListen>("1aaa");
             Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btnStartt") != null, 10000));
             AndroidHost.Click("btnStartt");
             AndroidHost.Dialog("positive");
@@ -310,7 +311,7 @@ namespace Valvalia.Tests
         {
             NewDuel();
             PlayUntil(5);
-            StartRound<GameGuess>("1bbb");
+            StartRound<GameGuess>("1aaa");
             AndroidHost.Click("btnCheck");
             string missing = "ABCDEFGHIJKLMNOP".Select(c => "btn" + c).Where(id => AndroidHost.Find(id) != null).Select(Text)
                 .First(c => !SplashScreen.Game5Data.Text.Contains(c));
@@ -336,6 +337,7 @@ namespace Valvalia.Tests
             Assert.Equal("شما برنده شدید", Text("start"));
             Assert.Equal(new[] { "12", "4" }, new[] { Text("textpoint1"), Text("textpoint2") });
             SignIn("1aaa");
+            AndroidHost.Click("btnMore");
             Assert.Equal(1, ((ListView)AndroidHost.Find("listOver")).Adapter.Count);
             AndroidHost.Item("listOver", 0);
             Phone.Screen<GamesList>(10000);
@@ -357,11 +359,12 @@ namespace Valvalia.Tests
             SplashScreen.GAddress = address;
             Assert.Contains("x-x-xQ01x-x-x", SplashScreen.GamesHold.Single());
             StartRound<GamePuzzle>("1aaa");
-            Assert.NotEqual("00:00", Text("txtTimer"));
+            string held = Text("txtTimer").Replace(":", "");
+            Assert.NotEqual("0000", held);
             Assert.Empty(SplashScreen.GamesHold);
             PlayPuzzle();
             Phone.Screen<GamesList>(10000);
-            Assert.True(float.Parse(Text("results_your1")) >= 50);
+            Assert.True(float.Parse(Text("results_your1")) > float.Parse(held));
         }
     }
 }

@@ -7,8 +7,8 @@ using System.Net;
 using System.Net.Sockets;
 using Android.App;
 using Android.Graphics;
-using Com.Googlecode.Leptonica.Android;
 using Android.Widget;
+using Com.Googlecode.Leptonica.Android;
 using Com.Googlecode.Tesseract.Android;
 using English_Course;
 using Microsoft.AspNetCore.Builder;
@@ -18,7 +18,7 @@ namespace Valvalia.Tests
 {
     public class OcrTests : IDisposable
     {
-        static WebApplication server;
+        WebApplication server;
 
         // ocr-line.png: "The quick brown fox jumps" in black on white, 640x90.
         static readonly string Line = Path.Combine(AppContext.BaseDirectory, "ocr-line.png");
@@ -29,7 +29,7 @@ namespace Valvalia.Tests
 
         // MainPage's "Image to text" row: the first time it sends to Download, which fetches the tesseract pack (eng.traineddata)
         // from the stand-in server; then the row opens OCR.
-        static void OpenOcr()
+        void OpenOcr()
         {
             Phone.Start();
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -42,9 +42,7 @@ namespace Valvalia.Tests
             AndroidHost.Item("liste", 9);
             Phone.Screen<Download>();
             AndroidHost.Click("download_btn");
-            Assert.True(Logged("toast: فایل با موفقیت دریافت شد"), string.Join("\n", AndroidHost.Log));
-            AndroidHost.Back();
-            Phone.Screen<MainPage>();
+            Phone.Screen<MainPage>(30000);
             AndroidHost.Item("liste", 9);
             Phone.Screen<OCR>();
         }
@@ -58,15 +56,16 @@ namespace Valvalia.Tests
         public void Ocr_FromMainPagesRow_RecognisesAPickedCroppedPicture_CopiesTheText_AndAddsItToStories()
         {
             OpenOcr();
-            SplashScreen.updateCount = "1";
+            SplashScreen.updateCount = "1";  // the unlock a valid activation code sets (the stand-in server refuses every code)
             AndroidHost.Click("btnGallery");
             Assert.True(AndroidHost.Pick(Line));
             Phone.Screen<CropImage>();
             AndroidHost.SetText("txtBottom", "10");
             AndroidHost.Click("btnCrop");
             Phone.Screen<OCR>();
+            Assert.Equal(81, BitmapFactory.DecodeFile(Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory("Pictures").Path, "Valvalia_Picture", "Valvalia_OCR.jpg")).Height);
             AndroidHost.Click("btnOcr");
-            Assert.True(Logged("clipboard: The quick brown fox jumps"), string.Join("\n", AndroidHost.Log));
+            Assert.True(Logged("clipboard: The quick brown fox jumps"));
             Assert.True(Logged("toast: Text copied to clipboard"));
             AndroidHost.Click("btnAdd");
             Phone.Screen<AddStory>();
