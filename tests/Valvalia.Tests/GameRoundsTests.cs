@@ -115,6 +115,14 @@ namespace Valvalia.Tests
             Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btnStartt") != null, 10000));
             AndroidHost.Click("btnStartt");
             AndroidHost.Dialog("positive");
+            Listen(think);
+            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btn1") != null, 10000));
+            AndroidHost.Click("btn1");
+            AndroidHost.Click("btnStartt");
+        }
+
+        static void Listen(int think)
+        {
             while (AndroidHost.Find("btnStartt") == null)
             {
                 AndroidHost.Wait(think);
@@ -122,9 +130,6 @@ namespace Valvalia.Tests
                 Assert.True(AndroidHost.ClickText("textView1", AndroidHost.Log.Last(l => l.StartsWith("TTS: ")).Substring(5).Trim()));
                 AndroidHost.WaitFor(() => AndroidHost.Log.Count > logged, 3000);
             }
-            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btn1") != null, 10000));
-            AndroidHost.Click("btn1");
-            AndroidHost.Click("btnStartt");
         }
 
         // Round 4: each sentence built by tapping its words in order.
@@ -283,6 +288,13 @@ namespace Valvalia.Tests
             Assert.True(AndroidHost.WaitFor(() => Text("counterlayout") == "1 / 4", 3000));
             Assert.StartsWith("TTS: ", AndroidHost.Log.Last());
             Assert.NotEqual(said, AndroidHost.Log.Last().Substring(5).Trim());
+            Listen(250);
+            string time = Text("timerlayout");
+            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btn1") != null, 10000));
+            AndroidHost.Click("btn1");
+            AndroidHost.Click("btnStartt");
+            Phone.Screen<GamesList>(10000);
+            Assert.Equal(time, Text("results_your3"));
         }
 
         [Fact]
