@@ -291,7 +291,11 @@ namespace Valvalia.Tests
             Listen(250);
             string time = Text("timerlayout");
             Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("btn1") != null, 10000));
-            AndroidHost.Click("btn1");
+            string asked = Text("result").Split(':')[1].Split('\n')[0].Trim();
+            string meaning = new Translate(false).StemMeaning(asked).Split(',', '-', '|', '(')[0];
+            var right = (Button)AndroidHost.Find(new[] { "btn1", "btn2", "btn3", "btn4" }.First(id => Text(id).StartsWith(meaning)));
+            right.PerformClick();
+            Assert.Equal(Android.Graphics.Color.ParseColor("#4174ff"), right.BackgroundColor);
             AndroidHost.Click("btnStartt");
             Phone.Screen<GamesList>(10000);
             Assert.Equal(time, Text("results_your3"));
