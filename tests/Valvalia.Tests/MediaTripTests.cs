@@ -56,7 +56,7 @@ namespace Valvalia.Tests
         }
 
         [Fact]
-        public void Conversation_PlaysSentenceAfterSentence_AndItsExamPlaysASentenceToFind()
+        public void Conversation_PlaysSentenceAfterSentence_AndItsExamEndsAfterThreeRightTaps()
         {
             Open(2, "lvItems", "listView1", "LayoutOut");
             AndroidHost.Click("imgbtn");
@@ -65,9 +65,22 @@ namespace Valvalia.Tests
             Assert.True(Logged("MediaPlayer: play conv12.mp3"));
             AndroidHost.Click("imgbtn");
             AndroidHost.Click("toggleButton2");
-            int from = AndroidHost.Log.Count;
             AndroidHost.Dialog("Yes");
-            Assert.Contains(AndroidHost.Log.Skip(from), l => l.StartsWith("MediaPlayer: play conv1"));
+            AndroidHost.Wait(3500); // the sentence asked (3.2 s) plays to its end: the exam's text stays
+            string[] words = { "Hello", "near", "Thank" };
+            var examNumber = typeof(ConvPage).GetField("examNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            int asked() => (int)examNumber.GetValue(AndroidHost.Current);
+            // a tap's span answers from a worker thread: wait for the toast before reading the next sentence asked
+            bool toasts(string text, int count) => AndroidHost.WaitFor(() => AndroidHost.Log.Count(l => l == "toast: " + text) == count, 5000);
+            AndroidHost.ClickText("textView1", words[asked()]);
+            Assert.True(toasts("Well Done", 1));
+            AndroidHost.ClickText("textView1", words[(asked() + 1) % 3]);
+            Assert.True(toasts("Try Again", 1));
+            AndroidHost.ClickText("textView1", words[asked()]);
+            Assert.True(toasts("Well Done", 2));
+            AndroidHost.ClickText("textView1", words[asked()]);
+            Assert.True(toasts("Well Done", 3));
+            Assert.Contains(AndroidHost.Log, l => l.StartsWith("dialog: EXAM!"));
         }
 
         [Fact]

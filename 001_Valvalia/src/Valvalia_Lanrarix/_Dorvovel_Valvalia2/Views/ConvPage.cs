@@ -860,6 +860,7 @@ namespace English_Course
 
         public void OnCompletion(MediaPlayer player)
         {
+            if (Mode == "exam") return;
             i++;
             if (i < maxSen)
             {
