@@ -19,7 +19,7 @@ namespace English_Course
 		public const string PointsEnemy = "opPoints";
 		public const string From = "mode";
 		public const string fromGameService = "game5";
-		public const string Del = @"mm\:ss";
+		public const string Del = @"hh\:mm\:ss";
 		public const string Fifteen = "You missed 10 seconds";
 		public const string Seprator = " ";
 		public const string Underline = "___ ";
