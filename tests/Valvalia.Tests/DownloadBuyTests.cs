@@ -4,8 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Widget;
 using English_Course;
@@ -22,12 +20,7 @@ namespace Valvalia.Tests
 
         void Serve(string dataDir)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            address = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Valvalia.Server.ValvaliaServer.Build("http://" + address, dataDir);
-            server.StartAsync().Wait();
+            server = Phone.Server(out address, dataDir);
         }
 
         // A fresh install whose server address (from the sample data) is moved to this test's server.

@@ -3,8 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Content;
 using Android.Widget;
@@ -20,16 +18,10 @@ namespace Valvalia.Tests
 
         public GameLobbyTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
-            server.StartAsync().Wait();
+            server = Phone.Server(out SplashScreen.GAddress);
             Phone.Home = Path.Combine(Path.GetTempPath(), "valvalia-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Phone.Home);
             Environment.SetEnvironmentVariable("HOME", Phone.Home);
-            SplashScreen.GAddress = "127.0.0.1:" + port;
             SplashScreen.updateCount = "";
         }
 
@@ -39,7 +31,7 @@ namespace Valvalia.Tests
         }
 
         // The player of this device opens the game (GameEnter); a new one types a name. Ends in the lobby.
-        static GamePage SignIn(string tick, string newName = null)
+        internal static GamePage SignIn(string tick, string newName = null)
         {
             AndroidHost.Reset();
             SplashScreen.tick = tick;
@@ -58,7 +50,7 @@ namespace Valvalia.Tests
         static int Rows(string listId) => ((ListView)AndroidHost.Find(listId)).Adapter.Count;
 
         // From the lobby: new game, random duel; ends on the duel's board.
-        static void RandomDuel()
+        internal static void RandomDuel()
         {
             AndroidHost.Click("btnNewGame");
             AndroidHost.Click("button2");

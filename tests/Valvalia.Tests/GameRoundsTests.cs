@@ -3,8 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Views;
 using Android.Widget;
@@ -21,13 +19,7 @@ namespace Valvalia.Tests
 
         public GameRoundsTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
-            server.StartAsync().Wait();
-            address = "127.0.0.1:" + port;
+            server = Phone.Server(out address);
             Phone.Start();
             SplashScreen.GAddress = address;
         }
@@ -37,31 +29,15 @@ namespace Valvalia.Tests
             server.StopAsync().Wait();
         }
 
-        static void SignIn(string tick, string newName = null)
-        {
-            AndroidHost.Reset();
-            SplashScreen.tick = tick;
-            AndroidHost.StartActivity(typeof(GameEnter), null);
-            if (newName != null)
-            {
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("editText1") != null, 10000));
-                AndroidHost.SetText("editText1", newName);
-                AndroidHost.Click("button1");
-            }
-            Phone.Screen<GamePage>(10000);
-        }
+        static void SignIn(string tick, string newName = null) => GameLobbyTests.SignIn(tick, newName);
 
         // Ann opens a random duel and Bob joins it: Ann is the first player (S) and moves first.
         static void NewDuel()
         {
             SignIn("1aaa", "Ann");
-            AndroidHost.Click("btnNewGame");
-            AndroidHost.Click("button2");
-            Phone.Screen<GamesList>(10000);
+            GameLobbyTests.RandomDuel();
             SignIn("1bbb", "Bob");
-            AndroidHost.Click("btnNewGame");
-            AndroidHost.Click("button2");
-            Phone.Screen<GamesList>(10000);
+            GameLobbyTests.RandomDuel();
         }
 
         // The player's board of the duel (the lobby's first row of "your turn"), then Start: the round's screen.

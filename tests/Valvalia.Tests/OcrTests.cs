@@ -3,8 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Graphics;
 using Android.Widget;
@@ -32,13 +30,7 @@ namespace Valvalia.Tests
         void OpenOcr()
         {
             Phone.Start();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
-            server.StartAsync().Wait();
-            SplashScreen.DownAddress = "127.0.0.1:" + port;
+            server = Phone.Server(out SplashScreen.DownAddress);
             AndroidHost.Item("liste", 9);
             Phone.Screen<Download>();
             AndroidHost.Click("download_btn");

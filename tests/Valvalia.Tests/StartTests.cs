@@ -4,8 +4,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Widget;
 using English_Course;
@@ -40,13 +38,8 @@ namespace Valvalia.Tests
         // The stand-in server on a free port; the app is sent there as its data sends it to 127.0.0.1:5080.
         static WebApplication Server()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var server = Valvalia.Server.ValvaliaServer.Build("http://127.0.0.1:" + port, Path.Combine(AppContext.BaseDirectory, "data"));
-            server.StartAsync().Wait();
-            SplashScreen.WebAddress = "http://127.0.0.1:" + port;
+            var server = Phone.Server(out string address);
+            SplashScreen.WebAddress = "http://" + address;
             return server;
         }
 
