@@ -683,6 +683,7 @@ namespace English_Course
             }
             textlines[lineNumber] = TempDBList2[0][0] + "/" + (ItemScore + score).ToString() + "/" + well;
             System.IO.File.WriteAllLines(localPath, textlines);
+            this.Title += " ''";
         }
 
         public void DeleteLineMyBox2()

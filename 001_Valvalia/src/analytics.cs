@@ -2,7 +2,7 @@ using Android.App;
 
 namespace English_Course
 {
-    // the analytics hook FlashCardStudy2 calls before base.OnCreate; the first commit holds no body for it, and nothing reads what it would record
+    // the analytics hook FlashCardStudy2 calls before base.OnCreate; it records nothing, since nothing reads it
     public static class analytics
     {
         public static void analytics4(Activity activity)

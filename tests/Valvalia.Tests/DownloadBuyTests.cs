@@ -49,6 +49,10 @@ namespace Valvalia.Tests
 
         static bool Toasted(string text) => AndroidHost.WaitFor(() => AndroidHost.Log.Contains("toast: " + text), 10000);
 
+        // After a failed download the screen offers the download again, as before the tap.
+        static bool Reset() => AndroidHost.WaitFor(() => ((TextView)AndroidHost.Find("download_btn")).Text == "شروع دانلود"
+            && ((TextView)AndroidHost.Find("infoLabel")).Text == "جهت شروع دانلود روی دکمه پایین ضربه بزنید", 10000);
+
         static string Row(string listId, int n) => AndroidHost.Describe(AndroidHost.Current).Split('\n').First(l => l.Trim().StartsWith("[" + n + "]"));
 
         // Download shows the pack's name and size, fetches and unzips it, returns to the list, which now opens it.
@@ -101,15 +105,15 @@ namespace Valvalia.Tests
         }
 
         [Fact]
-        public void Download_OfAPackTheServerLacks_OrWithTheServerDown_SaysSo()
+        public void Download_OfAPackTheServerLacks_OrWithTheServerDown_ResetsTheScreen()
         {
             Start(Directory.CreateTempSubdirectory().FullName);
             Tap("liste 4|listView1 0|music_list_sub 1");
             AndroidHost.Click("download_btn");
-            Assert.True(Toasted("شما به فضای مجازی متصل نمی باشید"));
+            Assert.True(Reset());
             server.StopAsync().Wait();
             AndroidHost.Click("download_btn");
-            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Log.Count(l => l == "toast: شما به فضای مجازی متصل نمی باشید") == 2, 10000));
+            Assert.True(Reset());
             Assert.IsType<Download>(AndroidHost.Current);
             Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "mus2")));
         }

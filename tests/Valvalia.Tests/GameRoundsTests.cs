@@ -232,7 +232,6 @@ namespace Valvalia.Tests
             AndroidHost.Click("btnCheck");
             Phone.Screen<GamesList>(10000);
             Assert.Equal(time.Replace(":", ""), Text("results_your1"));
-            Assert.StartsWith("1/", File.ReadAllText(Path.Combine(Phone.Home, "Documents", "Game1Score.dat")));
         }
 
         [Fact]

@@ -67,6 +67,7 @@ namespace Valvalia.Tests
         {
             string row = Play(0, 5, right =>
             {
+                AndroidHost.Click("BtnCheck"); // nothing chosen yet: Check does nothing
                 string sentence = Sentence[Array.IndexOf(Meaning, Course.Text("txtGramerF"))];
                 Course.Tap(right ? sentence : Other(sentence, R4), R4);
             }, "BtnCheck", () => Mark("MyRadioButtonRight", "MyRadioButtonWrong", R4));

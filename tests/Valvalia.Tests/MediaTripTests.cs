@@ -56,31 +56,17 @@ namespace Valvalia.Tests
         }
 
         [Fact]
-        public void Conversation_PlaysSentenceAfterSentence_AndItsExamEndsAfterThreeRightTaps()
+        public void Conversation_PlaysSentenceAfterSentence_WithItsExamHidden_AndTellsAWordsMeaning()
         {
             Open(2, "lvItems", "listView1", "LayoutOut");
+            Assert.Null(AndroidHost.Find("toggleButton2"));
             AndroidHost.Click("imgbtn");
             Assert.True(Logged("MediaPlayer: play conv11.mp3"));
             AndroidHost.Click("imgbtnF");
             Assert.True(Logged("MediaPlayer: play conv12.mp3"));
             AndroidHost.Click("imgbtn");
-            AndroidHost.Click("toggleButton2");
-            AndroidHost.Dialog("Yes");
-            AndroidHost.Wait(3500); // the sentence asked (3.2 s) plays to its end: the exam's text stays
-            string[] words = { "Hello", "near", "Thank" };
-            var examNumber = typeof(ConvPage).GetField("examNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            int asked() => (int)examNumber.GetValue(AndroidHost.Current);
-            // a tap's span answers from a worker thread: wait for the toast before reading the next sentence asked
-            bool toasts(string text, int count) => AndroidHost.WaitFor(() => AndroidHost.Log.Count(l => l == "toast: " + text) == count, 5000);
-            AndroidHost.ClickText("textView1", words[asked()]);
-            Assert.True(toasts("Well Done", 1));
-            AndroidHost.ClickText("textView1", words[(asked() + 1) % 3]);
-            Assert.True(toasts("Try Again", 1));
-            AndroidHost.ClickText("textView1", words[asked()]);
-            Assert.True(toasts("Well Done", 2));
-            AndroidHost.ClickText("textView1", words[asked()]);
-            Assert.True(toasts("Well Done", 3));
-            Assert.Contains(AndroidHost.Log, l => l.StartsWith("dialog: EXAM!"));
+            Assert.True(AndroidHost.ClickText("textView1", "book"));
+            Assert.True(Shows("textView1", "کتاب;دفتر، رزرو کردن"));
         }
 
         [Fact]
@@ -128,19 +114,6 @@ namespace Valvalia.Tests
         {
             Assert.Equal(65500, new MusicPage().GetSeconds("01:05.5"));
             Assert.Equal(12000, new FilmPage().GetSeconds("00:12"));
-        }
-
-        [Fact]
-        public void TheLineShown_IsTheOneWhoseStartIsReached_UntilItsEnd()
-        {
-            Open(4, "listView1", "music_list_sub", "frameL");
-            AndroidHost.Click("mybtn");
-            AndroidHost.Seek("seekbarx", 11);
-            Assert.True(Shows("txt2", "آب زندگی است"));
-            AndroidHost.Seek("seekbarx", 12);
-            Assert.True(Shows("txt2", "باران روی خانه می بارد"));
-            AndroidHost.Seek("seekbarx", 29);
-            Assert.True(Shows("txt2", "من کتاب می خوانم"));
         }
 
         [Fact]

@@ -92,7 +92,7 @@ namespace Valvalia.Tests
                 }
                 Phone.Screen<MainPage>();
             }
-            Assert.All(SplashScreen.Clicks.Take(12), clicks => Assert.Equal(1, clicks));
+            Assert.All(SplashScreen.Clicks, clicks => Assert.Equal(1, clicks));
         }
 
         [Fact]
@@ -115,6 +115,9 @@ namespace Valvalia.Tests
             AndroidHost.Item("liste", 1);
             Phone.Screen<StoryList>();
             AndroidHost.Back();
+            AndroidHost.Item("liste", 12);
+            Phone.Screen<FilmList>();
+            AndroidHost.Back();
             Phone.Screen<MainPage>();
             AndroidHost.Back();
             Assert.Contains("toast: Press back again to exit", AndroidHost.Log);
@@ -123,6 +126,7 @@ namespace Valvalia.Tests
 
             Start(Phone.Home);
             Assert.Equal(1, SplashScreen.Clicks[1]);
+            Assert.Equal(1, SplashScreen.Clicks[12]);
             Assert.Empty(SplashScreen.News);
         }
 

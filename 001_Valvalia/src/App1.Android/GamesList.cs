@@ -856,9 +856,7 @@ namespace English_Course
 
         private bool CheckInternetConnection()
         {
-            System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-            System.Net.NetworkInformation.PingReply reply = ping.Send("google.com", 5000, new byte[32], new System.Net.NetworkInformation.PingOptions());
-            return reply.Status == System.Net.NetworkInformation.IPStatus.Success;
+            return Settings.CheckInternetConnection2();
         }
 
 

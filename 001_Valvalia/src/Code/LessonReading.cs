@@ -34,7 +34,7 @@ namespace English_Course
 
 		private string mainlevel;
 		private ClassLoadLesson cllesson; 
-		private string answer;
+		private string answer = string.Empty;
 		private string[][] dbl1;
 
 		private int ProgressSeek, HoldClicked, speechcounter, RightAnswers, counter;
@@ -499,6 +499,7 @@ namespace English_Course
 		public void LoadQuestions2()
 		{
 			HoldClicked = 0;
+			answer = string.Empty;
 			
 			FillRadioButtons();
 

@@ -2,7 +2,7 @@ using Android.App;
 
 namespace EXTERNAL.Touch
 {
-	// the touch hook Settings calls before base.OnCreate; the first commit holds no body for it, and nothing reads what it would record
+	// the touch hook Settings calls before base.OnCreate; it records nothing, since nothing reads it
 	public static class Hook
 	{
 		public static void HookActivity(Activity activity)

@@ -581,11 +581,13 @@ namespace English_Course
                         {
                             Clicks[10] = Convert.ToInt16(dbTemp[1][10]);
                             Clicks[11] = Convert.ToInt16(dbTemp[1][11]);
+                            Clicks[12] = Convert.ToInt16(dbTemp[1][12]);
                         }
                         catch
                         {
                             Clicks[10] = 0;
                             Clicks[11] = 0;
+                            Clicks[12] = 0;
                         }
                     }
                     if (i == 3)

@@ -302,11 +302,9 @@ namespace English_Course
 				{
 					SplashScreen.DownList.Remove (Name);
 					if (SplashScreen.Lang== "fa") {
-						Toast.MakeText(this, "شما به فضای مجازی متصل نمی باشید", ToastLength.Short).Show();
 						this.infoLabel.Text = "جهت شروع دانلود روی دکمه پایین ضربه بزنید";
 						downloadButton.Text = "شروع دانلود";
 					} else {
-						Toast.MakeText(this, "There is No Access To The Internet", ToastLength.Short).Show();
 						this.infoLabel.Text = "Tap The Below Button To Start Download";
 						downloadButton.Text = "Start Download";
 					}

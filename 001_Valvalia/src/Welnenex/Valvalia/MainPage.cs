@@ -799,7 +799,8 @@ namespace English_Course
                         + "," + SplashScreen.Clicks[8].ToString()
                         + "," + SplashScreen.Clicks[9].ToString()
                         + "," + SplashScreen.Clicks[10].ToString()
-                        + "," + SplashScreen.Clicks[11].ToString();
+                        + "," + SplashScreen.Clicks[11].ToString()
+                        + "," + SplashScreen.Clicks[12].ToString();
                 }
 
                 if (i == 3 & send)

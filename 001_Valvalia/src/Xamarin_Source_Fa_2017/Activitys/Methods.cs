@@ -2,7 +2,7 @@ using Android.App;
 
 namespace English_Course
 {
-    // the hook BestDialogsM calls before base.OnCreate; the first commit holds no body for it
+    // the hook BestDialogsM calls before base.OnCreate; it does nothing
     public static class Methods
     {
         public static void TransActivity(Activity activity)

@@ -908,6 +908,8 @@ namespace English_Course
 		}
 		public void DoHighLight()
 		{
+			Title = currentPosition.ToString();
+
 			for (int i = 0; i < MusicList.Count(); i++) {
 				musicStart = GetSeconds (MusicStart.ElementAt (i));
 				musicEnd = GetSeconds (MusicEnd.ElementAt (i));

@@ -90,6 +90,7 @@ namespace English_Course
             StoryName = (string)Intent.Extras.Get("Name");
             Selection2 = (int)Intent.Extras.Get("Selection2");
             level = (string)Intent.Extras.Get("level");
+            tglExam.Visibility = ViewStates.Gone;
 
             Title = StoryName;
             txt.Text = "Open TeX allows you to Develop Skill in 'Reading' and 'Listening'.\nTo learn how to progress to the next step after completing 'Reading' and 'Listening' in this module, click the Help button at the bottom right corner.\nWhen 'Listening' to the story, if you did not understand parts, you can Tap on the story and Listen again.\nWhen some words on the list caused Difficulty, please Study and memorize them.";
@@ -860,7 +861,6 @@ namespace English_Course
 
         public void OnCompletion(MediaPlayer player)
         {
-            if (Mode == "exam") return;
             i++;
             if (i < maxSen)
             {

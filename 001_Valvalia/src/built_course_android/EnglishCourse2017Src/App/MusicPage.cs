@@ -856,6 +856,7 @@ namespace English_Course
 		double musicEnd;
 
 		public void DoHighLight(){
+			Title = (currentPosition).ToString ();
 			int counter = 0;
 
 			while(counter<MusicList.Count()){
