@@ -1,4 +1,4 @@
-// Courses (issue 5): the level list, the lessons of a level and the exercises of a lesson, on the free level of the sample data
+// Courses: the level list, the lessons of a level and the exercises of a lesson, on the free level of the sample data
 // (level m1, lesson m1x1 with one exercise of each type, from the free pack nnfkwehtg3.zip).
 using System;
 using System.IO;

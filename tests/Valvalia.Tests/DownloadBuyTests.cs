@@ -1,4 +1,4 @@
-// Download of content packs and the Buy screen (issue 8), against the stand-in server started in-process on a free loopback port:
+// Download of content packs and the Buy screen, against the stand-in server started in-process on a free loopback port:
 // each list's pack is fetched, unzipped where the list reads and opened; activation codes are refused; in-app purchases need a
 // purchase the test itself puts on record.
 using System;

@@ -1,4 +1,4 @@
-// Flashcards, stories, my stories, the dictionary and the translator (issue 6): each job from MainPage's row on the sample data
+// Flashcards, stories, my stories, the dictionary and the translator: each job from MainPage's row on the sample data
 // (dic.zip, free02-free05), then the translator's rules (lookups, stems, reverse and synonym lookups, a word not found).
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// The online game's lobby (issue 9): sign in, lobby lists and random duels, friends, the background service; two players
+// The online game's lobby: sign in, lobby lists and random duels, friends, the background service; two players
 // (two device ids) against the stand-in game server started in-process on a free loopback port.
 using System;
 using System.IO;

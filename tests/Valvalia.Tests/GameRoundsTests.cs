@@ -1,4 +1,4 @@
-// The online game's duel (issue 10): the duel board, the five rounds, score and end, pausing and resuming a round;
+// The online game's duel: the duel board, the five rounds, score and end, pausing and resuming a round;
 // two players (two device ids) on one install against the stand-in game server started in-process on a free loopback port.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Music, films, conversations, best dialogs and English in travel (issue 7): each job from MainPage's row on the sample data of the
+// Music, films, conversations, best dialogs and English in travel: each job from MainPage's row on the sample data of the
 // free packs free06-free10, then the rules the pages rest on (time lines, the line shown at a time, the phrasebook's nearest match).
 using System.Linq;
 using Android.App;

@@ -1,4 +1,4 @@
-// Image to text (issue 11): the OCR screen from MainPage's row (pick, crop, recognise, copy, add to stories) and its lock, and the
+// Image to text: the OCR screen from MainPage's row (pick, crop, recognise, copy, add to stories) and its lock, and the
 // Tesseract binding used as a library (through the JNI stand-in on Debian's libtesseract), on a line of printed text made for them.
 using System;
 using System.IO;

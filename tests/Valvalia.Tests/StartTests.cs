@@ -1,4 +1,4 @@
-// Start, first-run install, main menu, notes and settings (issue 4): each job from the launcher's SplashScreen and MainPage's
+// Start, first-run install, main menu, notes and settings: each job from the launcher's SplashScreen and MainPage's
 // rows on the app's sample data; update and notes against the stand-in server started in-process on a free loopback port.
 using System;
 using System.IO;
