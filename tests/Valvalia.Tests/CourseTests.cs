@@ -7,6 +7,7 @@ using Android.App;
 using Android.Content.Res;
 using Android.Widget;
 using English_Course;
+using Microsoft.AspNetCore.Builder;
 using Xunit;
 
 namespace Valvalia.Tests
@@ -113,6 +114,8 @@ namespace Valvalia.Tests
 
             Course.Lesson();
             Assert.Equal("درس ۱", AndroidHost.Current.Title);
+            AndroidHost.Click("buttonHelpActionBar");
+            Assert.Equal("باشه", ((Button)AndroidHost.Find("buttonAlertDialogOk")).Text);
         }
 
         // The licence gate: past the first three lessons a free install gets the lock message.
@@ -127,20 +130,35 @@ namespace Valvalia.Tests
             Assert.IsType<CourseListSub>(AndroidHost.Current);
         }
 
-        // A long press deletes a downloaded lesson: it is then offered for download.
+        // A long press deletes a downloaded lesson: it is then offered for download and comes back from the server. Lesson 2 comes
+        // with its exercises and opens them once lesson 1 averages 70% or more.
         [Fact]
-        public void LongPressDeletesALesson()
+        public void LongPressDeletesALesson_AndLessonsComeFromTheServer()
         {
             Course.Levels();
+            using WebApplication server = Phone.Server(out SplashScreen.DownAddress);
             AndroidHost.Item("listsub", 0);
             Phone.Screen<CourseListSub>();
             AndroidHost.LongItem("ListSub", 0);
+            Assert.Equal("حذف", ((Button)AndroidHost.Find("btDelete")).Text);
             AndroidHost.Click("btDelete");
             Assert.True(Course.Toasted("حذف شد."));
             Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "m1x1")));
 
-            AndroidHost.Item("ListSub", 0);
-            Phone.Screen<Download>();
+            for (int lesson = 0; lesson < 2; lesson++)
+            {
+                AndroidHost.Item("ListSub", lesson);
+                Phone.Screen<Download>();
+                AndroidHost.Click("download_btn");
+                Phone.Screen<CourseListSub>(10000);
+                Assert.Contains("تمرین ها: 11", Course.Row(lesson));
+            }
+            foreach (string line in Course.Data("m1x1.txt"))
+            {
+                new ClassLoadLesson("m1x1", line.Split('/')[0]).UpdateDBLessonProgress("100");
+            }
+            AndroidHost.Item("ListSub", 1);
+            Assert.Equal(11, ((ListView)Phone.Screen<CourseListLesson>().FindViewById(Resource.Id.list)).Adapter.Count);
         }
 
         // Job 3: CourseListLesson lists the exercises with their scores; each code opens its exercise screen, and back returns.

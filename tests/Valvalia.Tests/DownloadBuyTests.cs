@@ -74,7 +74,7 @@ namespace Valvalia.Tests
         }
 
         [Theory]
-        [InlineData("liste 0|listsub 0", "ListSub", 1, typeof(CourseListSub))]
+        [InlineData("liste 0|listsub 0", "ListSub", 2, typeof(CourseListSub))]
         [InlineData("liste 4|listView1 0", "music_list_sub", 1, typeof(MusicPage))]
         [InlineData("liste 12|ListFilmO 0", "listView1", 1, typeof(FilmPage))]
         [InlineData("liste 2|lvItems 0", "listView1", 1, typeof(ConvPage))]

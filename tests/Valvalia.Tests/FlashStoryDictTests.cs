@@ -41,8 +41,10 @@ namespace Valvalia.Tests
         public void Flashcards_FirstLook_ShowsEachPictureWithItsWordAndMeaning_AndEndsInTheResult()
         {
             OpenPack(0);
+            Assert.Equal("نگاه اول", Text("btnFlashCardInfo"));
             AndroidHost.Click("btnFlashCardInfo");
             Phone.Screen<FlashCardStudy>();
+            Assert.Equal("نمایش", Text("btnCheck"));
             Assert.True(AndroidHost.WaitFor(() => !string.IsNullOrEmpty(Text("radio1")), 5000));
             for (int card = 0; card < 6; card++)
             {
@@ -67,8 +69,10 @@ namespace Valvalia.Tests
         public void Flashcards_ReviewOfMyList_PicksTheMeanings_SavesTheScoreThatThePackListShows()
         {
             OpenPack(1);
+            Assert.Equal("مرور", Text("btnFlashCardYes"));
             AndroidHost.Click("btnFlashCardYes");
             Phone.Screen<FlashCardStudy2>();
+            Assert.Equal("بررسی", Text("btnNext"));
             for (int card = 0; card < 5; card++)
             {
                 Assert.True(Shows("textViewCounterFlash", (card + 1) + "/5"));
@@ -90,6 +94,8 @@ namespace Valvalia.Tests
             Phone.Screen<FlashCardSub>();
             ListView packs = (ListView)AndroidHost.Find("listView1");
             Assert.Equal(50, packs.Adapter.GetView(1, null, packs).FindViewById<ProgressBar>(Resource.Id.playBar).Progress);
+            AndroidHost.LongItem("listView1", 1);
+            Assert.Equal("حذف", Text("btnFlashCardInfo"));
         }
 
         [Fact]
@@ -103,6 +109,7 @@ namespace Valvalia.Tests
             Assert.IsType<StoryList>(AndroidHost.Current);
             AndroidHost.Item("listStory", 0);
             Phone.Screen<StoryListSub>();
+            Assert.Matches(@"\[0\] .* \| تعداد لغات: [1-9]", AndroidHost.Describe(AndroidHost.Current));
             AndroidHost.Item("mylist1", 1);
             Phone.Screen<StoryPage>();
             Assert.StartsWith("The girl and the moon", Text("txtStory"));
@@ -136,6 +143,9 @@ namespace Valvalia.Tests
                 Phone.Screen<StoryPage>();
                 Assert.Equal("داستان من", Text("textView1"));
                 Assert.Equal("من یک book دارم", Text("txtStory").TrimStart('\uFEFF'));
+                AndroidHost.Back();
+                AndroidHost.LongItem("listView1", 1);
+                Assert.Equal("حذف", Text("button1"));
             }
             finally
             {

@@ -24,6 +24,7 @@ namespace Valvalia.Tests
             Phone.Start();
             AndroidHost.Item("liste", row);
             AndroidHost.Item(list, 0);
+            Assert.DoesNotContain("برای دانلود لمس کنید", AndroidHost.Describe(AndroidHost.Current).Split('\n').First(l => l.Trim().StartsWith("[0]")));
             AndroidHost.Item(subList, 0);
             Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find(loaded) != null, 5000), AndroidHost.Describe(AndroidHost.Current));
         }
@@ -104,6 +105,10 @@ namespace Valvalia.Tests
         {
             Phone.Start();
             AndroidHost.Item("liste", 5);
+            AndroidHost.Item("list", 0);
+            Phone.Screen<EnglishTripM>();
+            Assert.Null(AndroidHost.Find("tglYou"));
+            AndroidHost.Back();
             AndroidHost.Item("list", 1);
             Phone.Screen<EnglishTripM>();
             Assert.Equal(2, Rows("listStory"));

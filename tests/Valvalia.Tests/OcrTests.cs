@@ -65,13 +65,14 @@ namespace Valvalia.Tests
         }
 
         [Fact]
-        public void Ocr_Locked_ShowsTheAppsLockMessage_AndFindsNoTextInTheBlankDemoPicture()
+        public void Ocr_Locked_ShowsTheAppsLockMessage_AndRecognisesTheDemoPicture()
         {
             OpenOcr();
             AndroidHost.Click("btnGallery");
             Assert.True(Logged("toast: " + SplashScreen.getString));
             AndroidHost.Click("btnOcr");
-            Assert.True(Logged("toast: No text found"));
+            Assert.True(Logged("toast: Text copied to clipboard"));
+            Assert.Equal("Learn English\nwith Valvalia\nevery day.", ((TextView)AndroidHost.Find("txtView")).Text.Trim());
         }
 
         [Fact]
