@@ -54,6 +54,13 @@ namespace Launcher
             string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             string rest = words.Length > 1 ? line.Substring(line.IndexOf(' ') + 1).Trim() : "";
             bool done = true;
+            string unreachable = words.Length > 1 && (words[0] == "click" || words[0] == "longclick" || words[0] == "text" || words[0] == "item")
+                ? AndroidHost.Unreachable(words[1]) : null;
+            if (unreachable != null)
+            {
+                Console.WriteLine("(" + unreachable + ")");
+                return;
+            }
             switch (words[0])
             {
                 case "screen":
@@ -126,15 +133,17 @@ namespace Launcher
             }
         }
 
-        // Runs the UI queue until nothing has come for a moment (worker threads post back), at most 10 s.
+        // Runs the UI queue until nothing new has come for a moment (worker threads post back; a repeating timer's next tick is
+        // nothing new), at most 10 s.
         static void Settle()
         {
+            var ran = new System.Collections.Generic.HashSet<Action>();
             long quietSince = AndroidHost.Now;
             long end = AndroidHost.Now + 10000;
             while (AndroidHost.Now - quietSince < 300 && AndroidHost.Now < end)
             {
                 int count = 0;
-                Run(() => count = AndroidHost.RunUntilIdle());
+                Run(() => count = AndroidHost.RunUntilIdle(ran));
                 if (count > 0)
                 {
                     quietSince = AndroidHost.Now;

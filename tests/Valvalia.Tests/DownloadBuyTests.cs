@@ -126,6 +126,7 @@ namespace Valvalia.Tests
             AndroidHost.SetText("txtEntercode", "1234567890");
             AndroidHost.Click("btnActivate");
             Assert.True(Toasted("کد وارد شده اشتباه است، مجددا بررسی کنید"));
+            Assert.Throws<InvalidOperationException>(() => AndroidHost.Click("btnActivate"));
             Assert.Equal(before, SplashScreen.updateCount);
             Assert.NotNull(AndroidHost.Find("linActivate"));
         }

@@ -154,7 +154,8 @@ namespace Android.App
         }
 
         // Runs every queued action that is due, including those they queue, until none is; the caller's thread is the UI thread.
-        public static int RunUntilIdle()
+        // Counts the actions run; given ran, only those not in it yet (the same method on the same object: a repeating timer's next ticks).
+        public static int RunUntilIdle(HashSet<Action> ran = null)
         {
             uiThread = Thread.CurrentThread;
             int count = 0;
@@ -172,7 +173,10 @@ namespace Android.App
                     queue.Remove(next);
                 }
                 next.Run();
-                count++;
+                if (ran == null || ran.Add(next.Run))
+                {
+                    count++;
+                }
             }
         }
 
@@ -307,7 +311,7 @@ namespace Android.App
             }, 0, null);
         }
 
-        // Finish: the activity goes; the one below gets its result (if it asked for one) and comes back.
+        // Finish: the activity goes with its dialogs and popups; the one below gets its result (if it asked for one) and comes back.
         internal static void Destroy(Activity activity)
         {
             bool wasTop;
@@ -320,6 +324,8 @@ namespace Android.App
                 wasTop = stack.Last() == activity;
                 stack.Remove(activity);
             }
+            lock (dialogs) { dialogs.RemoveAll(d => d.Context == activity); }
+            lock (popups) { popups.RemoveAll(p => p.ContentView.Context == activity); }
             if (activity.resumed)
             {
                 activity.resumed = false;
@@ -588,14 +594,22 @@ namespace Android.App
             return Screen().SelectMany(Tree).FirstOrDefault(v => v.Id == id && Shown(v));
         }
 
-        static View Must(string idName)
+        // Why a finger can't reach the view of that id name (not shown, or disabled); null when it can.
+        public static string Unreachable(string idName)
         {
             View view = Find(idName);
-            if (view == null)
+            return view == null ? "no view '" + idName + "' on the screen" : !view.Enabled ? "view '" + idName + "' is disabled" : null;
+        }
+
+        // The view a tap reaches: shown and enabled, else the tap is refused.
+        static View Must(string idName)
+        {
+            string why = Unreachable(idName);
+            if (why != null)
             {
-                throw new InvalidOperationException("no view '" + idName + "' on the screen");
+                throw new InvalidOperationException(why);
             }
-            return view;
+            return Find(idName);
         }
 
         public static bool Click(string idName)

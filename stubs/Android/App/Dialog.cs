@@ -1,5 +1,5 @@
 // Stand-in for Android.App.Dialog, AlertDialog(+Builder) and ProgressDialog: a shown dialog sits on AndroidHost's screen until a button
-// is answered (AndroidHost.Dialog) or it is dismissed.
+// is answered (AndroidHost.Dialog), it is dismissed or its activity (the context) finishes.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -10,7 +10,10 @@ namespace Android.App
     {
         public Dialog(Context context)
         {
+            Context = context;
         }
+
+        public Context Context { get; }
 
         public string Title { get; set; }
 

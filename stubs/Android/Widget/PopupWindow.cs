@@ -1,4 +1,5 @@
-// Stand-in for Android.Widget.PopupWindow: showing one puts its content view on AndroidHost's screen above the activity until dismissed.
+// Stand-in for Android.Widget.PopupWindow: showing one puts its content view on AndroidHost's screen above the activity until dismissed
+// or until the activity of the content view's context finishes.
 using Android.App;
 using Android.Graphics.Drawables;
 using Android.Views;
