@@ -10,6 +10,7 @@ namespace Valvalia.Server
         public readonly string Version;
         public readonly List<string[]> Notes;
         public readonly List<int[]> ClickReports = new List<int[]>();
+        public readonly List<string> AppUsers = new List<string>();
         public readonly List<string> Purchases = new List<string>();
 
         public Store(string dataDir)
@@ -52,6 +53,7 @@ namespace Valvalia.Server
 
         public void AppUser(Call call, string appId)
         {
+            store.AppUsers.Add(appId);
             call.Reply("Result", "Saved");
         }
 

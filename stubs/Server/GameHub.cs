@@ -233,8 +233,8 @@ namespace Valvalia.Server
         }
 
         // A round's result goes in the player's half of the round; the turn goes to whoever has played fewer rounds;
-        // after both played round 5 the duel ends with the points of CalculatePoints' rules.
-        void Submit(Call call, string reply, int round, string tick, string gameID, string gameData, string forS)
+        // after both played round 5 the duel ends with the result the app sends with it (GameGuess.CalculatePoints' wResult).
+        void Submit(Call call, string reply, int round, string tick, string gameID, string gameData, string forS, string result = null)
         {
             var game = games.First(g => g.GameID == gameID);
             var field = typeof(Game).GetField("Game" + round + "R");
@@ -245,41 +245,15 @@ namespace Valvalia.Server
             if (played1 != played2)
                 game.GameTurn = played1 < played2 ? First : Second;
             if (played1 == 5 && played2 == 5)
-                End(game);
+                Finish(game, result);
             call.Reply(reply, GamesOf(tick));
         }
 
         static int Played(Game game, int half) => new[] { game.Game1R, game.Game2R, game.Game3R, game.Game4R, game.Game5R }
             .Count(r => !r.Split(',')[half].StartsWith(Unplayed));
 
-        public static int[] Points(Game game)
-        {
-            int[] points = new int[2];
-            foreach (string timed in new[] { game.Game1R, game.Game3R, game.Game5R })
-            {
-                string[] t = timed.Split(',');
-                if (t[0] == Unplayed || t[1] == Unplayed)
-                    continue;
-                float a = float.Parse(t[0]), b = float.Parse(t[1]);
-                points[0] += a < b ? 2 : a == b ? 1 : 0;
-                points[1] += b < a ? 2 : a == b ? 1 : 0;
-            }
-            foreach (string answers in new[] { game.Game2R, game.Game4R })
-            {
-                string[] a = answers.Split(',');
-                points[0] += a[0].Count(c => c == '1');
-                points[1] += a[1].Count(c => c == '1');
-            }
-            return points;
-        }
-
-        void End(Game game)
-        {
-            int[] p = Points(game);
-            Finish(game, p[0] > p[1] ? FirstWon : p[1] > p[0] ? SecondWon : Draw);
-        }
-
-        // The result is set and both players' records move: a win +20 points, a loss -10, the level is the first digit of the points.
+        // The result is set and both players' records move by GameGuess.CalculatePoints' table, by the first digit of the points:
+        // a win +60/40/20/10 (1, 2, 3, more), a loss -30/20/10/5, never under 1000 (the points stay); the level is that first digit.
         void Finish(Game game, string result)
         {
             game.GameResult = result;
@@ -289,8 +263,9 @@ namespace Valvalia.Server
             {
                 if (user == null)
                     continue;
-                int points = Math.Max(1000, int.Parse(user.UserPoints) + (won ? 20 : lost ? -10 : 0));
-                user.UserPoints = points.ToString();
+                int step = Math.Min(user.UserPoints[0] - '1', 3);
+                int points = int.Parse(user.UserPoints) + (won ? new[] { 60, 40, 20, 10 }[step] : lost ? -new[] { 30, 20, 10, 5 }[step] : 0);
+                user.UserPoints = (points < 1000 ? int.Parse(user.UserPoints) : points).ToString();
                 user.UserLevel = user.UserPoints.Substring(0, 1);
                 user.GamesCount = (int.Parse(user.GamesCount) + 1).ToString();
                 user.GameWin = (int.Parse(user.GameWin) + (won ? 1 : 0)).ToString();
@@ -308,7 +283,7 @@ namespace Valvalia.Server
 
         public void SAsvCsR69(Call call, string tick, string gameID, string gameData, string forS) => Submit(call, "GrrvNhVJJG", 4, tick, gameID, gameData, forS);
 
-        public void AddGame5Data(Call call, string tick, string gameID, string gameData, string forS, string wResult) => Submit(call, "newGames", 5, tick, gameID, gameData, forS);
+        public void AddGame5Data(Call call, string tick, string gameID, string gameData, string forS, string wResult) => Submit(call, "newGames", 5, tick, gameID, gameData, forS, wResult);
 
         // Surrender: the caller names the result (the other player's win).
         public void SendLoser(Call call, string tick, string gameID, string result)

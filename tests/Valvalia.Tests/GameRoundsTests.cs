@@ -319,10 +319,11 @@ namespace Valvalia.Tests
             AndroidHost.Click("btnCheck");
             Phone.Screen<GamesList>(10000);
             Assert.Equal(time.Replace(":", ""), Text("results_your5"));
+            Assert.Empty(AndroidHost.Popups);
         }
 
         [Fact]
-        public void Score_AfterBothPlayedRoundFiveTheDuelEndsWithItsWinner()
+        public void Score_AfterBothPlayedRoundFiveTheDuelEndsWithTheAppsWinnerAndPoints()
         {
             NewDuel();
             PlayUntil(6);
@@ -335,6 +336,12 @@ namespace Valvalia.Tests
             Phone.Screen<GamesList>(10000);
             Assert.Equal("شما مغلوب شدید", Text("start"));
             Assert.Equal(new[] { "4", "12" }, new[] { Text("textpoint1"), Text("textpoint2") });
+            SignIn("1bbb");
+            Assert.Equal("1060", Text("txtPoints"));
+            AndroidHost.Click("btnRanking");
+            Phone.Screen<GameRanking>(10000);
+            Assert.Contains("Bob -- 1060 (you)", Text("txtRanking"));
+            Assert.Contains("Ann -- 1000", Text("txtRanking"));
         }
 
         [Fact]
