@@ -70,6 +70,7 @@ namespace English_Course
 		int delay_RATE;
 		Java.Lang.Runnable r;
 		bool issekk;
+		bool boxesLoaded;
 		PopupWindow popupWindowHelp;
 		List<string> MusicList;
 		List<string>  MusicStart;
@@ -169,6 +170,7 @@ namespace English_Course
 				LoadMyBox1();
 				LoadMyBox2();
 				RunOnUiThread(() => {
+					boxesLoaded = true;
 					LoadText();
 					frameL.Visibility = ViewStates.Visible;
 					});
@@ -700,9 +702,9 @@ namespace English_Course
 				btnKnowBlue.Text="Don't Know";
 			}
 
+			txtPopup.Text = w;
 			Thread t = new Thread (() => {
 
-				txtPopup.Text = w;
 				ttext = TrClass.StemMeaning (w);
 
 				RunOnUiThread (() => {
@@ -964,10 +966,12 @@ namespace English_Course
 		{
 			base.OnBackPressed ();
 
-			System.IO.File.WriteAllText (localPath1, string.Empty);
-			System.IO.File.WriteAllText (localPath2, string.Empty);
-			CreateMyBox1 ();
-			CreateMyBox2 ();
+			if (boxesLoaded) {
+				System.IO.File.WriteAllText (localPath1, string.Empty);
+				System.IO.File.WriteAllText (localPath2, string.Empty);
+				CreateMyBox1 ();
+				CreateMyBox2 ();
+			}
 			myHandler.RemoveCallbacks(r);
 
 			if (videoView.IsPlaying) {
