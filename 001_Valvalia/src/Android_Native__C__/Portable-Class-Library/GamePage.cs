@@ -73,8 +73,11 @@ namespace English_Course
 
                         slclass2 = new StoryListClass();
 
-                        slclass2.Image = SetImaging(FirstOrDefult.UserIcon);
-                        slclass2.Title = "" + FirstOrDefult.UserName;
+                        if (FirstOrDefult != null)
+                        {
+                            slclass2.Image = SetImaging(FirstOrDefult.UserIcon);
+                        }
+                        slclass2.Title = "" + FirstOrDefult?.UserName;
                         slclass2.txtList1 = "";
 
                         if (SplashScreen.Games.ElementAt(aa).GameOppLevel == "GameTimePing")
@@ -96,11 +99,11 @@ namespace English_Course
 
                         if (oppLevel == "S")
                         {
-                            slclass2.txtList2 = "" + txtList[0] + "-" + txtList[1] + "..." + FirstOrDefult.UserName;
+                            slclass2.txtList2 = "" + txtList[0] + "-" + txtList[1] + "..." + FirstOrDefult?.UserName;
                         }
                         else
                         {
-                            slclass2.txtList2 = "" + txtList[1] + "-" + txtList[0] + "..." + FirstOrDefult.UserName;
+                            slclass2.txtList2 = "" + txtList[1] + "-" + txtList[0] + "..." + FirstOrDefult?.UserName;
                         }
 
                         slclass2.lockImage = Resource.Drawable.closedlocktrans;
