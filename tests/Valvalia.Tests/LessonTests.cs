@@ -1,5 +1,5 @@
 // The 11 exercise screens: each opened from lesson m1x1's list, question 1 answered right and question 2 wrong (each seen
-// marked so), the rest right; the score saved at the end is read back by the list (one wrong answer of n: (n-1) * (10000/n/100)).
+// marked so), the rest right; the score saved at the end is read back by the list (one wrong answer of n: (n-1) * (10000/n) / 100).
 using System;
 using System.Linq;
 using Android.App;

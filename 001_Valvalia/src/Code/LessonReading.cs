@@ -350,7 +350,7 @@ namespace English_Course
 					}
 					else
 					{
-						cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+						cllesson.UpdateDBLessonProgress((RightAnswers * 100 / MaxQuestion).ToString());
 					}
 
 					Intent m = new Intent(this, typeof(CourseListLesson));
@@ -461,7 +461,7 @@ namespace English_Course
 					}
 					else
 					{
-						cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+						cllesson.UpdateDBLessonProgress((RightAnswers * 100 / MaxQuestion).ToString());
 					}
 
 					Intent m = new Intent(this, typeof(CourseListLesson));
@@ -778,6 +778,10 @@ namespace English_Course
 			string myFile = track.ToString() + ".mp3";
 			Android.Net.Uri ur = Android.Net.Uri.Parse(System.IO.Path.Combine(myPath, myFile));
 
+			if (player1 != null)
+			{
+				player1.Release();
+			}
 			player1 = new MediaPlayer();
 			if (player1 != null)
 			{
@@ -799,7 +803,7 @@ namespace English_Course
 		{
 			if(SplashScreen.Sound == "1")
 			{
-				player2.Reset();
+				player2.Release();
 				player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
 				player2.Start();
 			}
@@ -810,7 +814,7 @@ namespace English_Course
 		{
 			if(SplashScreen.Sound == "1")
 			{
-				player2.Reset();
+				player2.Release();
 				player2 = MediaPlayer.Create(this, Resource.Raw.error);
 				player2.Start();
 			}
@@ -819,8 +823,8 @@ namespace English_Course
 
 		public void OnCompletion(MediaPlayer mp)
 		{
-			mp.Reset();
 			mp.Stop();
+			mp.Reset();
 			mp.Release();
 		}
 
