@@ -75,7 +75,7 @@ namespace English_Course
                     }
                 }
 
-                for (int m = 0; m < SplashScreen.News.Count; m++)
+                for (int m = 0; b.Position == i && m < SplashScreen.News.Count; m++)
                 {
                     SplashScreen.TempDBNews[0] = SplashScreen.News.ElementAt(m).Split('/');
                     if (SplashScreen.TempDBNews[0][0] == this.cllv.ListSub.ElementAt(i))

@@ -83,7 +83,8 @@ namespace Valvalia.Tests
 
     public class CourseTests
     {
-        // Job 1: CourseList lists the levels; the free level opens its lessons, a locked one shows the app's lock message.
+        // Job 1: CourseList lists the levels; the free level opens its lessons, a locked one shows the app's lock message (and a
+        // tap clears the news of the tapped level only).
         [Fact]
         public void LevelsOpenTheFreeOneOnly()
         {
@@ -91,9 +92,11 @@ namespace Valvalia.Tests
             Assert.Contains("مقدماتی", Course.Row(0));
             Assert.Contains("پایه", Course.Row(1));
 
+            SplashScreen.News.Add("m1/1");
             AndroidHost.Item("listsub", 1);
             Assert.True(Course.Toasted(SplashScreen.getString));
             Assert.IsType<CourseList>(AndroidHost.Current);
+            Assert.Contains("m1/1", SplashScreen.News);
 
             AndroidHost.Item("listsub", 0);
             Assert.Equal("مقدماتی", Phone.Screen<CourseListSub>().Title);
