@@ -163,12 +163,12 @@ namespace English_Course
                 var me = new GameListen.MyClickableSpan(this, word, bgColor, forColor);
                 sp.SetSpan(me, index, index + word.Length, SpanTypes.ExclusiveExclusive);
             }
-            index2 = FindWordIndex2(this.str, word + "s", index + 1);
+            index2 = FindWordIndex2(this.str, word, index + 1);
             while (index2 != -1)
             {
                 var me = new GameListen.MyClickableSpan(this, word, bgColor, forColor);
                 sp.SetSpan(me, index2, index2 + word.Length, SpanTypes.ExclusiveExclusive);
-                index2 = FindWordIndex2(this.str, word + "s", index2 + 1);
+                index2 = FindWordIndex2(this.str, word, index2 + 1);
                 if (index2 == -1)
                 {
                     break;
