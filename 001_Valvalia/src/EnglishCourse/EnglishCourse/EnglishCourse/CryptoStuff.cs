@@ -230,7 +230,7 @@ blockSize = aesCryptoServiceProvider.BlockSize;
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    CryptoStuff.EncryptDecrypt(password, stream, memoryStream, true);
+                    CryptoStuff.EncryptDecrypt(password, stream, memoryStream, encrypt);
                     using (StreamReader streamReader = new StreamReader(new MemoryStream(memoryStream.ToArray())))
                     {
                         end = streamReader.ReadToEnd();
