@@ -125,6 +125,8 @@ namespace English_Course
                 if (TempDBList[1][a] == "@" && !SplashScreen.isValvalia) continue;
                 ListSub.Add(TempDBList[1][a]);
             }
+            TempDBList[1] = ListSub.ToArray();
+            ListCount = ListSub.Count;
         }
 
         private int[] sublistcount;
