@@ -129,7 +129,7 @@ namespace English_Course
                 for (int v = 0; v < SplashScreen.News.Count; v++)
                 {
                     SplashScreen.TempDBNews[0] = SplashScreen.News.ElementAt(v).Split('/');
-                    if (SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(i))
+                    if (e.Position == i && SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(i))
                     {
                         SplashScreen.News.RemoveAt(v);
                         v--;
