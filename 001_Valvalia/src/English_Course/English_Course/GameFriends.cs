@@ -248,7 +248,15 @@ namespace English_Course
                 Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
                 return;
             }
-            await SplashScreen.gameProxy.Invoke("checkUser", SplashScreen.tick, SearchText);
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("checkUser", SplashScreen.tick, SearchText);
+            }
+            catch
+            {
+                popupLoading.Dismiss();
+                Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
+            }
         }
         public async void StartGameRequest()
         {
@@ -277,7 +285,15 @@ namespace English_Course
                 Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
                 return;
             }
-            await SplashScreen.gameProxy.Invoke("checkGameRequest", SplashScreen.tick, friendID, gameLevel, gameOppLevel);
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("checkGameRequest", SplashScreen.tick, friendID, gameLevel, gameOppLevel);
+            }
+            catch
+            {
+                popupLoading.Dismiss();
+                Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
+            }
         }
         public async void RefreshFriends()
         {
@@ -305,7 +321,15 @@ namespace English_Course
                 Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
                 return;
             }
-            await SplashScreen.gameProxy.Invoke("RefreshMyFriendsWithStatus", SplashScreen.tick);
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("RefreshMyFriendsWithStatus", SplashScreen.tick);
+            }
+            catch
+            {
+                popupLoading?.Dismiss();
+                Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
+            }
         }
         public async void AcceptORDecline()
         {
@@ -340,7 +364,15 @@ namespace English_Course
                 Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
                 return;
             }
-            await SplashScreen.gameProxy.Invoke("AcceptDecline", reqDeviceID, SplashScreen.tick, wTODO);
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("AcceptDecline", reqDeviceID, SplashScreen.tick, wTODO);
+            }
+            catch
+            {
+                popupLoading.Dismiss();
+                Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
+            }
         }
 
         public async void RefreshGames()
@@ -380,10 +412,19 @@ namespace English_Course
             }
             catch
             {
+                popupLoading.Dismiss();
                 Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
                 return;
             }
-            await SplashScreen.gameProxy.Invoke("refreshGames", SplashScreen.tick);
+            try
+            {
+                await SplashScreen.gameProxy.Invoke("refreshGames", SplashScreen.tick);
+            }
+            catch
+            {
+                popupLoading.Dismiss();
+                Toast.MakeText(this, "Cannot connect to server! Please, check your connection.", ToastLength.Short).Show();
+            }
         }
 
         void seelistFriends()
