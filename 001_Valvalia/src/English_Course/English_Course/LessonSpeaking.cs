@@ -81,6 +81,9 @@ namespace English_Course
 
             cllesson = new ClassLoadLesson(level, codeID);
             MaxQuestion = cllesson.SentenceCount;
+            FillRandomList(cllesson.SentenceCount);
+            randomnumbersQ.RemoveAll(n => StringSpeaks(n) == "-");
+            MaxQuestion = randomnumbersQ.Count;
             TempDB = new string[1][];
             textToSpeech = new TextToSpeech(this, this);
             textToSpeech.SetPitch(0.8f);
@@ -113,7 +116,6 @@ namespace English_Course
             pBar.Progress = 0;
             pBar.Max = 10000;
 
-            FillRandomList(cllesson.SentenceCount);
             LoadQuestions();
 
             player1 = new MediaPlayer();
@@ -215,7 +217,7 @@ namespace English_Course
 
             for (int j = 0; j < SplashScreen.DBShortList.Count; j++)
             {
-                TempDB[0] = SplashScreen.DBShortList.ElementAt(j).Split('/');
+                TempDB[0] = SplashScreen.DBShortList.ElementAt(j).ToLower().Split('/');
                 for (int i = 0; i < Answer.Count(); i++)
                 {
                     if (Answer[i] == TempDB[0][0])
@@ -341,7 +343,7 @@ namespace English_Course
             speechIntent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 2000);
             speechIntent.PutExtra(RecognizerIntent.ExtraMaxResults, 15000);
             speechIntent.PutExtra(RecognizerIntent.ExtraCallingPackage, 1);
-            speechIntent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English);
+            speechIntent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English.ToString());
             StartActivityForResult(speechIntent, VOICE);
         }
 
@@ -433,8 +435,8 @@ namespace English_Course
 
         public void OnCompletion(MediaPlayer mp)
         {
-            player1.Reset();
             player1.Stop();
+            player1.Reset();
             player1.Release();
             try
             {
@@ -649,7 +651,7 @@ namespace English_Course
                 }
                 else
                 {
-                    cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                    cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                 }
 
                 Intent intent = new Intent(this, typeof(CourseListLesson));
