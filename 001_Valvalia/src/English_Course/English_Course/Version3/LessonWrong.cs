@@ -76,6 +76,14 @@ namespace English_Course
             Selection = (int)Intent.Extras.Get(StringTable.Get(2552));
             cllesson = new ClassLoadLesson(level, codeID);
             MaxQuestion = cllesson.SentenceCount;
+            if (codeID == StringTable.Get(18998))
+            {
+                for (int q = 0; q < cllesson.SentenceCount; q++)
+                {
+                    if (StringAnswers(q) == StringTable.Get(10782))
+                        MaxQuestion--;
+                }
+            }
 
             ScrollView s1 = FindViewById<ScrollView>(Resource.Id.scrView1);
             if (SplashScreen.MyTheme == StringTable.Get(576))
@@ -238,7 +246,7 @@ namespace English_Course
                     }
                     else
                     {
-                        int tmpnum = RightAnswers * (ProgressSeek / 100);
+                        int tmpnum = RightAnswers * ProgressSeek / 100;
                         cllesson.UpdateDBLessonProgress(tmpnum.ToString());
                     }
                     Intent i2 = new Intent(this, typeof(CourseListLesson));
@@ -551,7 +559,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, 2131034114);
                 player2.Start();
             }
@@ -561,7 +569,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, 2131034112);
                 player2.Start();
             }
