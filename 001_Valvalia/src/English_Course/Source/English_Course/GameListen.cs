@@ -28,7 +28,6 @@ namespace English_Course
         {
             if (Action == StringTable.Get(3862))
             {
-                base.OnBackPressed();
                 System.IO.File.WriteAllText(localPath1, string.Empty);
                 System.IO.File.WriteAllText(localPath2, string.Empty);
                 CreateMyBox1();
@@ -90,6 +89,13 @@ namespace English_Course
 
         private void ShowNewGame()
         {
+            if (MeanList.Count < 4)
+            {
+                btnStart.Text = StringTable.Get(3848);
+                btnStart.Visibility = ViewStates.Visible;
+                isQueDone = true;
+                return;
+            }
             var view = (LayoutInflater)GetSystemService(LayoutInflaterService);
             View content = view.Inflate(Resource.Layout.GameResult, null);
             popupNewGame = new PopupWindow(content, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, true);
@@ -419,7 +425,7 @@ namespace English_Course
             string[] delimiter = new[] { ",", "-", "|", "(" };
             string Mean = "";
             int count = 4;
-            for (int j = 0; j < count; j++)
+            for (int j = 0; j < count && j < randomnumbersQ2.Count(); j++)
             {
                 Mean = TrClass.StemMeaning(QWords.ElementAt(randomnumbersQ2.ElementAt(j)));
                 if (Mean == "NotFound")
@@ -463,7 +469,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player.Reset();
+                player.Release();
                 player = MediaPlayer.Create(this, Resource.Raw.success1);
                 player.Start();
             }
@@ -472,7 +478,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player.Reset();
+                player.Release();
                 player = MediaPlayer.Create(this, Resource.Raw.error);
                 player.Start();
             }
