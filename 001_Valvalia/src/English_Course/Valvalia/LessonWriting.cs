@@ -68,6 +68,8 @@ namespace English_Course
             Selection = (int)Intent.Extras.Get("Selection");
             cllesson = new ClassLoadLesson(level,codeID);
             MaxQuestion = cllesson.SentenceCount;
+            if (codeID == "GazelS1")
+                MaxQuestion -= Enumerable.Range(0, MaxQuestion).Count(i => StringAnswers(i) == "Blank");
             TempDB = new string[1][];
             ScrollView scroll = FindViewById<ScrollView>(Resource.Id.scrollGrammar);
             if(SplashScreen.MyTheme == "Blue")
@@ -143,7 +145,7 @@ namespace English_Course
                     bool right;
                     if (codeID == "GazelS3")
                     {
-                        right = answer.ToLower() == h || answer.ToLower() + "." == h || answer.ToLower() + "؟" == h || CheckShortList(answer, h);
+                        right = answer.ToLower() == h || answer.ToLower() + "." == h || answer.ToLower() + "؟" == h || CheckShortList(answer.ToLower(), h);
                         txtGramer.Text = StringFull2(randomnumbersQ.ElementAt(counter));
                     }
                     else if (codeID == "GazelS2")
@@ -153,7 +155,7 @@ namespace English_Course
                         {
                             if (answer.ToLower()[answer.ToLower().Length - 1].ToString() == " ")
                                 answer = RemoveLastChar2(answer.ToLower(), 1);
-                            right = CheckShortList(answer, h);
+                            right = CheckShortList(answer.ToLower(), h);
                         }
                         txtGramer.Text = StringFull2(randomnumbersQ.ElementAt(counter));
                         txtGramer.Visibility = ViewStates.Visible;
@@ -192,7 +194,7 @@ namespace English_Course
                     if (RightAnswers == MaxQuestion)
                         cllesson.UpdateDBLessonProgress("100");
                     else
-                        cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                        cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                     Intent intent = new Intent(this, typeof(CourseListLesson));
                     intent.PutExtra("Level", mainlevel);
                     intent.PutExtra("Lvl", level);
@@ -329,7 +331,7 @@ namespace English_Course
             int g,h;
             for(h=0;h<SplashScreen.DBShortList.Count;h++)
             {
-                TempDB[0] = SplashScreen.DBShortList.ElementAt(h).Split('/');
+                TempDB[0] = SplashScreen.DBShortList.ElementAt(h).ToLower().Split('/');
                 for (g = 0; g < e.Count(); g++)
                 {
                     if(e[g]==TempDB[0][0])
@@ -384,10 +386,10 @@ namespace English_Course
         {
             while (true)
             {
-                mp.Reset();
                 if (mp != null)
                 {
                     mp.Stop();
+                    mp.Reset();
                     mp.Release();
                     break;
                 }
@@ -469,6 +471,10 @@ namespace English_Course
         {
             while (true)
             {
+                if (player1 != null)
+                {
+                    player1.Release();
+                }
                 player1 = new MediaPlayer();
                 string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/" + level + "/";
                 string name = track.ToString() + ".mp3";
