@@ -215,7 +215,7 @@ namespace Valvalia.Tests
                 string answer = Course.Field("pron.txt", 0)[Array.IndexOf(Course.Field("pron.txt", 2), Course.Text("txtGramer"))];
                 Course.Tap(right ? answer : Other(answer, r4), r4);
             }, "btnCheck", () => Mark("radiotrue", "radiowrong", "layradio1", "layradio2", "layradio3", "layradio4"));
-            Assert.Contains("پیشرفت: 84%", row);
+            Assert.Contains("پیشرفت: 92%", row);
         }
     }
 }

@@ -251,7 +251,7 @@ namespace English_Course
                     cllesson.UpdateDBLessonProgress("100");
                 else
                 {
-                    cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                    cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                 }
 
                 Intent g = new Intent(this, typeof(CourseListLesson));
@@ -359,7 +359,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
@@ -368,7 +368,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
