@@ -210,6 +210,12 @@ namespace English_Course
 
         void ShowFirstWord()
         {
+            if (MaxQuestion == 0)
+            {
+                ((Android.App.Dialog)progress).Dismiss();
+                Finish();
+                return;
+            }
             ShowContent(counter);
             txtCounter.Text = (counter + 1).ToString() + "/" + MaxQuestion.ToString();
             ((Android.App.Dialog)progress).Dismiss();
@@ -232,6 +238,11 @@ namespace English_Course
             if (isOver)
             {
                 await Task.Delay(800);
+                if (codeID == "mylist")
+                {
+                    DeleteLineMyBox2();
+                    AddLineMyBox1();
+                }
                 Intent inte = new Intent(this, typeof(FlashListEnd));
                 inte.PutExtra("Selection", Selection);
                 inte.PutExtra("codeID", codeID);
@@ -291,7 +302,7 @@ namespace English_Course
                 }
             }
             MaxQuestion = count;
-            ProgressSeek = Convert.ToInt16(10000 / MaxQuestion);
+            ProgressSeek = MaxQuestion > 0 ? Convert.ToInt16(10000 / MaxQuestion) : 0;
             pBar.Progress = 0;
             GetMeanAll();
             FillRandomList(count);
@@ -440,7 +451,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player.Reset();
+                player.Release();
                 player = MediaPlayer.Create(this, Resource.Raw.ding2);
                 player.Start();
             }
@@ -450,7 +461,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                    player.Reset();
+                    player.Release();
                     player = MediaPlayer.Create(this, Resource.Raw.error);
                     player.Start();               
             }
@@ -656,7 +667,7 @@ namespace English_Course
             while (t < 4)
             {
                 r = RandNumber(cardNumber);
-                if (randomnumbers2.Contains(r))
+                if (randomnumbers2.Contains(r) && randomnumbers2.Count < cardNumber)
                 {
                     continue;
                 }
@@ -854,12 +865,12 @@ namespace English_Course
 
         private bool IsCurrentWord(string word)
         {
-            return word.StartsWith(TempDBList[0][0]);
+            return word == TempDBList[0][0];
         }
 
         private bool MatchesCurrentWord(string word)
         {
-            return word.StartsWith(TempDBList[0][0]);
+            return word == TempDBList[0][0];
         }
 
         public class animationListener : AnimatorListenerAdapter
