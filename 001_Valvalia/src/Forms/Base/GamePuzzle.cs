@@ -120,7 +120,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, 2131034114);
                 player2.Start();
             }
@@ -131,7 +131,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, 2131034112);
                 player2.Start();
             }
