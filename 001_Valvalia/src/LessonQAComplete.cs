@@ -275,7 +275,7 @@ namespace English_Course
                 }
                 else
                 {
-                    cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                    cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                 }
                 Intent intentissuesbackNEW = new Intent(this, typeof(CourseListLesson));
                 intentissuesbackNEW.PutExtra("Lvl", level);
@@ -401,8 +401,8 @@ namespace English_Course
 
         public void OnCompletion(MediaPlayer mp)
         {
-            mp.Reset();
             mp.Stop();
+            mp.Reset();
             mp.Release();
         }
 
@@ -433,6 +433,10 @@ namespace English_Course
             string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/Audio/" + level + "/";
             string track2 = track.ToString() + ".mp3";
             Uri Songpath = Uri.Parse(System.IO.Path.Combine(path, track2));
+            if (player1 != null)
+            {
+                player1.Release();
+            }
             player1 = new MediaPlayer();
             if (player1 != null)
             {

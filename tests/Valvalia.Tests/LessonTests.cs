@@ -193,7 +193,7 @@ namespace Valvalia.Tests
                 string answer = Course.Field("isNew.txt", 0).First(x => x.Split('!')[0] + "!" == Course.Text("textGramer")).Split('!')[1];
                 Course.Tap(right ? answer : Other(answer, rb4), rb4);
             }, "btnCheck", () => Mark("redtrans2", "wrongtrans", rb4));
-            Assert.Contains("پیشرفت: 87%", row);
+            Assert.Contains("پیشرفت: 96%", row);
         }
 
         [Fact]
