@@ -77,6 +77,18 @@ namespace Valvalia.Tests
             Assert.Equal("Ann", Text("txtProfile"));
         }
 
+        // The shipped commercials file is empty: a tap on the lobby's comment line leaves the lobby as it is.
+        [Fact]
+        public void Lobby_CommentTappedWithNoCommercials_StaysInTheLobby()
+        {
+            string address = SplashScreen.GAddress;
+            Phone.Start();
+            SplashScreen.GAddress = address;
+            SignIn("1aaa", "Ann");
+            AndroidHost.Click("txtComment");
+            Assert.IsType<GamePage>(AndroidHost.Current);
+        }
+
         [Fact]
         public void Lobby_RandomDuelPairsTwoWaitingPlayers_ListsAndRankingShowThem()
         {

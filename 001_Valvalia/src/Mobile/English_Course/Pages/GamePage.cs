@@ -264,7 +264,7 @@ namespace English_Course
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TxtComm_Click(object sender, EventArgs args)
         {
-            if (SplashScreen.Commercials != null)
+            if (SplashScreen.Commercials != null && SplashScreen.Commercials.Count > 0)
             {
                 Android.Net.Uri elementAt3 = Android.Net.Uri.Parse(System.Linq.Enumerable.ElementAt(SplashScreen.Commercials, rand).Link);
                 Intent intent = new Intent(Intent.ActionView, elementAt3);
@@ -430,6 +430,8 @@ namespace English_Course
             iconProfile.ContentView.SetBackgroundColor(Color.White);
             btnSave.Click += async delegate
             {
+                if (HoldClicked == 0)
+                    return;
                 
                 SaveIcon();
 
