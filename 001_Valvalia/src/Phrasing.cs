@@ -512,7 +512,7 @@ namespace English_Course
             txtSen.Text = "";
             answer = "";
             txtGramer.Text = StringList(index);
-            string[] ff = StringAnswers(counter).Split(' ');
+            string[] ff = StringAnswers(counter).Replace(". ", "").Replace("?", "").Split(' ');
             wordsCount = ff.Count();
  
             LoadButtons(wordsCount);
@@ -886,7 +886,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.checkingsound2);
                 player2.Start();
 
@@ -896,7 +896,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.testerror);
                 player2.Start();
 
@@ -1098,8 +1098,6 @@ namespace English_Course
             {
                 return;
             }
-
-            base.OnBackPressed();
 
             if (player2 != null)
             {
