@@ -62,6 +62,7 @@ namespace English_Course
 		WebClient webClient;
 		string localPathU, localPathTemp;
 		string lang, update, theme, sound;
+		string pendingVersion;
 
 		#endregion
 
@@ -333,9 +334,9 @@ namespace English_Course
 				}
 				Android.Net.Uri uri = data.Data;
 				desPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/";
-				String pathHolder = GetPathFromUri(uri);
 				try
 				{
+					String pathHolder = GetPathFromUri(uri);
 					if (pathHolder != null)
 					{
 						unzip(pathHolder, desPath);
@@ -419,13 +420,8 @@ namespace English_Course
 			{
 				RunOnUiThread(() =>
 				{
+					pendingVersion = newversion;
 					DownloadUpdate();
-					SaveUpdate(newversion);
-					if (SplashScreen.Lang == "fa")
-						Toast.MakeText(this, "به روز رسانی دریافت شد", ToastLength.Short).Show();
-					else
-						Toast.MakeText(this, "Update downloaded", ToastLength.Short).Show();
-					Version = newversion;
 				});
 			}
 			else
@@ -517,6 +513,10 @@ namespace English_Course
 				ZipEntry zipEntry;
 				while ((zipEntry = inStream.NextEntry) != null)
 				{
+					string destRoot = Path.GetFullPath(strDestFolderPath).TrimEnd('/') + "/";
+					string targetPath = Path.GetFullPath(Path.Combine(strDestFolderPath, zipEntry.Name));
+					if (!targetPath.StartsWith(destRoot, StringComparison.Ordinal) && targetPath + "/" != destRoot)
+						continue;
 					string directoryName = Path.GetDirectoryName(zipEntry.Name);
 					string fileName = Path.GetFileName(zipEntry.Name);
 					directoryName = Path.Combine(strDestFolderPath, directoryName);
@@ -548,6 +548,7 @@ namespace English_Course
         #region<Update APK>
         async void DownloadUpdate()
 		{
+			string newversion = pendingVersion;
 			webClient = new WebClient();
 			var uri = new System.Uri(SplashScreen.WebAddress + "/Updates/update.zip");
 
@@ -575,6 +576,12 @@ namespace English_Course
 				stream.Close();
 				unzip(localPathU, documentsPath);
 			}
+			SaveUpdate(newversion);
+			if (SplashScreen.Lang == "fa")
+				Toast.MakeText(this, "به روز رسانی دریافت شد", ToastLength.Short).Show();
+			else
+				Toast.MakeText(this, "Update downloaded", ToastLength.Short).Show();
+			Version = newversion;
 		}
 		#endregion
 
