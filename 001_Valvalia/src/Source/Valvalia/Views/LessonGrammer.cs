@@ -77,6 +77,8 @@ namespace English_Course
             Selection = (int)Intent.Extras.Get("Selection");
             cllesson = new ClassLoadLesson(level, codeID);
             MaxQuestion = cllesson.SentenceCount;
+            if (codeID == "Ascg1" || codeID == "Ascg2")
+                MaxQuestion = Enumerable.Range(0, MaxQuestion).Count(i => StringAnswers(i) != "");
 
             var sc = FindViewById<ScrollView>(Resource.Id.sv);
             if (SplashScreen.MyTheme == "light")
@@ -215,7 +217,7 @@ namespace English_Course
                     if (RightAnswers == MaxQuestion)
                         cllesson.UpdateDBLessonProgress("100");
                     else
-                        cllesson.UpdateDBLessonProgress(((RightAnswers) * (ProgressSeek / 100)).ToString());
+                        cllesson.UpdateDBLessonProgress(((RightAnswers) * ProgressSeek / 100).ToString());
                     var a = new Intent(this, typeof(CourseListLesson));
                     a.PutExtra("Level", mainlevel);
                     a.PutExtra("Lvl", level);
