@@ -310,7 +310,7 @@ namespace English_Course
                             }
                             else
                             {
-                                cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                                cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                             }
                             Intent go = new Intent(this, typeof(CourseListLesson));
                             go.PutExtra(ClassGlobal.LevelName, mainlevel);
@@ -422,7 +422,7 @@ namespace English_Course
                             }
                             else
                             {
-                                cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+                                cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                             }
                             Intent go = new Intent(this, typeof(CourseListLesson));
                             go.PutExtra(ClassGlobal.LevelName, mainlevel);
@@ -631,7 +631,7 @@ namespace English_Course
 		{
             if (SplashScreen.Sound == ClassGlobal.SoundOn)
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
@@ -640,15 +640,15 @@ namespace English_Course
 		{
             if (SplashScreen.Sound == ClassGlobal.SoundOn)
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
 		}
 		public void OnCompletion (MediaPlayer mp)
 		{
-            mp.Reset();
             mp.Stop();
+            mp.Reset();
             mp.Release();
 		}
 		public override void OnBackPressed ()
@@ -785,7 +785,7 @@ namespace English_Course
             radioM2.Checked = false;
             radioM3.Checked = false;
             radioM4.Checked = true;
-            answer = radio4.Text;
+            answer = radioM4.Text;
             radioM1.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM2.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM3.SetBackgroundResource(Resource.Drawable.rbtnm);
@@ -797,7 +797,7 @@ namespace English_Course
             radioM2.Checked = false;
             radioM3.Checked = true;
             radioM4.Checked = false;
-            answer = radio3.Text;
+            answer = radioM3.Text;
             radioM1.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM2.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM3.SetBackgroundResource(Resource.Drawable.rbtnm_press);
@@ -809,7 +809,7 @@ namespace English_Course
             radioM2.Checked = true;
             radioM3.Checked = false;
             radioM4.Checked = false;
-            answer = radio2.Text;
+            answer = radioM2.Text;
             radioM1.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM2.SetBackgroundResource(Resource.Drawable.rbtnm_press);
             radioM3.SetBackgroundResource(Resource.Drawable.rbtnm);
@@ -821,7 +821,7 @@ namespace English_Course
             radioM2.Checked = false;
             radioM3.Checked = false;
             radioM4.Checked = false;
-            answer = radio1.Text;
+            answer = radioM1.Text;
             radioM1.SetBackgroundResource(Resource.Drawable.rbtnm_press);
             radioM2.SetBackgroundResource(Resource.Drawable.rbtnm);
             radioM3.SetBackgroundResource(Resource.Drawable.rbtnm);
@@ -829,7 +829,7 @@ namespace English_Course
         }
         public void GetAnswer()
         {
-            radio = FindViewById<RadioButton>(kk.id);
+            radio = FindViewById<RadioButton>(radioGroup1.CheckedRadioButtonId);
             answer = ((TextView)radio).Text.ToString();
         }
         public void PlayTrack(int track)
@@ -838,6 +838,10 @@ namespace English_Course
                               + ClassGlobal.Solash + level + ClassGlobal.Solash;
             string filename = track + ClassGlobal.FileType3gpp;
             global::Android.Net.Uri uri = global::Android.Net.Uri.Parse(System.IO.Path.Combine(base_path, filename));
+            if (player1 != null)
+            {
+                player1.Release();
+            }
             player1 = new MediaPlayer();
             if (player1 != null)
             {
