@@ -196,7 +196,7 @@ namespace English_Course
             player2 = new MediaPlayer();
 
 
-            if (SplashScreen.Lang != "fa-IR")
+            if (SplashScreen.Lang != "fa" && !isGameOver)
             {
                 btnCheck.Text = "Check Answer";
             }
@@ -206,7 +206,8 @@ namespace English_Course
                     Reset2();
                 };
 
-            btnCheck.Text = "بررسی جواب";
+            if (SplashScreen.Lang == "fa" && !isGameOver)
+                btnCheck.Text = "بررسی جواب";
 
             if (SplashScreen.Lang == "fa-IR")
             {
