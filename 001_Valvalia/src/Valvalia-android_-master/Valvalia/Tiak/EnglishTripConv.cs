@@ -410,7 +410,7 @@ namespace English_Course
 			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguageModel, RecognizerIntent.LanguageModelFreeForm);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraPrompt, StringTable.Get(21648));
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 15000);
-			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguage, Locale.English);
+			voiceIntent.PutExtra(RecognizerIntent.ExtraLanguage, Locale.English.ToString());
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputCompleteSilenceLengthMillis, 2000);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraSpeechInputPossiblyCompleteSilenceLengthMillis,2000);
 			voiceIntent.PutExtra(RecognizerIntent.ExtraMaxResults, 3);
