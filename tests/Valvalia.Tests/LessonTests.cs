@@ -134,7 +134,7 @@ namespace Valvalia.Tests
                 string mean = words.First(w => w.Split('/')[0] == Course.Text("txtGramer")).Split('/')[1];
                 Course.Tap(right ? mean : Other(mean, rb4), rb4);
             }, "btncheck1", () => Mark("roundright", "roundwrong", "rel1", "rel2", "rel3", "rel4"));
-            Assert.Contains("پیشرفت: 80%", row);
+            Assert.Contains("پیشرفت: 83%", row);
         }
 
         [Fact]

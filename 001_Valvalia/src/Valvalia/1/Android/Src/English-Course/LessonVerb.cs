@@ -263,7 +263,7 @@ namespace English_Course
 				if (RightAnswers == MaxQuestion)
 					cllesson.UpdateDBLessonProgress("100");
 				else
-					cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+					cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
 
 				Intent i = new Intent(this, typeof(CourseListLesson));
 				i.PutExtra("Level", mainlevel);
@@ -457,7 +457,7 @@ namespace English_Course
 		{
 			if (SplashScreen.Sound == "On")
 			{
-				player2.Reset();
+				player2.Release();
 				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.woohoo);
 				player2.Start();
 			}
@@ -467,7 +467,7 @@ namespace English_Course
 		{
 			if (SplashScreen.Sound == "On")
 			{
-				player2.Reset();
+				player2.Release();
 				player2 = Android.Media.MediaPlayer.Create(this, Resource.Raw.error);
 				player2.Start();
 			}
