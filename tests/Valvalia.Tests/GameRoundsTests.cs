@@ -128,7 +128,7 @@ namespace Valvalia.Tests
         }
 
         // Round 5: the word's missing letters tapped, after `think` ms.
-        static void PlayGuess(int think = 200)
+        static void PlayGuess(int think = 200, bool back = false)
         {
             AndroidHost.Click("btnCheck");
             AndroidHost.Wait(think);
@@ -137,7 +137,10 @@ namespace Valvalia.Tests
             {
                 AndroidHost.Click(Button("btn", "A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P", letter.ToString()));
             }
-            AndroidHost.Click("btnCheck");
+            if (back)
+                AndroidHost.Back();
+            else
+                AndroidHost.Click("btnCheck");
         }
 
         // Both players play the rounds before `round` (Ann, then Bob twice, then Ann twice, ...: the turn goes to who played fewer);
@@ -319,6 +322,19 @@ namespace Valvalia.Tests
             Phone.Screen<GamesList>(10000);
             Assert.Equal(time.Replace(":", ""), Text("results_your5"));
             Assert.Empty(AndroidHost.Popups);
+        }
+
+        // Back on the finished round 5 ends it as Finish does: the result is sent and no round is held.
+        [Fact]
+        public void Round5_BackWhenOver_SendsTheResultAndHoldsNoRound()
+        {
+            NewDuel();
+            PlayUntil(5);
+            StartRound<GameGuess>("1aaa");
+            PlayGuess(back: true);
+            Phone.Screen<GamesList>(10000);
+            Assert.NotEqual("X", Text("results_your5"));
+            Assert.Empty(SplashScreen.GamesHold);
         }
 
         [Fact]

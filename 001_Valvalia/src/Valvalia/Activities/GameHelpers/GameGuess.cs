@@ -138,11 +138,11 @@ namespace English_Course
             btn14.Visibility = ViewStates.Gone;
             btn15.Visibility = ViewStates.Gone;
             btn16.Visibility = ViewStates.Gone;
-            if (SplashScreen.Lang == Constants.Persian)
+            if (SplashScreen.Lang == Constants.Persian && !isGameOver)
             {
                 btnCheck.Text = Constants.StartPersian;
             }
-            else
+            else if (!isGameOver)
             {
                 btnCheck.Text = Constants.Start;
             }
@@ -687,7 +687,6 @@ namespace English_Course
         {
             if (isGameOver)
             {
-                base.OnBackPressed();
                 if (player2 != null)
                 {
                     player2.Release();
@@ -759,7 +758,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == Constants.OnSound)
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.SuccessSound);
                 player2.Start();
             }
@@ -768,7 +767,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == Constants.OnSound)
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.ErrorSound);
                 player2.Start();
             }
