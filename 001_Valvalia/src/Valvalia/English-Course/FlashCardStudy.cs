@@ -423,7 +423,7 @@ namespace English_Course
 			answer = "";
 			TempDBList [0] = FlashList.ElementAt(randomnumbers.ElementAt(count)).Split('/');
 			mImageView.SetImageDrawable(RealImage(TempDBList[0][0]));
-			currentIndex = FlashListSub1.FindIndex(a => a.StartsWith(TempDBList [0] [0]));
+			currentIndex = FlashListSub1.FindIndex(a => a == TempDBList [0] [0]);
 			ItemScore = Convert.ToInt16(TempDBList[0][1]);
 			txtScore.Text = ItemScore.ToString ();
 			pBarCir.Progress = ItemScore;
@@ -503,7 +503,7 @@ namespace English_Course
 
         public void PlaySuccess(){
 			if (SplashScreen.Sound == "1") {
-				player.Reset ();
+				player.Release ();
 				player = MediaPlayer.Create (this, Resource.Raw.suc);
 				player.Start ();
 			}
@@ -511,7 +511,7 @@ namespace English_Course
 
 		public void PlayError(){
 			if (SplashScreen.Sound == "1") {
-				player.Reset ();
+				player.Release ();
 				player = MediaPlayer.Create (this, Resource.Raw.try3);
 				player.Start ();
 			}
