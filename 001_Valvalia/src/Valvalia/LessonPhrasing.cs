@@ -249,7 +249,7 @@ namespace English_Course
 						}
 						else
 						{
-							cllesson.UpdateDBLessonProgress((RightAnswers * (ProgressSeek / 100)).ToString());
+							cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
 						}
 						var intent = new Intent(this, typeof(CourseListLesson));
 						intent.PutExtra("Level", mainlevel);
@@ -488,7 +488,7 @@ namespace English_Course
 
 			for (int c = a.Count(); c < code; c++)
 			{
-				words.Add(wordsF.ElementAt(randomnumbersF.ElementAt(c)));
+				words.Add(wordsF.ElementAt(randomnumbersF.ElementAt(c - a.Count())));
 			}
 
 			btn1.Text = words.ElementAt(randomnumbersA.ElementAt(0));
