@@ -418,7 +418,7 @@ namespace English_Course
 
                 Intent intent = new Intent(this, typeof(CropImage));
 
-                intent.PutExtra("imageUri", mImageCaptureUri.Path);
+                intent.PutExtra("imageUri", str);
                 intent.PutExtra("TakePhoto", true);
 
                 this.StartActivity(intent);
@@ -441,6 +441,8 @@ namespace English_Course
 
             new Thread(new ThreadStart(delegate
             {
+              try
+              {
                 Bitmap origBitmap = MediaStore.Images.Media.GetBitmap(ContentResolver, data.Data);
 
                 Save(origBitmap);
@@ -473,6 +475,11 @@ namespace English_Course
 
                     origBitmap.Dispose();
                 });
+              }
+              catch (Exception)
+              {
+                RunOnUiThread(() => progress.Dismiss());
+              }
             })).Start();
         }
 
