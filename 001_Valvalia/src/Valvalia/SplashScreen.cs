@@ -245,7 +245,7 @@ namespace English_Course
             }
 
             using (System.IO.Stream input = Application.Assets.Open("ProjectList.sqlite"))
-            using (System.IO.FileStream output = new System.IO.FileStream(localProjectPath, System.IO.FileMode.OpenOrCreate))
+            using (System.IO.FileStream output = new System.IO.FileStream(localProjectPath, System.IO.FileMode.Create))
             {
                 input.CopyTo(output);
             }
@@ -266,7 +266,7 @@ namespace English_Course
             } while (!System.IO.Directory.Exists(appData));
 
             using (System.IO.Stream input = Application.Assets.Open("key.sqlite"))
-            using (System.IO.FileStream output = new System.IO.FileStream(localPath2, System.IO.FileMode.OpenOrCreate))
+            using (System.IO.FileStream output = new System.IO.FileStream(localPath2, System.IO.FileMode.Create))
             {
                 input.CopyTo(output);
             }
@@ -653,6 +653,7 @@ namespace English_Course
             if (version == "(valvalia)")
             {
                 ResetToFirstVersion();
+                return;
             }
             #endregion
 
@@ -976,7 +977,7 @@ namespace English_Course
             localPathTemp = System.IO.Path.Combine(appData, "tempx.dat");
             CryptoStuff.Decryption("fire", localPath, localPathTemp);
             string[] l2 = File.ReadAllLines(localPathTemp);
-            l2[3] = "//" + version;
+            l2[3] = l2[3].Split('/')[0] + "/" + version;
             File.WriteAllLines(localPathTemp, l2);
             CryptoStuff.Encryption("fire", localPathTemp, localPath);
             File.Delete(localPathTemp);
