@@ -71,7 +71,7 @@ namespace English_Course
                         Toast.MakeText(this, SplashScreen.getString, ToastLength.Short).Show();
                     }
                 }
-                for (int r = 0; r < SplashScreen.News.Count; r++)
+                for (int r = 0; b.Position == i && r < SplashScreen.News.Count; r++)
                 {
                     SplashScreen.TempDBNews[0] = SplashScreen.News.ElementAt(r).Split('/');
                     if (SplashScreen.TempDBNews[0][0] == cllv.ListSub.ElementAt(i))
