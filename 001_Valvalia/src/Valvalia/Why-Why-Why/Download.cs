@@ -230,6 +230,11 @@ namespace English_Course
 					var path = System.IO.Path.GetDirectoryName(entry.Name);
 					var fileName = System.IO.Path.GetFileName(entry.Name);
 					path = System.IO.Path.Combine(strDestFolderPath, path);
+					var destRoot = System.IO.Path.GetFullPath(strDestFolderPath).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+					if (!System.IO.Path.GetFullPath(System.IO.Path.Combine(strDestFolderPath, entry.Name)).StartsWith(destRoot, StringComparison.Ordinal))
+					{
+						continue;
+					}
 
 					if (path.Length > 0)
 					{
@@ -328,20 +333,20 @@ namespace English_Course
 
 				await fs.WriteAsync(bytes, 0, bytes.Length);
 				fs.Close();
-				this.isDownloading = false;
 				if (SplashScreen.Lang == "fa") {
 					Toast.MakeText(this, "فایل با موفقیت دریافت شد", ToastLength.Short).Show();
 					infoLabel.Text = "در حال استخراج فایل...";
-					this.unzip(this.localPath, pathExternal);
+					await Task.Run(() => this.unzip(this.localPath, pathExternal));
 					infoLabel.Text = "فایل مورد نظر استخراج شد";
 					SplashScreen.DownList.Remove (Name);
 				} else {
 					Toast.MakeText(this, "File Received Successfully", ToastLength.Short).Show();
 					infoLabel.Text = "Extracting File...";
-					this.unzip(this.localPath, pathExternal);						
+					await Task.Run(() => this.unzip(this.localPath, pathExternal));
 					infoLabel.Text = "File Is Extracted";
 					SplashScreen.DownList.Remove (Name);
 				}
+				this.isDownloading = false;
 
 
 
