@@ -49,6 +49,7 @@ namespace English_Course
         bool selectedVoice;
         string codeID, StoryName;
         bool IsTTSsupport;
+        volatile bool boxesLoaded;
         string Mode;
         bool isMyStoryType;
         string level;
@@ -884,10 +885,13 @@ namespace English_Course
 
         public override void OnBackPressed()
         {
-            System.IO.File.WriteAllText(localPath1, string.Empty);
-            System.IO.File.WriteAllText(localPath2, string.Empty);
-            CreateMyBox1();
-            CreateMyBox2();
+            if (boxesLoaded)
+            {
+                System.IO.File.WriteAllText(localPath1, string.Empty);
+                System.IO.File.WriteAllText(localPath2, string.Empty);
+                CreateMyBox1();
+                CreateMyBox2();
+            }
             try
             {
                 sp.Stop();
@@ -942,6 +946,7 @@ namespace English_Course
         {
             LoadMyBox1();
             LoadMyBox2();
+            boxesLoaded = true;
             RunOnUiThread(delegate
             {
                 LoadText();
