@@ -74,6 +74,7 @@ namespace English_Course
         string localPath;
         bool doubleBackToExitPressedOnce;
         string nnnn;
+        string pendingVersion;
 
         public static bool isServiceRunning;
         public static bool activityVisible;
@@ -568,6 +569,11 @@ namespace English_Course
                 Java.Util.Zip.ZipEntry entry;
                 while ((entry = zipStream.NextEntry) != null)
                 {
+                    var destRoot = System.IO.Path.GetFullPath(strDestFolderPath).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+                    if (!System.IO.Path.GetFullPath(System.IO.Path.Combine(strDestFolderPath, entry.Name)).StartsWith(destRoot, StringComparison.Ordinal))
+                    {
+                        continue;
+                    }
                     string directoryName = System.IO.Path.GetDirectoryName(entry.Name);
                     string fileName = System.IO.Path.GetFileName(entry.Name);
                     directoryName = System.IO.Path.Combine(strDestFolderPath, directoryName);
@@ -601,6 +607,7 @@ namespace English_Course
 
         private async void DownloadUpdates()
         {
+            string newversion = pendingVersion;
             webClient = new WebClient();
             System.Uri url = new System.Uri(SplashScreen.WebAddress + "/Updates/update.zip");
             byte[] bytes = null;
@@ -627,6 +634,11 @@ namespace English_Course
             fs.Close();
 
             unzip(localPath, updatePath);
+            SaveUpdateVersion(newversion);
+            RunOnUiThread(() =>
+            {
+                SplashScreen.version = newversion;
+            });
             GetNewUpdates();
         }
 
@@ -872,12 +884,8 @@ namespace English_Course
         {
             if (newversion != "NoUpdate")
             {
+                pendingVersion = newversion;
                 DownloadUpdates();
-                SaveUpdateVersion(newversion);
-                RunOnUiThread(() =>
-                {
-                    SplashScreen.version = newversion;
-                });
             }
         }
 
