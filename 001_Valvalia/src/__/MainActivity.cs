@@ -35,11 +35,13 @@ namespace English_Course
                     else
                         oppID = SplashScreen.Games.ElementAt(i).DeviceID1;
                     UserDetail opp = SplashScreen.OppUsers.FirstOrDefault(u => u.DeviceID == oppID);
+                    string oppName = opp != null ? opp.UserName : "";
                     string[] points = cPoints.EventCalculatePoints(SplashScreen.Games.ElementAt(i).GameID, turn);
 
                     slclass = new StoryListClass();
-                    slclass.Image = SetImaging(opp.UserIcon);
-                    slclass.Title = "Game Vs. " + opp.UserName;
+                    if (opp != null)
+                        slclass.Image = SetImaging(opp.UserIcon);
+                    slclass.Title = "Game Vs. " + oppName;
 
                     slclass.txtList1 = "Game Status: (It's your turn)";
                     if (SplashScreen.Games.ElementAt(i).GameOppLevel == "GameTimePing")
@@ -57,9 +59,9 @@ namespace English_Course
                     }
 
                     if (turn == "S")
-                        slclass.txtList2 = "You: " + points[0] + " Vs. " + points[1] + ": " + opp.UserName;
+                        slclass.txtList2 = "You: " + points[0] + " Vs. " + points[1] + ": " + oppName;
                     else
-                        slclass.txtList2 = "You: " + points[1] + " Vs. " + points[0] + ": " + opp.UserName;
+                        slclass.txtList2 = "You: " + points[1] + " Vs. " + points[0] + ": " + oppName;
 
                     items.Add(slclass);
                     listOppCount++;
