@@ -164,7 +164,7 @@ namespace English_Course
 
             txtKey.Text = w;
 
-            new System.Threading.Thread(SearchTranslate).Start();
+            RunOnUiThread(SearchTranslate);
 
             void SearchTranslate()
             {
