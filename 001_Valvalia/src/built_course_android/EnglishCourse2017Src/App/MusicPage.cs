@@ -70,6 +70,7 @@ namespace English_Course
 		private Java.Lang.Runnable r;
 
 		bool issekk=false;
+		bool boxesLoaded=false;
 
 		protected override void OnCreate(Bundle bundle)
 		{
@@ -116,6 +117,7 @@ namespace English_Course
 				LoadMyBox1();
 				LoadMyBox2();
 				RunOnUiThread(()=>{
+					boxesLoaded = true;
 					LoadText();
 					LoadingLayout.Visibility= Android.Views.ViewStates.Gone;
 					frameL.Visibility = Android.Views.ViewStates.Visible;
@@ -423,6 +425,9 @@ namespace English_Course
 			foreach(string cs in distinctWords)
 			{
 				index = FindWordIndex (str, cs);
+				if (index == -1) {
+					continue;
+				}
 				if (!myBoxKnow.Contains (cs) && !myBoxKnow.Contains (cs.ToLower ())) {
 					if (myBoxDontKnow.Contains (cs) || myBoxDontKnow.Contains (cs.ToLower ())) {
 						ssLight.SetSpan (new BackgroundColorSpan (Color.ParseColor ("#ff33B5E5")), index, index + cs.Length, SpanTypes.ExclusiveExclusive);
@@ -646,9 +651,9 @@ namespace English_Course
 
 			new System.Threading.Thread (new ThreadStart (()=>{
 
-				txtPopup.Text=w;
 				ttext=TrClass.StemMeaning(w);
 				RunOnUiThread(()=>{
+					txtPopup.Text=w;
 					txtTranslate.Text=ttext;
 					ttext="";
 				});
@@ -915,10 +920,12 @@ namespace English_Course
 
 		public override void OnBackPressed () {
 			base.OnBackPressed();
-			System.IO.File.WriteAllText(localPath1, string.Empty);
-			System.IO.File.WriteAllText(localPath2, string.Empty);
-			CreateMyBox1();
-			CreateMyBox2();
+			if (boxesLoaded) {
+				System.IO.File.WriteAllText(localPath1, string.Empty);
+				System.IO.File.WriteAllText(localPath2, string.Empty);
+				CreateMyBox1();
+				CreateMyBox2();
+			}
 			myHandler.RemoveCallbacks(r);
 			if (player.IsPlaying) {
 				player.Stop ();
