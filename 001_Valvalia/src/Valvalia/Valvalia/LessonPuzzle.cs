@@ -697,7 +697,7 @@ namespace English_Course
 
             if (WrongAnswers != 0)
             {
-                var v = 100 - (WrongAnswers * (ProgressSeek / 100));
+                var v = 100 - WrongAnswers * ProgressSeek / 100;
                 if (v < 0)
                 {
                     cllesson.UpdateDBLessonProgress("0");
