@@ -384,7 +384,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.Money);
                 player2.Start();
             }
@@ -393,7 +393,7 @@ namespace English_Course
         {
             if (SplashScreen.Sound == "1")
             {
-                player2.Reset();
+                player2.Release();
                 player2 = MediaPlayer.Create(this, Resource.Raw.Error);
                 player2.Start();
             }
