@@ -353,7 +353,7 @@ namespace English_Course
             intent.PutExtra(RecognizerIntent.ExtraSpeechInputPossiblyCompleteSilenceLengthMillis, 2000);
             intent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 15000);
             intent.PutExtra(RecognizerIntent.ExtraMaxResults, 3);
-            intent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English);
+            intent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English.ToString());
             StartActivityForResult(intent, VOICE0);
         }
 
@@ -366,7 +366,7 @@ namespace English_Course
             intent.PutExtra(RecognizerIntent.ExtraSpeechInputPossiblyCompleteSilenceLengthMillis, 2000);
             intent.PutExtra(RecognizerIntent.ExtraSpeechInputMinimumLengthMillis, 15000);
             intent.PutExtra(RecognizerIntent.ExtraMaxResults, 3);
-            intent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English);
+            intent.PutExtra(RecognizerIntent.ExtraLanguage, Java.Util.Locale.English.ToString());
             StartActivityForResult(intent, VOICE);
         }
 
