@@ -332,9 +332,10 @@ namespace English_Course
             txtYourLevel.Text = SplashScreen.CurrentUser.UserPoints;
             btnIconYou.SetImageResource(SetImaging(SplashScreen.CurrentUser.UserIcon));
 
-            txtOppName.Text = OppUser.UserName;
-            txtOppLevel.Text = OppUser.UserPoints;
-            btnIconOpp.SetImageResource(SetImaging(OppUser.UserIcon));
+            txtOppName.Text = OppUser?.UserName;
+            txtOppLevel.Text = OppUser?.UserPoints;
+            if (OppUser != null)
+                btnIconOpp.SetImageResource(SetImaging(OppUser.UserIcon));
         }
 
 
