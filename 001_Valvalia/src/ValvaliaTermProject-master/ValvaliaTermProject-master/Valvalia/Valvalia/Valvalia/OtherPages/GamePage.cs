@@ -55,8 +55,9 @@ namespace English_Course
                     continue;
 
                 slclass3 = new StoryListClass();
-                slclass3.Image = SetImaging(oppUser.UserIcon);
-                slclass3.Title = Languages.l4 + oppUser.UserName;
+                if (oppUser != null)
+                    slclass3.Image = SetImaging(oppUser.UserIcon);
+                slclass3.Title = Languages.l4 + oppUser?.UserName;
                 slclass3.txtList1 = result;
 
                 double tr = Convert.ToDouble(SplashScreen.Games.ElementAt(i).GameTime);
@@ -68,9 +69,9 @@ namespace English_Course
                 }
 
                 if (yer == "S")
-                    slclass3.txtList2 = Languages.l6 + uPower[0] + "/" + uPower[1] + Languages.l7 + oppUser.UserName;
+                    slclass3.txtList2 = Languages.l6 + uPower[0] + "/" + uPower[1] + Languages.l7 + oppUser?.UserName;
                 else
-                    slclass3.txtList2 = Languages.l6 + uPower[1] + "/" + uPower[0] + Languages.l7 + oppUser.UserName;
+                    slclass3.txtList2 = Languages.l6 + uPower[1] + "/" + uPower[0] + Languages.l7 + oppUser?.UserName;
                 list7.Add(slclass3);
 
                 listOverCount++;
