@@ -1,5 +1,5 @@
 // The 11 exercise screens: each opened from lesson m1x1's list, question 1 answered right and question 2 wrong (each seen
-// marked so), the rest right; the score saved at the end is read back by the list (one wrong answer of n: (n-1) * (10000/n/100)).
+// marked so), the rest right; the score saved at the end is read back by the list (one wrong answer of n: (n-1) * (10000/n) / 100).
 using System;
 using System.Linq;
 using Android.App;
@@ -134,7 +134,7 @@ namespace Valvalia.Tests
                 string mean = words.First(w => w.Split('/')[0] == Course.Text("txtGramer")).Split('/')[1];
                 Course.Tap(right ? mean : Other(mean, rb4), rb4);
             }, "btncheck1", () => Mark("roundright", "roundwrong", "rel1", "rel2", "rel3", "rel4"));
-            Assert.Contains("پیشرفت: 80%", row);
+            Assert.Contains("پیشرفت: 83%", row);
         }
 
         [Fact]
@@ -193,7 +193,7 @@ namespace Valvalia.Tests
                 string answer = Course.Field("isNew.txt", 0).First(x => x.Split('!')[0] + "!" == Course.Text("textGramer")).Split('!')[1];
                 Course.Tap(right ? answer : Other(answer, rb4), rb4);
             }, "btnCheck", () => Mark("redtrans2", "wrongtrans", rb4));
-            Assert.Contains("پیشرفت: 87%", row);
+            Assert.Contains("پیشرفت: 96%", row);
         }
 
         [Fact]
@@ -215,7 +215,7 @@ namespace Valvalia.Tests
                 string answer = Course.Field("pron.txt", 0)[Array.IndexOf(Course.Field("pron.txt", 2), Course.Text("txtGramer"))];
                 Course.Tap(right ? answer : Other(answer, r4), r4);
             }, "btnCheck", () => Mark("radiotrue", "radiowrong", "layradio1", "layradio2", "layradio3", "layradio4"));
-            Assert.Contains("پیشرفت: 84%", row);
+            Assert.Contains("پیشرفت: 92%", row);
         }
     }
 }
