@@ -41,7 +41,7 @@ namespace English_Course
             TextView title = view.FindViewById(Resource.Id.title) as TextView;
             TextView textA = view.FindViewById(Resource.Id.texta) as TextView;
             TextView textB = view.FindViewById(Resource.Id.textb) as TextView;
-            if (SplashScreen.Lang == SplashScreen.bk4eaLHBJ9)
+            if (SplashScreen.Lang == SplashScreen.LangFa)
             {
                 title.Typeface = SplashScreen.font;
                 textA.Typeface = SplashScreen.font;
@@ -99,7 +99,7 @@ namespace English_Course
             TextView title = view.FindViewById(Resource.Id.title) as TextView;
             TextView textA = view.FindViewById(Resource.Id.texta) as TextView;
             TextView textB = view.FindViewById(Resource.Id.textb) as TextView;
-            if (SplashScreen.Lang == SplashScreen.bk4eaLHBJ9)
+            if (SplashScreen.Lang == SplashScreen.LangFa)
             {
                 title.Typeface = SplashScreen.font;
                 textA.Typeface = SplashScreen.font;

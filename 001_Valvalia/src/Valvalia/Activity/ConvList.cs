@@ -21,7 +21,7 @@ namespace English_Course
 
             base.OnCreate(bundle);
 
-            if (SplashScreen.MyTheme == SplashScreen.bk4eaLHBJ9)
+            if (SplashScreen.MyTheme == SplashScreen.LangFa)
             {
                 SetContentView(Resource.Layout.List);
             }
@@ -32,20 +32,20 @@ namespace English_Course
 
             list = FindViewById<ListView>(Resource.Id.lvItems);
 
-            if (SplashScreen.Lang == SplashScreen.bk4eaLHBJ9)
+            if (SplashScreen.Lang == SplashScreen.LangFa)
             {
-                cllv = new ClassLoadListView(this, list, Resource.Layout.list_item, SplashScreen.LqPp6QDhZW, "", false, false);
+                cllv = new ClassLoadListView(this, list, Resource.Layout.list_item, SplashScreen.ConvCountFa, "", false, false);
             }
             else
             {
-                cllv = new ClassLoadListView(this, list, Resource.Layout.list_item, SplashScreen.MC6yCs1w5a, "", false, false);
+                cllv = new ClassLoadListView(this, list, Resource.Layout.list_item, SplashScreen.ConvCountEn, "", false, false);
             }
 
             ListCount = cllv.ListCount;
 
-            if (SplashScreen.Lang != SplashScreen.bk4eaLHBJ9)
+            if (SplashScreen.Lang != SplashScreen.LangFa)
             {
-                Title = SplashScreen.kXLuMjYtfj;
+                Title = SplashScreen.ConvTitleEn;
             }
 
             list.ItemClick += List_ItemClick;
@@ -63,8 +63,8 @@ namespace English_Course
                         || index == 0)
                     {
                         var intent = new Intent(this, typeof(ConvListSub));
-                        intent.PutExtra(SplashScreen.zznRv2THBR, cllv.ListSub.ElementAt(index));
-                        intent.PutExtra(SplashScreen.HiIlIH1WpQ, 0);
+                        intent.PutExtra(SplashScreen.LevelKey, cllv.ListSub.ElementAt(index));
+                        intent.PutExtra(SplashScreen.SelectionKey, 0);
                         StartActivity(intent);
                     }
                     else if (SplashScreen.updateCount == SplashScreen.LMuA5302DK)
