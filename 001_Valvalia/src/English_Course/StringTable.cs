@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace English_Course
 {
-    // The decompiled string table: StringTable.Get(n) and zb7dneYCbp(n) read the same numbers.
+    // The decompiled string table: StringTable.Get(n) gives the string of number n.
     public static class StringTable
     {
         private static readonly Dictionary<int, string> Table = new Dictionary<int, string>

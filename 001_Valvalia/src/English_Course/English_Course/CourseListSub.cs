@@ -37,7 +37,7 @@ namespace English_Course
         static int arrayLength = 8;
         protected override void OnCreate(Bundle bundle)
         {
-            Typefaces.xj2xMITAWCANP(this);
+            Typefaces.Apply(this);
             base.OnCreate(bundle);
             if (SplashScreen.MyTheme == "-2")
             {

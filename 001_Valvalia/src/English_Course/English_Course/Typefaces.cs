@@ -5,7 +5,7 @@ namespace English_Course
     // the hook CourseListSub calls before base.OnCreate; it does nothing
     public static class Typefaces
     {
-        public static void xj2xMITAWCANP(Activity activity)
+        public static void Apply(Activity activity)
         {
         }
     }
