@@ -355,7 +355,7 @@ namespace English_Course
 
             } while (!System.IO.Directory.Exists(appData));
         }
-        public void fi1fi1()
+        public void CopyDicEnEn()
         {
             string appData;
             do
@@ -376,7 +376,7 @@ namespace English_Course
 
             } while (!System.IO.Directory.Exists(appData));
         }
-        public void ll()
+        public void CopyDll()
         {
             string appData;
             do
@@ -397,7 +397,7 @@ namespace English_Course
 
             } while (!System.IO.Directory.Exists(appData));
         }
-        public void llll()
+        public void CopyLuaFile()
         {
             string appData;
             do
@@ -418,7 +418,7 @@ namespace English_Course
 
             } while (!System.IO.Directory.Exists(appData));
         }
-        public void ttt()
+        public void CopyMostaghabel1()
         {
             string appData;
             do
@@ -439,7 +439,7 @@ namespace English_Course
 
             } while (!System.IO.Directory.Exists(appData));
         }
-        public void enen()
+        public void CopyEnEn()
         {
             string appData;
             do

@@ -30,31 +30,31 @@ namespace English_Course
 {
     public partial class GameListen : Activity, TextToSpeech.IOnInitListener, MediaPlayer.IOnCompletionListener
     {
-        private sealed partial class cx
+        private sealed partial class AnswerButtons
         {
-            private const int RightAnswerBackground = 2130837615;
-            private const int WrongAnswerBackground = 2130837618;
+            private const int RightAnswerBackground = Resource.Drawable.TextBack2Green2;
+            private const int WrongAnswerBackground = Resource.Drawable.TextBack2Red2;
             private const string RightAnswerMessage = "RIGHT_ANSWER_MESSAGE";
             private const string WrongAnswerMessage = "WRONG_ANSWER_MESSAGE";
-            internal GameListen sg;
+            internal GameListen page;
             internal Button btn1, btn2, btn3, btn4, btnOK;
 
-            internal void sh(object sender, EventArgs e)
+            internal void Btn1_Click(object sender, EventArgs e)
             {
                 CheckAnswer(btn1, 0);
             }
 
-            internal void si(object sender, EventArgs e)
+            internal void Btn2_Click(object sender, EventArgs e)
             {
                 CheckAnswer(btn2, 1);
             }
 
-            internal void sj(object sender, EventArgs e)
+            internal void Btn3_Click(object sender, EventArgs e)
             {
                 CheckAnswer(btn3, 2);
             }
 
-            internal void sk(object sender, EventArgs e)
+            internal void Btn4_Click(object sender, EventArgs e)
             {
                 CheckAnswer(btn4, 3);
             }
@@ -67,26 +67,26 @@ namespace English_Course
                 btn4.Enabled = false;
                 btnOK.Visibility = ViewStates.Visible;
 
-                if (sg.Answer == index)
+                if (page.Answer == index)
                 {
-                    sg.PlaySuccess();
+                    page.PlaySuccess();
                     chosen.SetBackgroundResource(RightAnswerBackground);
-                    Toast.MakeText(sg, RightAnswerMessage, ToastLength.Short).Show();
-                    sg.ChangeTime(true);
+                    Toast.MakeText(page, RightAnswerMessage, ToastLength.Short).Show();
+                    page.ChangeTime(true);
                     return;
                 }
 
-                sg.PlayError();
+                page.PlayError();
                 chosen.SetBackgroundResource(WrongAnswerBackground);
-                Toast.MakeText(sg, WrongAnswerMessage, ToastLength.Short).Show();
+                Toast.MakeText(page, WrongAnswerMessage, ToastLength.Short).Show();
 
-                Button right = ButtonAt(sg.Answer);
+                Button right = ButtonAt(page.Answer);
                 if (right != null)
                 {
                     right.SetBackgroundResource(RightAnswerBackground);
                 }
 
-                sg.ChangeTime(false);
+                page.ChangeTime(false);
             }
 
             private Button ButtonAt(int index)
