@@ -989,7 +989,7 @@ namespace English_Course
             }
         }
 
-        public async Task Foo()
+        public async Task ShowContinueLater()
         {
             await Task.Delay(1000);
             btnCheck.Text = "Continue";
@@ -1008,7 +1008,7 @@ namespace English_Course
             PlayError();
             myrel.SetBackgroundColor(Android.Graphics.Color.ParseColor("#607D8B"));
             counter++;
-            Foo();
+            ShowContinueLater();
             if (SplashScreen.Lang == "eng")
             {
                 Toast.MakeText(this, "Time Over. this lesson has been completed...", ToastLength.Short).Show();

@@ -46,13 +46,13 @@ namespace English_Course
             if (first == 19 || second == 19) { btn19.SetBackgroundResource(Resource.Drawable.btnbordereffectred); }
             if (first == 20 || second == 20) { btn20.SetBackgroundResource(Resource.Drawable.btnbordereffectred); }
 
-            await Foo();
+            await ResetButtonsLater();
             Reset();
         }
 
 
 
-        private async Task Foo()
+        private async Task ResetButtonsLater()
         {
             await Task.Delay(500);
 

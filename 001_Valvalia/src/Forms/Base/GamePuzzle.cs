@@ -140,11 +140,11 @@ namespace English_Course
             Toast.MakeText(this, StringTable.Get(8020), ToastLength.Short).Show();
             txtTimer.SetBackgroundResource(2130837544);
             txtTimer.SetPadding(40, 40, 40, 40);
-            Foo2();
+            DisableButtons();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task Foo2()
+        public async Task DisableButtons()
         {
             btn1.Enabled = false;
             btn2.Enabled = false;

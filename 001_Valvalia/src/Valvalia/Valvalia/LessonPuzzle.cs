@@ -380,11 +380,11 @@ namespace English_Course
                 btn20.SetBackgroundResource(Resource.Drawable.opred);
             }
 
-            await Foo();
+            await ResetButtonsLater();
             Reset();
         }
 
-        public async Task Foo()
+        public async Task ResetButtonsLater()
         {
             await Task.Delay(500);
 

@@ -312,7 +312,7 @@ namespace English_Course
         }
         #endregion
         #region Other Methods
-        public async Task Foo()
+        public async Task ResetTimerBackgroundLater()
         {
             await Task.Delay(1500);
             txtTimer.SetBackgroundResource(Resource.Drawable.myshapegame);
@@ -346,7 +346,7 @@ namespace English_Course
             txtTimer.SetPadding(40, 40, 40, 40);
             countSeconds += 10;
             Toast.MakeText(this, Constants.Fifteen, ToastLength.Short).Show();
-            Foo();
+            ResetTimerBackgroundLater();
             return false;
         }
 
