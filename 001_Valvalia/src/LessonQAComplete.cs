@@ -277,11 +277,11 @@ namespace English_Course
                 {
                     cllesson.UpdateDBLessonProgress((RightAnswers * ProgressSeek / 100).ToString());
                 }
-                Intent intentissuesbackNEW = new Intent(this, typeof(CourseListLesson));
-                intentissuesbackNEW.PutExtra("Lvl", level);
-                intentissuesbackNEW.PutExtra("Level", mainlevel);
-                intentissuesbackNEW.PutExtra("Selection", Selection);
-                StartActivity(intentissuesbackNEW);
+                Intent backIntent = new Intent(this, typeof(CourseListLesson));
+                backIntent.PutExtra("Lvl", level);
+                backIntent.PutExtra("Level", mainlevel);
+                backIntent.PutExtra("Selection", Selection);
+                StartActivity(backIntent);
                 Finish();
             }
         }
@@ -414,11 +414,11 @@ namespace English_Course
             if (player2 != null)
                 player2.Release();
 
-            Intent intentissuesbackNEW = new Intent(this, typeof(CourseListLesson));
-            intentissuesbackNEW.PutExtra("Lvl", level);
-            intentissuesbackNEW.PutExtra("Level", mainlevel);
-            intentissuesbackNEW.PutExtra("Selection", Selection);
-            StartActivity(intentissuesbackNEW);
+            Intent backIntent = new Intent(this, typeof(CourseListLesson));
+            backIntent.PutExtra("Lvl", level);
+            backIntent.PutExtra("Level", mainlevel);
+            backIntent.PutExtra("Selection", Selection);
+            StartActivity(backIntent);
         }
 
         protected override void OnDestroy()

@@ -860,7 +860,7 @@ namespace English_Course
             }
             int ListNumber = 0;
             DateTime dts = System.DateTime.Now;
-            int yJ = dts.Year + dts.Month * 30 + dts.Day;
+            int today = dts.Year + dts.Month * 30 + dts.Day;
             var l2 = File.ReadAllLines(localPath);
             for (int i = 0; i < DBFlash.Count; i++)
             {
@@ -868,7 +868,7 @@ namespace English_Course
                 if (dbprofile[0][1] != "0" && dbprofile[0][0] != string.Empty)
                 {
                     ListNumber = Convert.ToInt16(dbprofile[0][1]);
-                    if (yJ >= ListNumber)
+                    if (today >= ListNumber)
                     {
                         ListNumber = 0;
                     }

@@ -60,7 +60,7 @@ namespace English_Course
 
         string deviceID1;
         string deviceID2;
-        string wTODO;
+        string friendAnswer;
         Android.Widget.PopupWindow popupFriend;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -344,7 +344,7 @@ namespace English_Course
                     popupLoading.Dismiss();
                     seelistFriends();
                     setnListF();
-                    if (wTODO == "1")
+                    if (friendAnswer == "1")
                     {
                         Toast.MakeText(this, Resources.GetString(Resource.String.fjdone), ToastLength.Short).Show();
                     }
@@ -366,7 +366,7 @@ namespace English_Course
             }
             try
             {
-                await SplashScreen.gameProxy.Invoke("AcceptDecline", reqDeviceID, SplashScreen.tick, wTODO);
+                await SplashScreen.gameProxy.Invoke("AcceptDecline", reqDeviceID, SplashScreen.tick, friendAnswer);
             }
             catch
             {
@@ -586,14 +586,14 @@ namespace English_Course
 
                 btntrue.Click += delegate
                 {
-                    wTODO = "1";
+                    friendAnswer = "1";
                     AcceptORDecline();
                     popupFriend.Dismiss();
                     showLoading();
                 };
                 btnCancel.Click += delegate
                 {
-                    wTODO = "2";
+                    friendAnswer = "2";
                     AcceptORDecline();
                     popupFriend.Dismiss();
                     showLoading();

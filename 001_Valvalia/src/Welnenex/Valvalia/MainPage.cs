@@ -73,7 +73,7 @@ namespace English_Course
         string documentsPath;
         string localPath;
         bool doubleBackToExitPressedOnce;
-        string nnnn;
+        string runningServices;
         string pendingVersion;
 
         public static bool isServiceRunning;
@@ -737,7 +737,7 @@ namespace English_Course
             ActivityManager manager = (ActivityManager)Application.Context.GetSystemService(Context.ActivityService);
             foreach (ActivityManager.RunningServiceInfo service in manager.GetRunningServices(int.MaxValue))
             {
-                nnnn = nnnn + service + "/";
+                runningServices = runningServices + service + "/";
                 if (service.Service.ClassName.Equals(serviceClassName))
                 {
                     isServiceRunning = true;
