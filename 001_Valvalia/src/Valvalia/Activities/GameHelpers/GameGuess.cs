@@ -93,14 +93,14 @@ namespace English_Course
                 btnCheck.Text = Constants.Next;
             }
             gameID = (string)Intent.Extras.Get(Constants.gameIDD);
-            ForS = (string)Intent.Extras.Get(Constants.where);
+            ForS = (string)Intent.Extras.Get(Constants.TextKey);
             HoldTime = (string)Intent.Extras.Get(Constants.gameTime);
             if (HoldTime != null)
             {
                 countSeconds = float.Parse(HoldTime);
                 decimalValue = Math.Round((decimal)countSeconds, 2);
                 ts = TimeSpan.FromMinutes((double)decimalValue);
-                txtTimer.Text = ts.ToString(Constants.Del);
+                txtTimer.Text = ts.ToString(Constants.TimeFormat);
                 isGameOver = (bool)Intent.Extras.Get(Constants.IsGameOver);
                 if (isGameOver)
                 {
@@ -153,7 +153,7 @@ namespace English_Course
                     btnCheck.Visibility = ViewStates.Gone;
                     StartTimer();
                     LoadQuestion();
-                    Action = Constants.replaceMe;
+                    Action = Constants.Continue;
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace English_Course
             txtTimer.SetBackgroundResource(Resource.Drawable.myshapegame2);
             txtTimer.SetPadding(40, 40, 40, 40);
             countSeconds += 10;
-            Toast.MakeText(this, Constants.Fifteen, ToastLength.Short).Show();
+            Toast.MakeText(this, Constants.MissedTenSeconds, ToastLength.Short).Show();
             ResetTimerBackgroundLater();
             return false;
         }
@@ -497,8 +497,8 @@ namespace English_Course
             if (answer == List)
             {
                 StopTimer();
-                myrel.SetBackgroundColor(Color.ParseColor(Constants.colorStuff));
-                Action = Constants.replaceMe;
+                myrel.SetBackgroundColor(Color.ParseColor(Constants.colorRight));
+                Action = Constants.Continue;
                 PlaySuccess();
                 txtGramer.Text = StringMean();
                 lin1.Visibility = ViewStates.Gone;
@@ -513,9 +513,9 @@ namespace English_Course
                 btnCheck.Text = Constants.NextPersian;
                 if (SplashScreen.Lang != Constants.Persian)
                 {
-                    btnCheck.Text = Constants.replaceMe;
+                    btnCheck.Text = Constants.Continue;
                 }
-                Action = Constants.replaceMe;
+                Action = Constants.Continue;
             }
         }
         #endregion
@@ -563,7 +563,7 @@ namespace English_Course
             G5Result = thisGame.Game5R.Split(new char[] { ',' });
             if (ForS == Constants.First)
             {
-                if (G5Result[1] == Constants.CheckG5R)
+                if (G5Result[1] == Constants.Unplayed)
                 {
                     return;
                 }
@@ -580,7 +580,7 @@ namespace English_Course
             }
             else
             {
-                if (G5Result[0] == Constants.CheckG5R)
+                if (G5Result[0] == Constants.Unplayed)
                 {
                     return;
                 }
@@ -837,7 +837,7 @@ namespace English_Course
         void UpdateTimerText()
         {
             ts = TimeSpan.FromMinutes((double)decimalValue);
-            txtTimer.Text = ts.ToString(Constants.Del);
+            txtTimer.Text = ts.ToString(Constants.TimeFormat);
         }
         void OnGamesReceived(List<Game> a)
         {
@@ -860,7 +860,7 @@ namespace English_Course
 			lin3.Visibility = ViewStates.Gone;
 			lin4.Visibility = ViewStates.Gone;
 			btnCheck.Visibility = ViewStates.Visible;
-			Action = Constants.replaceMe;
+			Action = Constants.Continue;
 			PlayError();
 		}
     }
