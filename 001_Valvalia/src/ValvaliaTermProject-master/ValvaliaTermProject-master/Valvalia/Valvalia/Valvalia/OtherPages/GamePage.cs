@@ -46,18 +46,18 @@ namespace English_Course
                 string result;
                 if ((SplashScreen.Games.ElementAt(i).GameResult == "Q02" && SplashScreen.Games.ElementAt(i).DeviceID1 == SplashScreen.CurrentUser.DeviceID)
                     || (SplashScreen.Games.ElementAt(i).GameResult == "Q01" && SplashScreen.Games.ElementAt(i).DeviceID2 == SplashScreen.CurrentUser.DeviceID))
-                    result = Languages.l9;
+                    result = Languages.YouLost;
                 else if (SplashScreen.Games.ElementAt(i).GameResult == "Q03")
-                    result = Languages.l8;
+                    result = Languages.Draw;
                 else if (SplashScreen.Games.ElementAt(i).GameResult == "Q02" || SplashScreen.Games.ElementAt(i).GameResult == "Q01")
-                    result = Languages.l10;
+                    result = Languages.YouWon;
                 else
                     continue;
 
                 slclass3 = new StoryListClass();
                 if (oppUser != null)
                     slclass3.Image = SetImaging(oppUser.UserIcon);
-                slclass3.Title = Languages.l4 + oppUser?.UserName;
+                slclass3.Title = Languages.GameVs + oppUser?.UserName;
                 slclass3.txtList1 = result;
 
                 double tr = Convert.ToDouble(SplashScreen.Games.ElementAt(i).GameTime);
@@ -65,13 +65,13 @@ namespace English_Course
                 if (tr == 0)
                 {
                     ts = System.TimeSpan.FromMinutes(tr);
-                    slclass3.txtList1 += Languages.l5;
+                    slclass3.txtList1 += Languages.TimeIsOver;
                 }
 
                 if (yer == "S")
-                    slclass3.txtList2 = Languages.l6 + uPower[0] + "/" + uPower[1] + Languages.l7 + oppUser?.UserName;
+                    slclass3.txtList2 = Languages.You + uPower[0] + "/" + uPower[1] + Languages.Separator + oppUser?.UserName;
                 else
-                    slclass3.txtList2 = Languages.l6 + uPower[1] + "/" + uPower[0] + Languages.l7 + oppUser?.UserName;
+                    slclass3.txtList2 = Languages.You + uPower[1] + "/" + uPower[0] + Languages.Separator + oppUser?.UserName;
                 list7.Add(slclass3);
 
                 listOverCount++;
