@@ -23,6 +23,6 @@ namespace English_Course
         public const string Separator = "/";
         public const string Solash = "/";
         public const string FullProgress = "100";
-        public const string FileType3gpp = ".mp3";
+        public const string FileTypeMp3 = ".mp3";
     }
 }

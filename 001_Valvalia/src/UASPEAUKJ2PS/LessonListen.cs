@@ -836,7 +836,7 @@ namespace English_Course
         {
             string base_path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
                               + ClassGlobal.Solash + level + ClassGlobal.Solash;
-            string filename = track + ClassGlobal.FileType3gpp;
+            string filename = track + ClassGlobal.FileTypeMp3;
             global::Android.Net.Uri uri = global::Android.Net.Uri.Parse(System.IO.Path.Combine(base_path, filename));
             if (player1 != null)
             {
