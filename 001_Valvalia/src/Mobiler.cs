@@ -165,7 +165,7 @@ namespace English_Course
 						storyListClass.txtList1 = StringTable.Get(17492);
 					}
 					storyListClass.DownloadImageVisibility = ViewStates.Visible;
-					storyListClass.DownloadImage = 2130837602;
+					storyListClass.DownloadImage = Resource.Drawable.SubDownload2;
 					if (countLists.Contains(_ListName) || lineLists.Contains(_ListName) || _ListName == StringTable.Get(17624))
 					{
 						storyListClass.SpeedImageVisibility = ViewStates.Visible;
@@ -208,15 +208,15 @@ namespace English_Course
 							storyListClass.SuccessImageVisibility = ViewStates.Visible;
 						}
 						storyListClass.DownloadImageVisibility = ViewStates.Visible;
-						storyListClass.DownloadImage = 2130837601;
+						storyListClass.DownloadImage = Resource.Drawable.SubDownload1;
 						storyListClass.lockImageVisibility = ViewStates.Visible;
 						if (this.IsLessonOpen(i))
 						{
-							storyListClass.lockImage = 2130837604;
+							storyListClass.lockImage = Resource.Drawable.sublock2;
 						}
 						else
 						{
-							storyListClass.lockImage = 2130837603;
+							storyListClass.lockImage = Resource.Drawable.sublock1;
 						}
 					}
 					else if (countLists.Contains(_ListName))
@@ -231,7 +231,7 @@ namespace English_Course
 							storyListClass.txtList1 = StringTable.Get(17734) + count.ToString();
 						}
 						storyListClass.DownloadImageVisibility = ViewStates.Visible;
-						storyListClass.DownloadImage = 2130837601;
+						storyListClass.DownloadImage = Resource.Drawable.SubDownload1;
 						storyListClass.SpeedImageVisibility = ViewStates.Visible;
 						storyListClass.SpeedImage = SetImageSpeed(_ListName);
 						storyListClass.DifficultyImageVisibility = ViewStates.Visible;
@@ -249,7 +249,7 @@ namespace English_Course
 							storyListClass.txtList1 = StringTable.Get(17788) + DBLineCount.ToString();
 						}
 						storyListClass.DownloadImageVisibility = ViewStates.Visible;
-						storyListClass.DownloadImage = 2130837601;
+						storyListClass.DownloadImage = Resource.Drawable.SubDownload1;
 						storyListClass.SpeedImageVisibility = ViewStates.Visible;
 						storyListClass.SpeedImage = SetImageSpeed(_ListName);
 						storyListClass.DifficultyImageVisibility = ViewStates.Visible;
@@ -261,7 +261,7 @@ namespace English_Course
 						this.LoadStoryLines(ListSub.ElementAt(i));
 						storyListClass.txtList1 = _SubTitle1 + DBLineCount.ToString();
 						storyListClass.DownloadImageVisibility = ViewStates.Visible;
-						storyListClass.DownloadImage = 2130837601;
+						storyListClass.DownloadImage = Resource.Drawable.SubDownload1;
 					}
 				}
 

@@ -20,7 +20,7 @@ namespace English_Course
             base.OnCreate(bundle);
             if (SplashScreen.MyTheme == "Blue") SetContentView(Resource.Layout.story);
             else SetContentView(Resource.Layout.storyDark);
-            list = FindViewById<ListView>(2131296292);
+            list = FindViewById<ListView>(Resource.Id.listStory);
             if (SplashScreen.Lang == "fa")
             {
                 cllv = new ClassLoadListView(this, list, "story", "Stories", "", false, false);

@@ -81,7 +81,7 @@ namespace English_Course
                     temp.DifficultyImageVisibility = ViewStates.Visible;
                     temp.DifficultyImage = SetImageDiff(ListSub.ElementAt(i));
                     temp.DownloadImageVisibility = ViewStates.Visible;
-                    temp.DownloadImage = 2130837602;
+                    temp.DownloadImage = Resource.Drawable.SubDownload2;
                 }
 
                 if (!StoryFileExists(ListSub.ElementAt(i)) && _IsDownload)
@@ -91,7 +91,7 @@ namespace English_Course
                     temp.visibilityBar = ViewStates.Invisible;
                     temp.visibilityTxt = ViewStates.Invisible;
                     temp.DownloadImageVisibility = ViewStates.Visible;
-                    temp.DownloadImage = 2130837602;
+                    temp.DownloadImage = Resource.Drawable.SubDownload2;
 
                     for (int j = 0; j < SplashScreen.News.Count; j++)
                     {
@@ -108,7 +108,7 @@ namespace English_Course
                     if (ListSub.ElementAt(i) != "testtest")
                         temp.Image3 = SetImaging3(ListSub.ElementAt(i));
                     temp.DownloadImageVisibility = ViewStates.Visible;
-                    temp.DownloadImage = 2130837601;
+                    temp.DownloadImage = Resource.Drawable.SubDownload1;
                     LoadFlashProgress(ListSub.ElementAt(i));
                     temp.visibilityBar = Android.Views.ViewStates.Visible;
                     temp.visibilityTxt = ViewStates.Visible;
@@ -140,12 +140,12 @@ namespace English_Course
                     {
                         IsFlashOpen[i] = true;
                         temp.lockImageVisibility = ViewStates.Visible;
-                        temp.lockImage = 2130837604;
+                        temp.lockImage = Resource.Drawable.sublock2;
                     }
                     else
                     {
                         temp.lockImageVisibility = ViewStates.Visible;
-                        temp.lockImage = 2130837603;
+                        temp.lockImage = Resource.Drawable.sublock1;
                         IsFlashOpen[i] = false;
                     }
                 }
@@ -156,14 +156,14 @@ namespace English_Course
 
         #region Constants
 
-        private const int DiffImageA = 2130837576;
-        private const int DiffImageB = 2130837577;
-        private const int DiffImageC = 2130837578;
-        private const int DiffImage1 = 2130837596;
-        private const int DiffImage2 = 2130837597;
-        private const int DiffImage3 = 2130837598;
-        private const int DiffImage4 = 2130837599;
-        private const int DiffImage5 = 2130837600;
+        private const int DiffImageA = Resource.Drawable.num1;
+        private const int DiffImageB = Resource.Drawable.num2;
+        private const int DiffImageC = Resource.Drawable.num3;
+        private const int DiffImage1 = Resource.Drawable.SubDiff1;
+        private const int DiffImage2 = Resource.Drawable.SubDiff2;
+        private const int DiffImage3 = Resource.Drawable.SubDiff3;
+        private const int DiffImage4 = Resource.Drawable.SubDiff4;
+        private const int DiffImage5 = Resource.Drawable.SubDiff5;
 
         #endregion
 

@@ -165,7 +165,7 @@ namespace English_Course
             popupWindowHelp.Focusable = true;
             popupWindowHelp.SetBackgroundDrawable(new ColorDrawable());
             popupWindowHelp.OutsideTouchable = true;
-            popupWindowHelp.AnimationStyle = 2131230724;
+            popupWindowHelp.AnimationStyle = Resource.Style.MyAnimation;
             Button bt = (Button)popupView.FindViewById(Resource.Id.btClose);
             TextView tv = (TextView)popupView.FindViewById(Resource.Id.txtAbOut);
             TextView txtTitle = (TextView)popupView.FindViewById(Resource.Id.txtTitleBox);
@@ -206,7 +206,7 @@ namespace English_Course
             popupWindow.Focusable = true;
             popupWindow.SetBackgroundDrawable(new ColorDrawable());
             popupWindow.OutsideTouchable = true;
-            popupWindow.AnimationStyle = 2131230724;
+            popupWindow.AnimationStyle = Resource.Style.MyAnimation;
             Button btDelete = (Button)CustomHolderView.FindViewById(Resource.Id.btDelete);
             Button btLose = (Button)CustomHolderView.FindViewById(Resource.Id.btLose);
             TextView txtTitle = (TextView)CustomHolderView.FindViewById(Resource.Id.txtTitleBox);

@@ -121,7 +121,7 @@ namespace English_Course
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Release();
-                player2 = MediaPlayer.Create(this, 2131034114);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -132,13 +132,13 @@ namespace English_Course
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Release();
-                player2 = MediaPlayer.Create(this, 2131034112);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
 
             countSeconds = countSeconds + 5;
             Toast.MakeText(this, StringTable.Get(8020), ToastLength.Short).Show();
-            txtTimer.SetBackgroundResource(2130837544);
+            txtTimer.SetBackgroundResource(Resource.Drawable.GameListBack2);
             txtTimer.SetPadding(40, 40, 40, 40);
             DisableButtons();
         }
@@ -169,7 +169,7 @@ namespace English_Course
 
             await Task.Delay(TimeSpan.FromSeconds(0.8));
 
-            txtTimer.SetBackgroundResource(2130837574);
+            txtTimer.SetBackgroundResource(Resource.Drawable.news);
             txtTimer.SetPadding(20, 20, 20, 20);
 
             btn1.Enabled = true;

@@ -36,31 +36,31 @@ namespace English_Course
 		{
 			int currentImageSpeed = 0;
 			if (name == "wordsNumber.txt")
-				currentImageSpeed = 2130837605;
+				currentImageSpeed = Resource.Drawable.SubSpeed1;
 			if (name == "sixHundredWords.txt" || name == "smallWords.txt")
-				currentImageSpeed = 2130837606;
+				currentImageSpeed = Resource.Drawable.SubSpeed2;
 			if (name == "onethousandeightwords.txt" || name == "wordsSix1.txt")
-				currentImageSpeed = 2130837607;
+				currentImageSpeed = Resource.Drawable.SubSpeed3;
 			if (name == "wordsSix2.txt")
-				currentImageSpeed = 2130837608;
+				currentImageSpeed = Resource.Drawable.SubSpeed4;
 			if (name == "downloaded.txt")
-				currentImageSpeed = 2130837608;
+				currentImageSpeed = Resource.Drawable.SubSpeed4;
 			if (name == "essential.txt")
-				currentImageSpeed = 2130837609;
+				currentImageSpeed = Resource.Drawable.SubSpeed5;
 			if (name == "elementaryWords.txt")
-				currentImageSpeed = 2130837605;
+				currentImageSpeed = Resource.Drawable.SubSpeed1;
 			if (name == "intermediateWords.txt")
-				currentImageSpeed = 2130837606;
+				currentImageSpeed = Resource.Drawable.SubSpeed2;
 			if (name == "upperWords.txt")
-				currentImageSpeed = 2130837607;
+				currentImageSpeed = Resource.Drawable.SubSpeed3;
 			if (name == "advancedWords.txt")
-				currentImageSpeed = 2130837608;
+				currentImageSpeed = Resource.Drawable.SubSpeed4;
 			if (name == "eighthundretwords.txt")
-				currentImageSpeed = 2130837608;
+				currentImageSpeed = Resource.Drawable.SubSpeed4;
 			if (name == "withIrregularWords.txt")
-				currentImageSpeed = 2130837606;
+				currentImageSpeed = Resource.Drawable.SubSpeed2;
 			if (name == "upper2-3.txt")
-				currentImageSpeed = 2130837606;
+				currentImageSpeed = Resource.Drawable.SubSpeed2;
 
 
 			return currentImageSpeed;

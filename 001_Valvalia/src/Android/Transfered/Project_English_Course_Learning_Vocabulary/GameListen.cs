@@ -237,7 +237,7 @@ namespace English_Course
 
             await Task.Delay(1000);
 
-            txtTimer.SetBackgroundResource(2130837543);
+            txtTimer.SetBackgroundResource(Resource.Drawable.GameListBack);
             txtTimer.SetPadding(40, 40, 40, 40);
 
 

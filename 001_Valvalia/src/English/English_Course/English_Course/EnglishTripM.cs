@@ -62,13 +62,13 @@ namespace English_Course
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
-			SetContentView(2130903102);
-			tglYou = FindViewById<ToggleButton>(2131296678);
-			tglHim = FindViewById<ToggleButton>(2131296677);
-			tglConv = FindViewById<ToggleButton>(2131296676);
-			foot = FindViewById<FrameLayout>(2131296465);
-			RelativeLayout relativeLayout = FindViewById<RelativeLayout>(2131296291);
-			listStory = FindViewById<ListView>(2131296292);
+			SetContentView(Resource.Layout.MainListTrip);
+			tglYou = FindViewById<ToggleButton>(Resource.Id.tglYou);
+			tglHim = FindViewById<ToggleButton>(Resource.Id.tglHim);
+			tglConv = FindViewById<ToggleButton>(Resource.Id.tglConv);
+			foot = FindViewById<FrameLayout>(Resource.Id.footer);
+			RelativeLayout relativeLayout = FindViewById<RelativeLayout>(Resource.Id.linroot);
+			listStory = FindViewById<ListView>(Resource.Id.listStory);
 			codeID = (string)Intent.Extras.Get(StringTable.Get(2536));
 			string string_ = (string)Intent.Extras.Get(StringTable.Get(8800));
 			if (RemoveDigits(codeID) == StringTable.Get(31638))
@@ -109,11 +109,11 @@ namespace English_Course
 			}
 			if (SplashScreen.MyTheme == StringTable.Get(576))
 			{
-				relativeLayout.SetBackgroundResource(2130837513);
+				relativeLayout.SetBackgroundResource(Resource.Drawable.background2);
 			}
 			else if (SplashScreen.MyTheme == StringTable.Get(3878))
 			{
-				relativeLayout.SetBackgroundResource(2130837512);
+				relativeLayout.SetBackgroundResource(Resource.Drawable.background);
 			}
 			InitialFunctions();
 			try
@@ -270,16 +270,16 @@ namespace English_Course
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowPopup()
 		{
-			View contentView = ((LayoutInflater)GetSystemService(StringTable.Get(254))).Inflate(2130903106, null);
+			View contentView = ((LayoutInflater)GetSystemService(StringTable.Get(254))).Inflate(Resource.Layout.PercentDialog, null);
 			popupWindow = new PopupWindow(contentView, -1, -2, true);
 			popupWindow.Focusable = true;
 			popupWindow.SetBackgroundDrawable(new ColorDrawable());
 			popupWindow.OutsideTouchable = true;
-			popupWindow.AnimationStyle = 2131230724;
-			Button button = (Button)contentView.FindViewById(2131296492);
-			Button button2 = (Button)contentView.FindViewById(2131296493);
-			TextView textView = (TextView)contentView.FindViewById(2131296261);
-			ImageView imageView = (ImageView)contentView.FindViewById(2131296686);
+			popupWindow.AnimationStyle = Resource.Style.MyAnimation;
+			Button button = (Button)contentView.FindViewById(Resource.Id.btnFlash1);
+			Button button2 = (Button)contentView.FindViewById(Resource.Id.btnFlash2);
+			TextView textView = (TextView)contentView.FindViewById(Resource.Id.textView1);
+			ImageView imageView = (ImageView)contentView.FindViewById(Resource.Id.imgResult);
 			imageView.Visibility = ViewStates.Gone;
 			if (SplashScreen.Lang != StringTable.Get(762))
 			{

@@ -560,7 +560,7 @@ namespace English_Course
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Release();
-                player2 = MediaPlayer.Create(this, 2131034114);
+                player2 = MediaPlayer.Create(this, Resource.Raw.woohoo);
                 player2.Start();
             }
         }
@@ -570,7 +570,7 @@ namespace English_Course
             if (SplashScreen.Sound == StringTable.Get(3786))
             {
                 player2.Release();
-                player2 = MediaPlayer.Create(this, 2131034112);
+                player2 = MediaPlayer.Create(this, Resource.Raw.error);
                 player2.Start();
             }
         }

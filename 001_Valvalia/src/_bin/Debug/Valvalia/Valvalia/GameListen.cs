@@ -286,7 +286,7 @@ namespace English_Course
 
             if (AnsweredIndexes[answerIndex] != 1)
             {
-                txtTimer.SetBackgroundResource(2130837544);
+                txtTimer.SetBackgroundResource(Resource.Drawable.GameListBack2);
                 txtTimer.SetPadding(40, 40, 40, 40);
                 countSeconds = countSeconds + 5f;
                 Toast.MakeText(this, "You missed 5seconds", ToastLength.Short).Show();

@@ -120,11 +120,11 @@ namespace English_Course
         private void ShowLoadingPopup()
         {
             LayoutInflater inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
-            View popupView = inflater.Inflate(2130903099, null);
+            View popupView = inflater.Inflate(Resource.Layout.Loading, null);
             popupLoading = new PopupWindow(popupView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, true);
             popupLoading.Focusable = true;
             popupLoading.OutsideTouchable = false;
-            TextView txtLoading = popupView.FindViewById<TextView>(2131296261);
+            TextView txtLoading = popupView.FindViewById<TextView>(Resource.Id.textView1);
             if (SplashScreen.Lang == "LANGUAGE_CODE")
             {
                 txtLoading.Typeface = SplashScreen.font;
