@@ -40,7 +40,7 @@ namespace English_Course
             string oppLevel = "";
             var listData2 = new List<StoryListClass>();
 
-            listWait.Adapter = (IListAdapter)new StoryListAdapter7(this, listData2, false);
+            listWait.Adapter = new StoryListAdapter7(this, listData2, false);
 
             for (int aa = 0; aa < SplashScreen.Games.Count; aa++)
             {

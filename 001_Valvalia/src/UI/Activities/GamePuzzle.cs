@@ -154,7 +154,7 @@ namespace English_Course
                 ExamCount = 6;
                 lin4.Visibility = ViewStates.Gone;
                 lin5.Visibility = ViewStates.Gone;
-                ProgressSeek = Convert.ToInt16(1666);
+                ProgressSeek = 1666;
                 pBar.Progress = 0;
 
                 lin1.LayoutParameters.Height = btn1.LayoutParameters.Height + 20;
@@ -165,7 +165,7 @@ namespace English_Course
             {
                 ExamCount = 8;
                 lin5.Visibility = ViewStates.Gone;
-                ProgressSeek = Convert.ToInt16(1250);
+                ProgressSeek = 1250;
                 pBar.Progress = 0;
 
                 lin1.LayoutParameters.Height = btn1.LayoutParameters.Height + 20;
@@ -176,7 +176,7 @@ namespace English_Course
             else if (codeID == "c_b7cefd83ed4548e6b30521e285c94cc8")
             {
                 ExamCount = 10;
-                ProgressSeek = Convert.ToInt16(1000);
+                ProgressSeek = 1000;
                 pBar.Progress = 0;
 
                 lin1.LayoutParameters.Height = btn1.LayoutParameters.Height + 20;

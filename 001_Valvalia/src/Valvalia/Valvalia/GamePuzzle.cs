@@ -20,7 +20,7 @@ namespace English_Course
             {
                 HoldA = btn18.Text;
                 HoldABtnNumber = 18;
-                ((View)(btn18)).SetBackgroundResource(Resource.Drawable.btnBack1Blue);
+                btn18.SetBackgroundResource(Resource.Drawable.btnBack1Blue);
                 return;
             }
 
@@ -31,7 +31,7 @@ namespace English_Course
 
                 if (HoldA == HoldB)
                 {
-                    ((View)(btn18)).SetBackgroundResource(Resource.Drawable.btnBack1);
+                    btn18.SetBackgroundResource(Resource.Drawable.btnBack1);
                     Reset();
                     return;
                 }
@@ -66,7 +66,7 @@ namespace English_Course
             {
                 HoldA = btn19.Text;
                 HoldABtnNumber = 19;
-                ((View)(btn19)).SetBackgroundResource(Resource.Drawable.btnBack1Blue);
+                btn19.SetBackgroundResource(Resource.Drawable.btnBack1Blue);
                 return;
             }
 
@@ -77,7 +77,7 @@ namespace English_Course
 
                 if (HoldA == HoldB)
                 {
-                    ((View)(btn19)).SetBackgroundResource(Resource.Drawable.btnBack1);
+                    btn19.SetBackgroundResource(Resource.Drawable.btnBack1);
                     Reset();
                     return;
                 }
@@ -112,7 +112,7 @@ namespace English_Course
             {
                 HoldA = btn20.Text;
                 HoldABtnNumber = 20;
-                ((View)(btn20)).SetBackgroundResource(Resource.Drawable.btnBack1Blue);
+                btn20.SetBackgroundResource(Resource.Drawable.btnBack1Blue);
                 return;
             }
 
@@ -123,7 +123,7 @@ namespace English_Course
 
                 if (HoldA == HoldB)
                 {
-                    ((View)(btn20)).SetBackgroundResource(Resource.Drawable.btnBack1);
+                    btn20.SetBackgroundResource(Resource.Drawable.btnBack1);
                     Reset();
                     return;
                 }

@@ -116,19 +116,19 @@ namespace English_Course
             {
                 ExamCount = 10;
                 LoadButtons(20);
-                ProgressSeek = Convert.ToInt16(1000);
+                ProgressSeek = 1000;
             }
             else if (codeID == "R9X7P2")
             {
                 ExamCount = 8;
                 LoadButtons(16);
-                ProgressSeek = Convert.ToInt16(1250);
+                ProgressSeek = 1250;
             }
             else if (codeID == "D5H2L7")
             {
                 ExamCount = 6;
                 LoadButtons(12);
-                ProgressSeek = Convert.ToInt16(1666);
+                ProgressSeek = 1666;
             }
 
             if (codeID == "B7K3T9")

@@ -18,7 +18,6 @@ namespace English_Course
         {
             listOverCount = 0;
             GamesOver = new List<Game>();
-            string kazance = "";
             List<StoryListClass> list7 = new List<StoryListClass>();
             StoryListAdapter7 sd7 = new StoryListAdapter7(this, list7, false);
             listOver.Adapter = sd7;
@@ -33,7 +32,7 @@ namespace English_Course
 
             for (int i = 0; i < listOverCountMax; i++)
             {
-                UserDetail oppUser = SplashScreen.OppUsers.FirstOrDefault(a => a.DeviceID == (SplashScreen.CurrentUser.DeviceID == SplashScreen.Games.ElementAt(i).DeviceID1 ? (kazance = SplashScreen.Games.ElementAt(i).DeviceID2) : (kazance = SplashScreen.Games.ElementAt(i).DeviceID1)));
+                UserDetail oppUser = SplashScreen.OppUsers.FirstOrDefault(a => a.DeviceID == (SplashScreen.CurrentUser.DeviceID == SplashScreen.Games.ElementAt(i).DeviceID1 ? SplashScreen.Games.ElementAt(i).DeviceID2 : SplashScreen.Games.ElementAt(i).DeviceID1));
 
                 string yer;
 
