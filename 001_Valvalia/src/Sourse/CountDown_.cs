@@ -16,12 +16,10 @@ namespace English_Course
         public event TickEvent Tick;
         public event FinishEvent Finish;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CountDown(long totaltime, long interval)
             : base(totaltime, interval)
         {
         }
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void OnTick(long millisUntilFinished)
         {
             if (Tick != null)
@@ -29,7 +27,6 @@ namespace English_Course
                 Tick(millisUntilFinished);
             }
         }
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void OnFinish()
         {
             if (Finish != null)

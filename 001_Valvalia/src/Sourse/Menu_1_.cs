@@ -22,7 +22,6 @@ namespace English_Course
 
         int ListCount;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -57,7 +56,6 @@ namespace English_Course
             list.ItemClick += OnListItemClick;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnListItemClick(object sender, AdapterView.ItemClickEventArgs b)
         {
             for (int num = 0; num < ListCount; num++)
@@ -101,7 +99,6 @@ namespace English_Course
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnDestroy()
         {
             base.OnDestroy();

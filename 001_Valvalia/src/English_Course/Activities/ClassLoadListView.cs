@@ -31,7 +31,6 @@ namespace English_Course
     public partial class ClassLoadListView : Activity
     {
         #region Load jpg
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Drawable SetImaging(string name)
         {
             System.IO.Stream ims = null;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Media;
@@ -13,7 +12,6 @@ namespace English_Course
 {
     public partial class GamePuzzle : Activity, MediaPlayer.IOnCompletionListener
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadButtons(int code)
         {
             FillRandomListA(code);
@@ -85,7 +83,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool StringAnswers(string str1,string str2)
         {
             int s1Index = StringIndex(str1);
@@ -97,7 +94,6 @@ namespace English_Course
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int StringIndex(string word)
         {
             int i = 0;
@@ -115,7 +111,6 @@ namespace English_Course
             return 0;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void PlaySuccess()
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
@@ -126,7 +121,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void PlayError()
         {
             if (SplashScreen.Sound == StringTable.Get(3786))
@@ -143,7 +137,6 @@ namespace English_Course
             DisableButtons();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task DisableButtons()
         {
             btn1.Enabled = false;
@@ -194,7 +187,6 @@ namespace English_Course
             btn20.Enabled = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void OnCompletion(MediaPlayer mp)
         {
             mp.Reset();
@@ -202,7 +194,6 @@ namespace English_Course
             mp.Release();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void SaveGame1Data()
         {
             bool playServicesAvailable = PlayServicesHelper.IsPlayServicesAvailable(this);
@@ -220,7 +211,6 @@ namespace English_Course
             SendGame1Score();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void StartTimer()
         {
             timer = new Timer();
@@ -229,7 +219,6 @@ namespace English_Course
             timer.Enabled = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void FinishGame()
         {
             timer.Stop();
@@ -240,7 +229,6 @@ namespace English_Course
             MoveScroll();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnTimerElapsed(object sender, ElapsedEventArgs e)
         {
             countSeconds += 0.01f;
@@ -263,7 +251,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnBackPressed()
         {
             if (isGameOver)
@@ -277,7 +264,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDestroy()
         {
             base.OnDestroy();

@@ -17,7 +17,6 @@ namespace English_Course
     public partial class ClassLoadListView : Activity
     {
         // در زمان خروج از برنامه اجرا می شود
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void OnDestroy()
         {
 			base.OnDestroy();
@@ -25,7 +24,6 @@ namespace English_Course
 			GC.Collect();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Drawable SetImaging2(string name)
         {
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
@@ -35,7 +33,6 @@ namespace English_Course
 			return Drawable.CreateFromPath(ppp);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Drawable SetImaging3(string name)
         {
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
@@ -57,7 +54,6 @@ namespace English_Course
 			return Drawable.CreateFromPath(ppp);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string LoadDBKey(string name)
         {
 			for (int num = 0; num < SplashScreen.DBKey.Count; num++)
@@ -75,7 +71,6 @@ namespace English_Course
 			return "";
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool LoadDBSettings()
         {
 			if (SplashScreen.Lang == StringTable.Get(762))
@@ -86,7 +81,6 @@ namespace English_Course
 		}
 
         //لود کردن لغات هر درس
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void LoadSubListCounts()
         {
 			int num = 0;
@@ -108,7 +102,6 @@ namespace English_Course
 		}
 
         //تعداد داستانهای موجود در پوشه
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int MyStoryCount()
         {
 			int num = 0;
@@ -126,7 +119,6 @@ namespace English_Course
 		}
 
         //لود کردن لغات داستان
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void LoadLessonProgress(string a)
         {
 			DBLessonProgress = new List<string>();
@@ -146,7 +138,6 @@ namespace English_Course
 		}
 
         //لود کردن اینکه همه جملات تمرین شده اند بله یا خیر
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void LoadFlashProgress(string a)
         {
 			DBFlashProgress = new List<int>();
@@ -173,7 +164,6 @@ namespace English_Course
 		}
 
         //چک کردن وجود داستان موجود در پوشه
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private bool StoryFileExists(string a)
         {
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
@@ -195,7 +185,6 @@ namespace English_Course
 		}
 
         //لود کردن داستان های موجود در پوشه
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void LoadStoryLines(string a)
         {
 			DBLineCount = 0;
@@ -223,12 +212,10 @@ namespace English_Course
 
 		public int ListCount
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return pm;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				pm = value;
@@ -236,7 +223,6 @@ namespace English_Course
 		}
 
         //چک کردن وجود داستان
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool FlashExistsAndShow(string fname)
         {
 			for (int num = 0; num < DBFlash.Count; num++)
@@ -255,7 +241,6 @@ namespace English_Course
 		}
 
         //لود کردن داستان ها
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void LoadDBFlash()
         {
 			DBFlash = new List<string>();
@@ -272,7 +257,6 @@ namespace English_Course
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private int CountUnknownWords(string a)
         {
 			int num = 0;

@@ -28,7 +28,6 @@ using Android.Runtime;
 using Java.Text;
 using Android.Text;
 using Android.Text.Style;
-using System.Runtime.CompilerServices;
 using Android.Support.V4.App;
 using Android.Support.V4.View;
 using System.Runtime.Remoting;
@@ -44,7 +43,6 @@ namespace English_Course
 {
     public partial class GamePuzzle : Activity, MediaPlayer.IOnCompletionListener
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn5_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -93,7 +91,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn4_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -141,7 +138,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn6_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -190,7 +186,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn7_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -236,7 +231,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn8_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -282,7 +276,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn9_Click(object sender, EventArgs e)
         {
             if (isGameTime)
@@ -327,7 +320,6 @@ namespace English_Course
                 }
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void Btn10_Click(object sender, EventArgs e)
         {
             if (isGameTime)

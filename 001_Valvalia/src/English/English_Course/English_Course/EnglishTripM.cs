@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 
 namespace English_Course
@@ -58,7 +57,6 @@ namespace English_Course
 
 		private PopupWindow popupWindow;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
@@ -153,7 +151,6 @@ namespace English_Course
 			tglConv.Click += OnConvClick;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnListItemClicked(object sender, AdapterView.ItemClickEventArgs e)
 		{
 			for (int i = 0; i < TempListSpeaking.Count; i++)
@@ -172,7 +169,6 @@ namespace English_Course
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitialFunctions()
 		{
 			ListCount = 0;
@@ -197,13 +193,11 @@ namespace English_Course
 			LoadTitles(strCode1);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string RemoveDigits(string key)
 		{
 			return Regex.Replace(key, StringTable.Get(19436), "");
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadTitles(string code)
 		{
 			TempListSpeaking = new List<string>();
@@ -221,7 +215,6 @@ namespace English_Course
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnDestroy()
 		{
 			base.OnDestroy();
@@ -229,7 +222,6 @@ namespace English_Course
 			GC.Collect();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddList(string[,] mytitle)
 		{
 			listStory.Adapter = new StoryListAdapter4(this, slist);
@@ -244,7 +236,6 @@ namespace English_Course
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Drawable SetImaging(string name)
 		{
 			documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
@@ -255,7 +246,6 @@ namespace English_Course
 		}
 
 		//设置首字母大写的
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string UppercaseFirst(string s)
 		{
 			if (string.IsNullOrEmpty(s))
@@ -267,7 +257,6 @@ namespace English_Course
 			return new string(array);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowPopup()
 		{
 			View contentView = ((LayoutInflater)GetSystemService(StringTable.Get(254))).Inflate(Resource.Layout.PercentDialog, null);
@@ -304,7 +293,6 @@ namespace English_Course
 		}
 
 		//关闭复合按钮1
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnMeClick(object sender, EventArgs e)
 		{
 			tglHim.Checked = false;
@@ -314,7 +302,6 @@ namespace English_Course
 		}
 
 		//关闭复合按钮2
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnHimClick(object sender, EventArgs e)
 		{
 			tglYou.Checked = false;
@@ -324,7 +311,6 @@ namespace English_Course
 		}
 
 		//关闭复合按钮3
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnConvClick(object sender, EventArgs e)
 		{
 			tglYou.Checked = false;
@@ -332,13 +318,11 @@ namespace English_Course
 			Title = StringTable.Get(32506);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCloseClick(object sender, EventArgs e)
 		{
 			popupWindow.Dismiss();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnReadMoreClick(object sender, EventArgs e)
 		{
 			try
@@ -354,7 +338,6 @@ namespace English_Course
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnLinkClick(object sender, EventArgs e)
 		{
 			Android.Net.Uri uri = Android.Net.Uri.Parse(StringTable.Get(32530));

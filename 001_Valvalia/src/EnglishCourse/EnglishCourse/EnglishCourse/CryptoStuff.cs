@@ -10,7 +10,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Android.Database;
 using Android.Database.Sqlite;
 
@@ -20,7 +19,6 @@ namespace English_Course
     { 
         #region encryption & decryption of files
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 private static void DeriveBytes(string password, byte[] salt, int keySize, int blockSize, out byte[] key, out byte[] iv)
         {
             Rfc2898DeriveBytes rfc2898DeriveBytes;
@@ -32,20 +30,17 @@ rfc2898DeriveBytes = new Rfc2898DeriveBytes(password, salt, 1000);
 iv = rfc2898DeriveBytes.GetBytes(blockSize / 8);
         }
         // Small and large file en/decryption
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 public static void Encryption(string password, string file, string fileEncrypted)
         {
             CryptoStuff.EncryptDecryptFile(password, file, fileEncrypted, true);
         }
 
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void Decryption(string password, string fileEncrypted, string outputFile)
         {
             CryptoStuff.EncryptDecryptFile(password, fileEncrypted, outputFile, false);
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void EncryptDecryptFile(string password, string inputFile, string outputFile, bool encrypt)
         {
             using (FileStream fileStream = new FileStream(inputFile, FileMode.Open, FileAccess.Read))
@@ -58,7 +53,6 @@ public static void Encryption(string password, string file, string fileEncrypted
         }
 
         // Small and large file en/decryption
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 public static void EncryptDecrypt(string password, Stream inputStream, Stream outputStream, bool encrypt)
         {
             int num;
@@ -133,7 +127,6 @@ blockSize = aesCryptoServiceProvider.BlockSize;
         #endregion
 
         #region strings and array encryption & decryption
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 public static byte[] EncryptDecrypt(string password, byte[] input, bool encrypt)
         {
             int num;
@@ -207,13 +200,11 @@ blockSize = aesCryptoServiceProvider.BlockSize;
             }
         }
         
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static byte[] ASCIIStringToEncryptedByteArray(this string s, string password)
         {
             byte[] bytes = (new ASCIIEncoding()).GetBytes(s);
             return CryptoStuff.EncryptDecrypt(password, bytes, true);
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string EncryptedByteArrayToASCIIString(this byte[] encryptedByteArray, string password)
         {
             string str = "";
@@ -222,7 +213,6 @@ blockSize = aesCryptoServiceProvider.BlockSize;
             return str;
         }
         // Stream to String
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string EncryptedStreamToASCIIString(string password, string inputString, bool encrypt)
         {
             string end;
@@ -241,13 +231,11 @@ blockSize = aesCryptoServiceProvider.BlockSize;
         }
 
         #region Conversion functions
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string ToHexString(this byte[] bytes)
         {
             return bytes.ToHexString(false);
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 public static string ToHexString(this byte[] bytes, bool add_x_0_)
         {
             string str;
@@ -266,7 +254,6 @@ public static string ToHexString(this byte[] bytes, bool add_x_0_)
             }
             return str;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
 public static byte[] stbytearray(this string hex)
         {
             List<byte> bytes;

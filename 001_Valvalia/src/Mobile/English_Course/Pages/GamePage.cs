@@ -6,7 +6,6 @@ using Android.Content;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 using Android.Graphics;
@@ -72,7 +71,6 @@ namespace English_Course
 
         bool doubleBackToExitPressedOnce;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -165,7 +163,6 @@ namespace English_Course
             listOver.ItemClick += ListOver_ItemClick;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadUserInfo()
         {
             userLevel = SplashScreen.CurrentUser.UserLevel;
@@ -176,7 +173,6 @@ namespace English_Course
             btnIcon.SetImageResource(SetImaging(SplashScreen.CurrentUser.UserIcon));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BtnNewGame_Click(object sender, EventArgs args)
         {
             if (SplashScreen.updateCount == "UPDATE_COUNT_1"
@@ -211,7 +207,6 @@ namespace English_Course
             LoadGameNewDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void StartGame()
         {
             int timeout = 60000;
@@ -261,7 +256,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TxtComm_Click(object sender, EventArgs args)
         {
             if (SplashScreen.Commercials != null && SplashScreen.Commercials.Count > 0)
@@ -273,7 +267,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadCommercials()
         {
             txtComm.PaintFlags = PaintFlags.UnderlineText;
@@ -286,14 +279,12 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int RandNumber(int max)
         {
             rr = new Random();
             return rr.Next(max);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void RefreshGames()
         {
             GetDuelClients();
@@ -304,7 +295,6 @@ namespace English_Course
                 txtRefresh.Visibility = ViewStates.Gone;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateGames()
         {
             newGamesCount = 0;
@@ -313,7 +303,6 @@ namespace English_Course
             GetJsonData();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void StartGameWithFriend(bool isAccept)
         {
             int timeout = 180000;
@@ -367,7 +356,6 @@ namespace English_Course
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void EditProfile()
         {
             PopupWindow iconProfile = new PopupWindow(LayoutInflater.Inflate(Resource.Layout.edit_Icon, null), ActionBar.LayoutParams.MatchParent, ActionBar.LayoutParams.WrapContent, true);
@@ -681,7 +669,6 @@ namespace English_Course
 
             iconProfile.ShowAtLocation(LayoutInflater.Inflate(Resource.Layout.activity_games, null), GravityFlags.CenterHorizontal | GravityFlags.CenterHorizontal, 0, 0);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetFriends()
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");
@@ -698,7 +685,6 @@ namespace English_Course
                 RunOnUiThread(OnFriendsError);
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async void GetRanking()
         {
             SplashScreen.gameHub = new HubConnection("http://" + SplashScreen.GAddress + "/");

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -11,7 +10,6 @@ namespace English_Course
 {
     public partial class ClassLoadListView : Activity
     {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool IsAvailable() 
     { 
         return false; 
