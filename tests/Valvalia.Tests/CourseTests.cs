@@ -30,10 +30,11 @@ namespace Valvalia.Tests
             return Phone.Screen<CourseList>();
         }
 
-        // The free level's first lesson: its exercise list.
-        public static CourseListLesson Lesson()
+        // The free level's first lesson: its exercise list (setup: what to change in the installed data first).
+        public static CourseListLesson Lesson(Action setup = null)
         {
             Levels();
+            setup?.Invoke();
             AndroidHost.Item("listsub", 0);
             Phone.Screen<CourseListSub>();
             AndroidHost.Item("ListSub", 0);

@@ -1,6 +1,7 @@
 // The 11 exercise screens: each opened from lesson m1x1's list, question 1 answered right and question 2 wrong (each seen
 // marked so), the rest right; the score saved at the end is read back by the list (one wrong answer of n: (n-1) * (10000/n) / 100).
 using System;
+using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Graphics;
@@ -14,10 +15,10 @@ namespace Valvalia.Tests
     {
         // Opens exercise row of lesson m1x1 and plays its n questions: answer(right) gives the answer (and checks it where the screen
         // checks by itself), check is the button that checks, goes on and finishes, mark() tells how the answer is shown ("right",
-        // "wrong"). Ends on the exercise list; returns that exercise's row.
-        static string Play(int row, int n, Action<bool> answer, string check, Func<string> mark)
+        // "wrong"), setup what to change in the installed lesson first. Ends on the exercise list; returns that exercise's row.
+        static string Play(int row, int n, Action<bool> answer, string check, Func<string> mark, Action setup = null)
         {
-            Course.Lesson();
+            Course.Lesson(setup);
             AndroidHost.Item("list", row);
             Assert.True(AndroidHost.WaitFor(() => Course.Screens[row].IsInstanceOfType(AndroidHost.Current), 5000), AndroidHost.Describe(AndroidHost.Current));
             for (int q = 0; q < n; q++)
@@ -193,6 +194,25 @@ namespace Valvalia.Tests
                 string answer = Course.Field("isNew.txt", 0).First(x => x.Split('!')[0] + "!" == Course.Text("textGramer")).Split('!')[1];
                 Course.Tap(right ? answer : Other(answer, rb4), rb4);
             }, "btnCheck", () => Mark("redtrans2", "wrongtrans", rb4));
+            Assert.Contains("پیشرفت: 96%", row);
+        }
+
+        // The same questions under the code isNew2: asked by picture and sound, the answer known by the options shown.
+        [Fact]
+        public void QuestionsByPicture()
+        {
+            string row = Play(8, 30, right =>
+            {
+                string answer = Course.Field("isNew2.txt", 0)[Array.IndexOf(Course.Field("isNew2.txt", 1), string.Join("_", rb4.Select(Course.Text)))].Split('!')[1];
+                Course.Tap(right ? answer : Other(answer, rb4), rb4);
+            }, "btnCheck", () => Mark("redtrans2", "wrongtrans", rb4), () =>
+            {
+                string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "m1x1");
+                int k = SplashScreen.DBProjectList.FindIndex(l => l.StartsWith("m1x1/"));
+                SplashScreen.DBProjectList[k] = SplashScreen.DBProjectList[k].Replace(",isNew,", ",isNew2,");
+                File.WriteAllText(Path.Combine(dir, "m1x1.txt"), File.ReadAllText(Path.Combine(dir, "m1x1.txt")).Replace("isNew/", "isNew2/"));
+                File.Move(Path.Combine(dir, "isNew.txt"), Path.Combine(dir, "isNew2.txt"));
+            });
             Assert.Contains("پیشرفت: 96%", row);
         }
 

@@ -295,9 +295,9 @@ namespace English_Course
             if (codeID == "isNew")
             {
                 txtGramer.Text = text[0] + "!";
-
-                RightAnswer = text[1];
             }
+
+            RightAnswer = text[1];
 
             img.SetImageDrawable(cllesson.SetImageName(StringImage(randomnumbersQ.ElementAt(counter))));
             speechnumber = ReturnIndex(StringImage(randomnumbersQ.ElementAt(counter)));
