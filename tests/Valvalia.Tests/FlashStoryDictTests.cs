@@ -174,6 +174,9 @@ namespace Valvalia.Tests
             AndroidHost.Click("btnMIC1");
             Assert.True(AndroidHost.Say("xyzzy"));
             Assert.True(Shows("textViewResult1", "NotFound"));
+            AndroidHost.SetText("txtBox3", " "); // a lone space is looked up as nothing
+            AndroidHost.Click("button1");
+            Assert.True(AndroidHost.WaitFor(() => AndroidHost.Find("button1").Enabled, 5000));
         }
 
         static Translate Translator()

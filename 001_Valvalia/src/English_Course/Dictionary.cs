@@ -546,7 +546,7 @@ namespace English_Course
                 str = str.Remove(str.Length - 1);
             }
 
-            if (str.Substring(0, 1) == " ")
+            if (str.Length > 0 && str.Substring(0, 1) == " ")
             {
                 str = str.Substring(1, str.Length - 1);
             }
