@@ -121,7 +121,7 @@ namespace English_Course
         #endregion
 
         #region Class: ListenWordCheckTheme
-        private void ListenWordCheckTheme(string w, TextView txtTranslate, Button btnKnowBlue)
+        private void ListenWordCheckTheme(string w, TextView txtTranslate, Button btnKnow, Button btnKnowBlue)
         {
 
             new Thread(new ThreadStart(() =>
@@ -150,7 +150,7 @@ namespace English_Course
             ClickableOneWord(ss, UppercaseFirst(w), "#919191");
 
             // BTN OF WORD DONT KNOW
-            btnKnowBlue.Click += (object sender, EventArgs e) =>
+            btnKnow.Click += (object sender, EventArgs e) =>
             {
                 if(myBoxNewWords.Contains(w.ToLower()))
                 {
